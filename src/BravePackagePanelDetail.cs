@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class BravePackagePanelDetail {
+    public Image bgImage_Image;
+    public Text OriginalPriceText_Text;
+    public Image NOOriginalPrice_Image;
+    public Image NOADSText_Image;
+    public Image S_CloseButton_Image;
+    public Button S_CloseButton_Button;
+    public Image BuyButton_Image;
+    public Button BuyButton_Button;
+    public Text BuyText_Text;
+    public Image DiscountImage_Image;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class ChristmasPanel : ChristmasPanelBase{
+
+	public static ChristmasPanel panel;
+	public override void InitUI()
+	{
+		panel = this;
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Tabtale.TTPlugins;
+using UnityEngine.SceneManagement;
+using Lee.UmpSDK;
+/// <summary>
+/// There is no Start, so nothing registers this panel or defaults panelDetail.
+/// </summary>
+public class SignChinaPanel : PanelBase {
+	public SignChinaPanelDetail panelDetail = default;
+
+}

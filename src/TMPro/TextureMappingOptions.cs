@@ -1,0 +1,7 @@
+/*
+ * How textures map onto text: per character, line, paragraph, or by matching aspect.
+ */
+namespace TMPro
+{
+    public enum TextureMappingOptions { Character, Line, Paragraph, MatchAspect }
+}
