@@ -46,7 +46,14 @@ namespace StandIn
 		/// <summary>Sends OnApplicationPause(paused) to every active script.</summary>
 		public static void Pause(bool paused) => World.Pause(paused);
 
-		public static GameObject Prefab(string name) => new GameObject(name, true, true);
+		/// <summary>A blank placeholder prefab asset, registered under its name: Resources.Load of an absent prefab
+		/// path whose last part (or whole path) is that name gives this prefab (the newest of that name).</summary>
+		public static GameObject Prefab(string name)
+		{
+			var g = new GameObject(name, true, true);
+			Resources.prefabs[name] = g;
+			return g;
+		}
 
 		public static T Asset<T>(string name) where T : Object
 		{

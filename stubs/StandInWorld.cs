@@ -310,6 +310,7 @@ namespace StandIn
 			if (t.parentTf == parent) return;
 			for (var p = parent; p != null; p = p.parentTf) if (p == t) return;   // no cycles
 			var before = Subtree(t.gameObject, true).Select(g => (g, g.activeInHierarchy)).ToList();
+			bool wasKept = t.root.gameObject.dontDestroy;
 			Vector3 wp = t.position, ws = t.lossyScale;
 			Quaternion wr = t.rotation;
 			t.parentTf?.children.Remove(t);
@@ -322,7 +323,7 @@ namespace StandIn
 				var ps = parent == null ? Vector3.one : parent.lossyScale;
 				t.localScale = new Vector3(ps.x == 0 ? ws.x : ws.x / ps.x, ps.y == 0 ? ws.y : ws.y / ps.y, ps.z == 0 ? ws.z : ws.z / ps.z);
 			}
-			if (parent != null) t.gameObject.dontDestroy = false;
+			t.gameObject.dontDestroy = parent == null && wasKept;   // stays in the scene it was in
 			ActivityChanged(before);
 		}
 
@@ -347,8 +348,7 @@ namespace StandIn
 
 		internal static GameObject NewPlaceholder(string name, Transform parent)
 		{
-			bool asset = parent == null ? false : false;
-			var g = new GameObject(name, asset, true);
+			var g = new GameObject(name, false, true);
 			if (parent != null) { g.tf.parentTf = parent; parent.children.Add(g.tf); }
 			return g;
 		}
@@ -500,6 +500,10 @@ namespace StandIn
 					if (kv.Key is Component sc) CopyFields(sc, (Component)kv.Value, map);
 				copy.name = srcGo.name + "(Clone)";
 				if (pos.HasValue) { copy.tf.localPos = pos.Value; copy.tf.localRot = rot ?? Quaternion.identity; }
+				else if (srcGo.tf.parentTf != null && (parent == null || worldStays))
+				{
+					copy.tf.localPos = srcGo.tf.position; copy.tf.localRot = srcGo.tf.rotation; copy.tf.localScl = srcGo.tf.lossyScale;
+				}
 				if (parent != null)
 				{
 					if (pos.HasValue || worldStays) SetParent(copy.tf, parent, true);
@@ -605,6 +609,7 @@ namespace StandIn
 		{
 			if (ft == typeof(TextAsset) || ft == typeof(Object)) return null;
 			if (ft == typeof(GameObject)) return ChildFor(owner, fieldName);
+			if (ft == typeof(Camera) && Camera.main != null) return Camera.main;
 			if (typeof(Transform).IsAssignableFrom(ft)) return ChildFor(owner, fieldName).tf;
 			if (typeof(Component).IsAssignableFrom(ft))
 			{
@@ -782,7 +787,6 @@ namespace StandIn
 				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			ProcessDestroys(true);
 			foreach (var r in Roots().ToList()) if (!r.dontDestroy) DestroyNow(r);
 			Compact();
 			currentScene = name;

@@ -229,7 +229,14 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
-		internal static void Reset() => cache.Clear();
+		internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+		internal static void Reset() { cache.Clear(); prefabs.Clear(); }
+		static GameObject PrefabFor(string path, string last)
+		{
+			if (prefabs.TryGetValue(path, out var g) && g) return g;
+			if (prefabs.TryGetValue(last, out g) && g) return g;
+			return Engine.Prefab(last);
+		}
 		internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static Object Load(string path) => Load(path, typeof(Object));
@@ -247,12 +254,12 @@ namespace UnityEngine
 				}
 				if (type == typeof(TextAsset)) return null;
 			}
+			string last = path.Substring(path.LastIndexOf('/') + 1);
+			if (type == typeof(Object) || type == typeof(GameObject)) return PrefabFor(path, last);
+			if (typeof(Component).IsAssignableFrom(type)) return PrefabFor(path, last).GetComponent(type);
 			var key = (path, type);
 			if (cache.TryGetValue(key, out var o) && o) return o;
-			string last = path.Substring(path.LastIndexOf('/') + 1);
-			if (type == typeof(Object) || type == typeof(GameObject)) o = Engine.Prefab(last);
-			else if (typeof(Component).IsAssignableFrom(type)) o = Engine.Prefab(last).GetComponent(type);
-			else if (!type.IsAbstract) { o = (Object)Activator.CreateInstance(type, true); o.name = last; }
+			if (!type.IsAbstract) { o = (Object)Activator.CreateInstance(type, true); o.name = last; }
 			else return null;
 			cache[key] = o;
 			return o;
