@@ -219,6 +219,7 @@ namespace StandIn
 		};
 		static readonly Dictionary<(Type, string), Type> placeholderTypes = new Dictionary<(Type, string), Type>();
 		static List<Type> gameTypes;
+		static int gameTypesAssemblies;
 
 		internal static string BaseName(string name)
 		{
@@ -247,9 +248,12 @@ namespace StandIn
 
 		internal static List<Type> GameTypes()
 		{
-			if (gameTypes != null) return gameTypes;
+			var all = AppDomain.CurrentDomain.GetAssemblies();
+			if (gameTypes != null && gameTypesAssemblies == all.Length) return gameTypes;
+			gameTypesAssemblies = all.Length;
+			placeholderTypes.Clear();
 			var list = new List<Type>();
-			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+			foreach (var asm in all)
 			{
 				if (asm.IsDynamic || asm == typeof(World).Assembly) continue;
 				var n = asm.GetName().Name ?? "";
@@ -782,6 +786,7 @@ namespace StandIn
 
 		internal static void LoadSceneNow(string name)
 		{
+			pendingScene = null;
 			if (!scenes.TryGetValue(name, out var build))
 			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
