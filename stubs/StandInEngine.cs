@@ -129,14 +129,15 @@ namespace StandIn
 			return true;
 		}
 
-		/// <summary>Invokes the public method on the first component of the object at path that has one taking no
+		/// <summary>Invokes the public method on the first component (game scripts before stand-in components) of the object at path that has one taking no
 		/// argument (arg null) or one int/bool/float/enum/string argument parsed from arg. Returns the result as text
 		/// ("" for void); null when there is no such object or method. Exceptions of the method propagate.</summary>
 		public static string Call(string path, string method, string arg = null)
 		{
 			var g = FindPath(path);
 			if (g == null) return null;
-			foreach (var c in g.components.ToArray())
+			// the game's scripts first, then the stand-in components
+			foreach (var c in g.components.Where(x => !World.IsStandInType(x.GetType())).Concat(g.components.Where(x => World.IsStandInType(x.GetType()))).ToArray())
 			{
 				if (c.destroyed) continue;
 				foreach (var m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).Where(m => m.Name == method))

@@ -233,8 +233,8 @@ namespace StandIn
 				|| typeof(Transform).IsAssignableFrom(type) || !typeof(Component).IsAssignableFrom(type)) return null;
 			if (IsStandInType(type))
 			{
-				if (!type.IsAbstract) return type;
 				if (abstractDefaults.TryGetValue(type, out var d)) return d;
+				if (!type.IsAbstract) return type;
 				return typeof(World).Assembly.GetTypes().Where(t => !t.IsAbstract && type.IsAssignableFrom(t) && !t.IsGenericType)
 					.OrderBy(t => t.FullName, StringComparer.Ordinal).FirstOrDefault();
 			}
@@ -713,6 +713,17 @@ namespace StandIn
 					}
 				if (due) Step(co);
 			}
+			// a coroutine waiting on one that finished in this pass goes on in the same frame
+			if (!endOfFrame)
+			{
+				var resumed = new HashSet<Coroutine>();
+				for (bool again = true; again;)
+				{
+					again = false;
+					foreach (var co in coroutines.ToArray())
+						if (!co.done && co.waitKind == 3 && (co.waitOn == null || co.waitOn.done) && resumed.Add(co)) { again = true; Step(co); }
+				}
+			}
 		}
 
 		internal static void StopCoroutine(MonoBehaviour mb, Coroutine routine)
@@ -804,8 +815,7 @@ namespace StandIn
 					if (!before.Contains(c) && !c.destroyed && c is MonoBehaviour && !IsStandInType(c.GetType()) && !c.go.tf.root.gameObject.assetRoot)
 						AutoFill(c);
 			}
-			catch (Exception e) { ReportException(e); }
-			finally { Release(); }
+			finally { Release(); }   // a builder's own exception goes to the caller (Host/test)
 		}
 
 		internal static void Quit()
