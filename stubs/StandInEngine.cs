@@ -103,8 +103,8 @@ namespace StandIn
 					foreach (var c in g.components)
 					{
 						if (c.destroyed) continue;
-						if (c is UnityEngine.UI.Graphic gr && gr.DumpText != null) sb.Append(" \"").Append(gr.DumpText.Replace("\n", "\\n")).Append('"');
-						else if (c is TextMesh tm) sb.Append(" \"").Append(tm.text.Replace("\n", "\\n")).Append('"');
+						string text = TextOf(c);
+						if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 						else if (c is UnityEngine.UI.Button b && b.enabled) sb.Append(" [Button]");
 						else if (c is Collider2D col && col.enabled && cam != null)
 						{
@@ -115,6 +115,15 @@ namespace StandIn
 					sb.Append('\n');
 				}
 			return sb.ToString();
+		}
+
+		// The text a stand-in text component shows (UI Text, TextMesh, TextMeshPro...): its public string `text`.
+		static string TextOf(Component c)
+		{
+			if (!World.IsStandInType(c.GetType()) || c is UnityEngine.UI.InputField) return null;
+			var p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
+			if (p == null || p.PropertyType != typeof(string) || p.GetIndexParameters().Length != 0) return null;
+			return (string)p.GetValue(c) ?? "";
 		}
 
 		/// <summary>Invokes onClick of the enabled, interactable Button on the active object at path.</summary>

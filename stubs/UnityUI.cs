@@ -118,8 +118,6 @@ namespace UnityEngine.UI
 		public virtual void SetNativeSize() { }
 		public virtual void SetAllDirty() { }
 		public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
-		/// <summary>What StandIn.Engine.Dump shows for this graphic (text components answer their text).</summary>
-		internal virtual string DumpText => null;
 	}
 
 	public abstract class MaskableGraphic : Graphic
@@ -165,7 +163,6 @@ namespace UnityEngine.UI
 		public VerticalWrapMode verticalOverflow { get; set; }
 		public float preferredWidth => textValue.Length * fontSize * 0.5f;
 		public float preferredHeight => fontSize * 1.2f;
-		internal override string DumpText => textValue;
 	}
 	public enum HorizontalWrapMode { Wrap, Overflow }
 	public enum VerticalWrapMode { Truncate, Overflow }
