@@ -66,7 +66,6 @@ namespace Spine.Unity
 		[NonSerialized] public Spine.AnimationState state;
 		[SerializeField] protected string _animationName;
 		public bool loop;
-		public float timeScale = 1f;
 
 		public SkeletonAnimation()
 		{
@@ -114,16 +113,13 @@ namespace Spine.Unity
 		void Update()
 		{
 			if (state != null)
-				state.Update(Time.deltaTime * timeScale);
+				state.Update(Time.deltaTime);
 		}
 	}
 
 	public class SkeletonGraphic : MaskableGraphic
 	{
 		public SkeletonDataAsset skeletonDataAsset;
-		public string startingAnimation;
-		public bool startingLoop;
-		public float timeScale = 1f;
 		[NonSerialized] Spine.AnimationState state;
 		[NonSerialized] Skeleton skeleton;
 
@@ -152,20 +148,17 @@ namespace Spine.Unity
 				return;
 			skeleton = new Skeleton();
 			state = new Spine.AnimationState(() => skeletonDataAsset, this);
-			if (!string.IsNullOrEmpty(startingAnimation))
-				state.SetAnimation(0, startingAnimation, startingLoop);
 		}
 
 		void Update()
 		{
 			if (state != null && ReferenceEquals(state.owner, this))
-				state.Update(Time.deltaTime * timeScale);
+				state.Update(Time.deltaTime);
 		}
 	}
 
+	/// <summary>Keeps its object on a bone in the runtime; with no bones here it leaves the object where it is.</summary>
 	public class BoneFollower : MonoBehaviour
 	{
-		public SkeletonRenderer skeletonRenderer;
-		public string boneName;
 	}
 }
