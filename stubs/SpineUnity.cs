@@ -107,7 +107,10 @@ namespace Spine.Unity
 			// A copy made by Instantiate must not share the original's state.
 			if (state == null || !ReferenceEquals(state.owner, this))
 				valid = false;
-			Initialize(false);
+			if (!valid)
+				Initialize(false);
+			else if (!string.IsNullOrEmpty(_animationName) && state.GetCurrent(0) == null)
+				state.SetAnimation(0, _animationName, loop); // the starting animation, set after the state was made
 		}
 
 		void Update()
