@@ -219,6 +219,7 @@ namespace StandIn
 		};
 		static readonly Dictionary<(Type, string), Type> placeholderTypes = new Dictionary<(Type, string), Type>();
 		static List<Type> gameTypes;
+		static int gameTypesAssemblies;
 
 		internal static string BaseName(string name)
 		{
@@ -232,8 +233,8 @@ namespace StandIn
 				|| typeof(Transform).IsAssignableFrom(type) || !typeof(Component).IsAssignableFrom(type)) return null;
 			if (IsStandInType(type))
 			{
-				if (!type.IsAbstract) return type;
 				if (abstractDefaults.TryGetValue(type, out var d)) return d;
+				if (!type.IsAbstract) return type;
 				return typeof(World).Assembly.GetTypes().Where(t => !t.IsAbstract && type.IsAssignableFrom(t) && !t.IsGenericType)
 					.OrderBy(t => t.FullName, StringComparer.Ordinal).FirstOrDefault();
 			}
@@ -247,9 +248,12 @@ namespace StandIn
 
 		internal static List<Type> GameTypes()
 		{
-			if (gameTypes != null) return gameTypes;
+			var all = AppDomain.CurrentDomain.GetAssemblies();
+			if (gameTypes != null && gameTypesAssemblies == all.Length) return gameTypes;
+			gameTypesAssemblies = all.Length;
+			placeholderTypes.Clear();
 			var list = new List<Type>();
-			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+			foreach (var asm in all)
 			{
 				if (asm.IsDynamic || asm == typeof(World).Assembly) continue;
 				var n = asm.GetName().Name ?? "";
@@ -709,6 +713,17 @@ namespace StandIn
 					}
 				if (due) Step(co);
 			}
+			// a coroutine waiting on one that finished in this pass goes on in the same frame
+			if (!endOfFrame)
+			{
+				var resumed = new HashSet<Coroutine>();
+				for (bool again = true; again;)
+				{
+					again = false;
+					foreach (var co in coroutines.ToArray())
+						if (!co.done && co.waitKind == 3 && (co.waitOn == null || co.waitOn.done) && resumed.Add(co)) { again = true; Step(co); }
+				}
+			}
 		}
 
 		internal static void StopCoroutine(MonoBehaviour mb, Coroutine routine)
@@ -782,6 +797,7 @@ namespace StandIn
 
 		internal static void LoadSceneNow(string name)
 		{
+			pendingScene = null;
 			if (!scenes.TryGetValue(name, out var build))
 			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
@@ -799,8 +815,7 @@ namespace StandIn
 					if (!before.Contains(c) && !c.destroyed && c is MonoBehaviour && !IsStandInType(c.GetType()) && !c.go.tf.root.gameObject.assetRoot)
 						AutoFill(c);
 			}
-			catch (Exception e) { ReportException(e); }
-			finally { Release(); }
+			finally { Release(); }   // a builder's own exception goes to the caller (Host/test)
 		}
 
 		internal static void Quit()
