@@ -115,14 +115,17 @@ namespace DG.Tweening
 			}
 			bool finite = loops >= 0;
 			float total = duration * loops;
-			if (finite && t > total)
-				t = total;
-			elapsed = t;
 			int done;
 			float local;
-			if (duration <= 0f)
+			if (finite && t >= total)
 			{
-				done = finite ? loops : 1;
+				t = total;
+				done = loops;
+				local = duration;
+			}
+			else if (duration <= 0f)
+			{
+				done = 1;
 				local = 0f;
 			}
 			else
@@ -135,6 +138,7 @@ namespace DG.Tweening
 					local = duration;
 				}
 			}
+			elapsed = t;
 			while (completedLoops < done)
 			{
 				// Finish the loop that ended, then start the next one from its beginning.
@@ -366,7 +370,8 @@ namespace DG.Tweening
 					if (item.tween.TargetGone)
 						item.tween.killed = true; // skipped silently; the sequence goes on
 					else
-						item.tween.Goto(time - item.position);
+						// At the sequence's end every part ends too (whatever float rounding left over).
+						item.tween.Goto(u >= 1f ? item.tween.duration * item.tween.loops : time - item.position);
 				}
 			}
 		}
