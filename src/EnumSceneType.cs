@@ -7,7 +7,9 @@ public enum EnumSceneType
     /// None is zero, so an unset scene field names no scene.
     /// </summary>
     None,
+    Scene_None = None,
     StartGame,
+    LoginScene = StartGame,
     //战斗
     MainScene,
     LevelScene,

@@ -6,6 +6,7 @@ using UnityEngine;
 public enum LanguageType
 {
     Simplified_Chinese = 0, //简体
+    SimplifiedChinese = Simplified_Chinese,
     English,                //英文
     Traditional_Chinese,    //繁体
     Korean,                 //韩语
