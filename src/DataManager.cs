@@ -110,6 +110,9 @@ public class DataManager : Singleton<DataManager>
 	public bool bSelectPlaySkill1 = false;
 	public bool bSelectPlaySkill2 = false;
 	public bool bSelectPlaySkill3 = false;
+	public bool bSelectPlaySkill4 = false;
+	public bool bRetrySkill3 = false;
+	public bool bRetrySkill4 = false;
 	
 	public bool bLoseOpenSale = false;
 	public bool bLoseOpenSaleReplay = false;
@@ -162,6 +165,10 @@ public class DataManager : Singleton<DataManager>
 
 
     public int iSaleKey;
+    public int RewardLiveNumber;   //看视频奖励体力档位
+    public int RewardCoinNumber;   //看视频奖励金币档位
+    public int ADNotificationNumber = 1;   //1 看视频 2 广告加载中
+    public int ChallengeIndex;
     public bool iSaleKeyOpenPlay = false;
 
     
@@ -174,7 +181,7 @@ public class DataManager : Singleton<DataManager>
 
     public static TMPro.TMP_FontAsset MyTMP_FontAsset;
 
-    public List<Color> LanguageColor;
+    public Color[] LanguageColor;
 
     public bool isLoad = true;
     public bool MusicSwitch = true;
@@ -298,7 +305,7 @@ public class DataManager : Singleton<DataManager>
         }
 
 
-        LanguageColor = new List<Color>();
+        List<Color> LanguageColor = new List<Color>();
         LanguageColor.Add(new Color(255 / 255f, 255 / 255f, 255 / 255f, 255 / 255f));
         LanguageColor.Add(new Color(0.1647f, 0.42352f, 0.68627f, 1f));
         LanguageColor.Add(new Color(5 / 255f, 120 / 255f, 60 / 255f, 255 / 255f));
@@ -309,6 +316,7 @@ public class DataManager : Singleton<DataManager>
         LanguageColor.Add(new Color(93 / 255f, 39 / 255f, 22 / 255f, 255 / 255f));
         LanguageColor.Add(new Color(147 / 255f, 70 / 255f, 19 / 255f, 255f / 255f));
         LanguageColor.Add(new Color(162 / 255f, 82 / 255f, 23 / 255f, 255f / 255f));
+        this.LanguageColor = LanguageColor.ToArray();
 
     }
     public static int iSelectNowLv = 1;
@@ -412,6 +420,7 @@ public class DataManager : Singleton<DataManager>
             dDataWinStartReward = LoadData(path, "WinStartReward");
             dDatazhuanpanMoney = LoadData(path, "zhuanpanMoney");
             dDataChallenge = LoadData(path, "Challenge");
+            dDataChallenge2 = LoadData(path, "Challenge2");
             dDataSign = LoadData(path, "Sign");
             dDataSignchina = LoadData(path, "Signchina");
             dDataVipDay = LoadData(path, "VipDay");
@@ -446,6 +455,7 @@ public class DataManager : Singleton<DataManager>
     public Dictionary<string, Dictionary<string, string>> dDatazhuanpan = null;
     public Dictionary<string, Dictionary<string, string>> dDatazhuanpanMoney = null;
     public Dictionary<string, Dictionary<string, string>> dDataChallenge = null;
+    public Dictionary<string, Dictionary<string, string>> dDataChallenge2 = null;
     public Dictionary<string, Dictionary<string, string>> dDataSign = null;
     public Dictionary<string, Dictionary<string, string>> dDataSignchina = null;
     public Dictionary<string, Dictionary<string, string>> dDataVipDay = null;
@@ -602,6 +612,10 @@ public class DataManager : Singleton<DataManager>
     public int GetDBKey(string s_key, int returnS)
     {
         return PlayerPrefs.GetInt(s_key, returnS);
+    }
+    public int GetDBKey(string s_key)
+    {
+        return GetDBKey(s_key, 0);
     }
     public float GetDBKey(string s_key, float f)
     {

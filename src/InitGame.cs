@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine.UI;
 using Umeng;
-using System.Runtime.Remoting.Contexts;
 using UnityEngine.SocialPlatforms;
 using Facebook.Unity;
 

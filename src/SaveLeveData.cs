@@ -9,7 +9,6 @@
 using System;
 using LitJson;
 using LoadAssets;
-using UI;
 using UnityEngine;
 
 public class SaveLeveData: Singleton<SaveLeveData>
