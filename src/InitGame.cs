@@ -109,6 +109,7 @@ public class InitGame : MonoBehaviour
         if (isChina)
         {
             DataManager.LanguageTp = LanguageType.Simplified_Chinese;
+            Singleton<DataManager>.Instance.LoadLanguage(GameControllerStart.Instance.lLanguage[(int)DataManager.LanguageTp]);
         }
 		Umeng.Analytics.StartWithAppKeyAndChannelId(DataManager.umengKey, DataManager.ChannelId);
 

@@ -1,0 +1,152 @@
+// Scene builders for the menu side: MainScene (the first scene, whose scripts start the game), the
+// loading scene that SceneManager.ChangeScene goes through, and LevelScene (the map and its HUD).
+// Each makes the root objects with the scripts the code expects there and the serialized arrays
+// and script-carrying prefabs they index; other serialized fields are filled with placeholders.
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	static partial void RegisterMenu()
+	{
+		Engine.RegisterScene("MainScene", BuildMainScene);
+		Engine.RegisterScene(SceneManager.LoadingSceneName, BuildLoadingScene);
+		Engine.RegisterScene("LevelScene", BuildLevelScene);
+	}
+
+	static GameObject MenuRoot(string name)
+	{
+		return new GameObject(name);
+	}
+
+	static void MenuCamera()
+	{
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		Camera c = cam.AddComponent<Camera>();
+		c.orthographic = true;
+		c.orthographicSize = 6.4f;
+	}
+
+	// Private [SerializeField] fields, as the inspector sets them.
+	static void SetField(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+	}
+
+	static GameControllerStart AddGameControllerStart()
+	{
+		GameControllerStart start = MenuRoot("GameControllerStart").AddComponent<GameControllerStart>();
+		start.lLanguage = Engine.Assets<TMPro.TMP_FontAsset>("LanguageFont", 7);
+		return start;
+	}
+
+	static void BuildMainScene()
+	{
+		MenuCamera();
+		AddGameControllerStart();
+		MenuRoot("InitGame").AddComponent<InitGame>();
+
+		GameController gc = MenuRoot("GameController").AddComponent<GameController>();
+		gc.CandySprite = Engine.Assets<Sprite>("CandySprite", 60);
+		gc.CellSprite = Engine.Assets<Sprite>("CellSprite", 10);
+		gc.TopSprite = Engine.Assets<Sprite>("TopSprite", 30);
+		gc.BarrierSprite = Engine.Assets<Sprite>("BarrierSprite", 30);
+		gc.IceSprite = Engine.Assets<Sprite>("IceSprite", 10);
+		gc.Skill_H = Engine.Assets<Sprite>("Skill_H", 6);
+		gc.Skill_V = Engine.Assets<Sprite>("Skill_V", 6);
+		gc.Skill_L = Engine.Assets<Sprite>("Skill_L", 6);
+		gc.Skill_T = Engine.Assets<Sprite>("Skill_T", 6);
+		gc.Skill_SL = Engine.Assets<Sprite>("Skill_SL", 1);
+		gc.Skill_ST = Engine.Assets<Sprite>("Skill_ST", 1);
+		gc.IceSpriteSkill2 = Engine.Assets<Sprite>("IceSpriteSkill2", 12);
+		gc.lNumber = Engine.Assets<Sprite>("lNumber", 10);
+		gc.MapBtnType1 = Engine.Assets<Sprite>("MapBtnType1_", 9);
+		gc.MapBtnType2 = Engine.Assets<Sprite>("MapBtnType2_", 9);
+		gc.LanguageFonts = Engine.Assets<Font>("LanguageFonts", 2);
+		gc.lFontObj = new GameObject[0];
+		GameObject toast = Engine.Prefab("ShortMessage");
+		toast.AddComponent<ShortMessage>();
+		gc.ShortMessageCanvasObj = toast;
+		GameObject payLoading = Engine.Prefab("PayLoading");
+		payLoading.AddComponent<PayLoading>();
+		gc.PayLoadingCanvasObj = payLoading;
+
+		MusicController music = MenuRoot("MusicController").AddComponent<MusicController>();
+		music.MusicClips = Engine.Assets<AudioClip>("MusicClip", 8);
+		MenuRoot("SoundController").AddComponent<SoundController>();
+
+		GameObject loading = MenuRoot("LoadingSceneUI");
+		new GameObject("Loading_img").transform.SetParent(loading.transform, false);
+		new GameObject("LOADINGTEXT").transform.SetParent(loading.transform, false);
+		LoadingSceneUI loadingUI = loading.AddComponent<LoadingSceneUI>();
+		loadingUI.isForEver = true;
+		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
+
+		MenuRoot("GameActivity").AddComponent<GameActivity>();
+		MenuRoot("GamePush").AddComponent<GamePush>();
+
+		MenuRoot("MainScene").AddComponent<MainScene>();
+		GameObject login = MenuRoot("LoginAni");
+		new GameObject("logo").transform.SetParent(login.transform, false);
+		LoginAni ani = login.AddComponent<LoginAni>();
+		ani.LSpriteImg = Engine.Assets<Sprite>("LoginImg", 2);
+	}
+
+	static void BuildLoadingScene()
+	{
+		MenuCamera();
+		LoadingScene scene = MenuRoot("LoadingScene").AddComponent<LoadingScene>();
+		scene.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
+	}
+
+	static void BuildLevelScene()
+	{
+		MenuCamera();
+		AddGameControllerStart();
+
+		LevelSceneUI hud = MenuRoot("LevelSceneUI").AddComponent<LevelSceneUI>();
+		hud.lPowerAndMoney = Engine.Assets<Sprite>("PowerAndMoney", 10);
+		hud.SetBtnSprite = Engine.Assets<Sprite>("SetBtnSprite", 2);
+
+		// A map button: MapBtn with its level number and six star images (0-2 earned, 3-5 frames).
+		GameObject btn = Engine.Prefab("MapBtn");
+		btn.AddComponent<Image>();
+		btn.AddComponent<Button>();
+		MapBtn mapBtn = btn.AddComponent<MapBtn>();
+		GameObject levelText = new GameObject("levelText");
+		levelText.transform.SetParent(btn.transform, false);
+		mapBtn.levelText = levelText.AddComponent<Text>();
+		mapBtn.starLv = new Image[6];
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject star = new GameObject("star" + i);
+			star.transform.SetParent(btn.transform, false);
+			mapBtn.starLv[i] = star.AddComponent<Image>();
+		}
+
+		// A map page: background image and its ten buttons.
+		GameObject cell = Engine.Prefab("MapCell");
+		cell.AddComponent<RectTransform>();
+		cell.AddComponent<Image>();
+		MapCell mapCell = cell.AddComponent<MapCell>();
+		mapCell.BtnObj = btn;
+		mapCell.MapBtnParObj = Engine.Prefab("MapBtnPar");
+
+		GameObject map = MenuRoot("MapController");
+		GameObject scrollObj = new GameObject("scroll");
+		scrollObj.transform.SetParent(map.transform, false);
+		ScrollRect scrollRect = scrollObj.AddComponent<ScrollRect>();
+		GameObject content = new GameObject("Content");
+		content.transform.SetParent(scrollObj.transform, false);
+		scrollRect.content = content.AddComponent<RectTransform>();
+		ScrollLoopController scroll = scrollObj.AddComponent<ScrollLoopController>();
+		SetField(scroll, "scrollRect", scrollRect);
+		SetField(scroll, "cellPrefab", mapCell);
+		scroll.CellSize = new Vector2(720, 1280);
+		MapController controller = map.AddComponent<MapController>();
+		controller.scroll = scroll;
+	}
+}
