@@ -3,13 +3,12 @@ using UnityEngine.UI;
 using Tabtale.TTPlugins;
 using UnityEngine.SceneManagement;
 using Lee.UmpSDK;
-public class RateUsPanel : PanelBase {
+public class RateUsPanel : RateUsPanelBase {
 
 	public RateUsPanelDetail panelDetail = default;
-	void Start () {
+	public override void InitUI () {
 		
-		// Registration comes first, then a fallback to an empty record whose slots are all null.
-		BaseMonoRegisterC.Instance.AddComponentDic (this.gameObject, this);
+		// Falls back to an empty record whose slots are all null.
 		if (panelDetail == null) {
 			panelDetail = new RateUsPanelDetail ();
 		}

@@ -11,4 +11,5 @@ public class ReadBuyPanel : ReadBuyPanelBase
 	{
 		ReadBuyPanel.panel = this;
 	}
+	public override void Onclose() { UI.Instance.ClosePanel(true, false); }
 }
