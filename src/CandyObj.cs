@@ -1652,7 +1652,7 @@ public class CandyObj : MonoBehaviour
     }
 
     //get same candy cells 
-    public List<CandyObj> GetRow(Vector2 Pos, int type, CandyObj bonus)
+    public List<CandyObj> GetRow(Vector2 Pos, int type, CandyObj bonus = null)
     {
         List<CandyObj> leftNeighbours = GetLeft(Pos, type);
         List<CandyObj> rightNeighbours = GetRight(Pos, type);
@@ -1665,7 +1665,7 @@ public class CandyObj : MonoBehaviour
             return new List<CandyObj>();
         }
     }
-    public List<CandyObj> GetCollumn(Vector2 Pos, int type, CandyObj bonus)
+    public List<CandyObj> GetCollumn(Vector2 Pos, int type, CandyObj bonus = null)
     {
         List<CandyObj> topNeighbours = GetTop(Pos, type);
         List<CandyObj> botNeighbours = GetBot(Pos, type);

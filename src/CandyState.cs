@@ -17,4 +17,5 @@ public enum CandyState
     REMOVEEND,
     WAIT,//待替换
     WAITREMOVE,//待删除
+    NORMAL = NONE,
 }

@@ -9,4 +9,5 @@ public enum CandyStyle
     /// </summary>
     Hard,
     Soft,
+    Normal = Hard,
 }

@@ -852,7 +852,7 @@ public class GamePanelUI : BaseUI
 			StartCoroutine(PlayStarAn(_star,obj.GetComponent<Image>()));
 		});
 		_star.transform.DOScale(0.5f,runTime).SetEase(Ease.InSine).SetDelay(1f);
-		_star.transform.DORotate(new Vector3(0, 0, -360), runTime,RotateMode.LocalAxisAdd).SetEase(Ease.InSine).SetDelay(1f);
+		_star.transform.DORotate(new Vector3(0, 0, -360), runTime,DG.Tweening.RotateMode.LocalAxisAdd).SetEase(Ease.InSine).SetDelay(1f);
 	}
 	
 	/// <summary>

@@ -5,4 +5,5 @@ public enum GameState
 {
     NONE,
     WAITREMOVE,    //调换宝石后删除计算
+    GS_NORAMAL = NONE,
 }

@@ -10,4 +10,5 @@ public enum OrientationType
     Down,
     Left,
     Right,
+    None = NONE,
 }

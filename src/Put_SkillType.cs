@@ -12,4 +12,5 @@ public enum Put_SkillType
     play1,
     play2,
     play3,
+    none = NONE,
 }

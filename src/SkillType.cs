@@ -24,4 +24,5 @@ public enum SkillType
     C_5_SKILL,      //5连线
     C_C_SKILL,      //5穿5连线
     C_SKILL,    //4+3消
+    NO_SKILL = NONE,
 }
