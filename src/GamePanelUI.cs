@@ -1018,7 +1018,7 @@ public class GamePanelUI : BaseUI
 
 	
 	//动态设置sprite_Num
-	public void _SetSprite_Num(int ispNumber)
+	public void _SetSprite_Num(float ispNumber)
 	{
 		// Negative counts show as 0. On WOLF levels the counter text and its parent are hidden and
 		// the value is ignored.
@@ -1038,13 +1038,13 @@ public class GamePanelUI : BaseUI
 		iSprite_Num.text = (ispNumber.ToString());
 	}
 	
-	public IEnumerator IESetSprite_Num(int imovie,float dtime)
+	public IEnumerator IESetSprite_Num(float imovie,float dtime)
 	{
 		yield return new WaitForSeconds(dtime);
 		_SetSprite_Num (imovie);
 	}
 
-	public void SetSprite_Num(int ispNumber , float dtime)
+	public void SetSprite_Num(float ispNumber , float dtime)
 	{
 		// Delays above 0.1 seconds go through a coroutine, and 0.1 or less updates at once;
 		// SetMovesView follows the same rule.
@@ -1058,7 +1058,7 @@ public class GamePanelUI : BaseUI
 		}
 	}
 	
-	public void SetMovesView(int imovie,float dtime)
+	public void SetMovesView(int imovie,float dtime = 0f)
 	{
 		if(dtime > 0.1f)
 		{

@@ -2530,6 +2530,18 @@ public class PassLevel : MonoBehaviour
         }
     }
 
+    public void MoveLosePanel()
+    {
+        this.PlayLoseAn(false);
+        base.StartCoroutine(this.IEMoveLosePanel());
+    }
+
+    private IEnumerator IEMoveLosePanel()
+    {
+        yield return null;
+        UI.Instance.OpenPanel(UIPanelType.Lose, null);
+    }
+
     public void CheckLoseType()
     {
         if (this.iAllTarget == 1 && Singleton<LevelManager>.Instance.levelTpye != LevelsType.WOLF)
