@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine.UI;
 using Umeng;
-using System.Runtime.Remoting.Contexts;
 using UnityEngine.SocialPlatforms;
 using Facebook.Unity;
 
@@ -110,6 +109,7 @@ public class InitGame : MonoBehaviour
         if (isChina)
         {
             DataManager.LanguageTp = LanguageType.Simplified_Chinese;
+            Singleton<DataManager>.Instance.LoadLanguage(GameControllerStart.Instance.lLanguage[(int)DataManager.LanguageTp]);
         }
 		Umeng.Analytics.StartWithAppKeyAndChannelId(DataManager.umengKey, DataManager.ChannelId);
 
