@@ -12,50 +12,50 @@ public static partial class Scenes
         Engine.RegisterScene("GameScene", BuildGameScene);
     }
 
-    static GameObject Child(GameObject parent, string name)
+    static GameObject GameChild(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent.transform, false);
         return go;
     }
 
-    static GameObject Root(string name)
+    static GameObject GameRoot(string name)
     {
         return new GameObject(name);
     }
 
     // Candy prefab: CandyObj + a 0.76 u collider on the root, the "render" child with
     // SpriteRenderer + CandyObjAnim, and the children CandyObj switches on and off.
-    static GameObject CandyPrefab()
+    static GameObject GameCandyPrefab()
     {
         GameObject p = Engine.Prefab("CandyObj");
         if (p.GetComponent<CandyObj>() != null) return p;
         CandyObj candy = p.AddComponent<CandyObj>();
         BoxCollider2D box = p.AddComponent<BoxCollider2D>();
         box.size = new Vector2(0.76f, 0.76f);
-        GameObject render = Child(p, "render");
+        GameObject render = GameChild(p, "render");
         render.AddComponent<SpriteRenderer>();
         CandyObjAnim anim = render.AddComponent<CandyObjAnim>();
         anim.candyStyle = CandyStyle.Hard;
         anim.animationStyle = AnimationStyle.CandyCrash;
         candy.render = render;
         candy.candyObjAnim = anim;
-        candy.Tips = Child(p, "Tips");
-        candy.CellTips = Child(p, "CellTips");
-        candy.CandyBombObj = Child(p, "CandyBombObj");
-        candy.DesNumber = Child(p, "DesNumber");
-        candy.Jellymove = Child(p, "Jellymove");
-        GameObject ball = Child(p, "skill_ballObj");
+        candy.Tips = GameChild(p, "Tips");
+        candy.CellTips = GameChild(p, "CellTips");
+        candy.CandyBombObj = GameChild(p, "CandyBombObj");
+        candy.DesNumber = GameChild(p, "DesNumber");
+        candy.Jellymove = GameChild(p, "Jellymove");
+        GameObject ball = GameChild(p, "skill_ballObj");
         skill_ball sb = ball.AddComponent<skill_ball>();
-        sb.ball = Child(ball, "ball");
+        sb.ball = GameChild(ball, "ball");
         sb.ball.AddComponent<SpriteRenderer>();
-        sb.di = Child(ball, "di");
+        sb.di = GameChild(ball, "di");
         sb.di.AddComponent<SpriteRenderer>();
         candy.skill_ballObj = ball;
         return p;
     }
 
-    static GameObject SpritePrefab<T>(string name) where T : Component
+    static GameObject GameSpritePrefab<T>(string name) where T : Component
     {
         GameObject p = Engine.Prefab(name);
         if (p.GetComponent<T>() != null) return p;
@@ -64,17 +64,17 @@ public static partial class Scenes
         return p;
     }
 
-    static GameObject CellPrefab()
+    static GameObject GameCellPrefab()
     {
         GameObject p = Engine.Prefab("CellObj");
         if (p.GetComponent<CellObj>() != null) return p;
         CellObj cell = p.AddComponent<CellObj>();
-        cell.render = Child(p, "render");
+        cell.render = GameChild(p, "render");
         cell.render.AddComponent<SpriteRenderer>();
         return p;
     }
 
-    static GameObject TopPrefab()
+    static GameObject GameTopPrefab()
     {
         GameObject p = Engine.Prefab("TopObj");
         if (p.GetComponent<TopObj>() != null) return p;
@@ -84,7 +84,7 @@ public static partial class Scenes
         return p;
     }
 
-    static GameObject BeltPrefab()
+    static GameObject GameBeltPrefab()
     {
         GameObject p = Engine.Prefab("BeltObj");
         if (p.GetComponent<BeltObj>() != null) return p;
@@ -98,7 +98,7 @@ public static partial class Scenes
     {
         // Camera: orthographic, centred on the board (Resolution puts the grid's middle column at
         // x 3.04 and sets the size for the screen).
-        GameObject cam = Root("Main Camera");
+        GameObject cam = GameRoot("Main Camera");
         cam.tag = "MainCamera";
         Camera camera = cam.AddComponent<Camera>();
         camera.orthographic = true;
@@ -106,42 +106,45 @@ public static partial class Scenes
         cam.transform.position = new Vector3(3.04f, 0f, -10f);
 
         // The grid root (Resolution places it) and its layers, back to front.
-        GameObject grib = Root("Grib");
+        GameObject grib = GameRoot("Grib");
         grib.AddComponent<Resolution>();
-        GameObject cellParent = Child(grib, "CellParent");
-        GameObject iceParent = Child(grib, "IceParent");
-        GameObject barrierParent = Child(grib, "BarrierParent");
-        GameObject beltParent = Child(grib, "BeltParent");
-        GameObject candyParent = Child(grib, "CandyParent");
-        GameObject topParent = Child(grib, "TopParent");
-        GameObject cornerParent = Child(grib, "CornerParent");
-        GameObject particleParent = Child(grib, "ParticleParent");
-        GameObject guideParent = Child(grib, "GuideParent");
-        Root("TopParent1");
+        GameObject cellParent = GameChild(grib, "CellParent");
+        GameObject iceParent = GameChild(grib, "IceParent");
+        GameObject barrierParent = GameChild(grib, "BarrierParent");
+        GameObject beltParent = GameChild(grib, "BeltParent");
+        GameObject candyParent = GameChild(grib, "CandyParent");
+        GameObject topParent = GameChild(grib, "TopParent");
+        GameObject cornerParent = GameChild(grib, "CornerParent");
+        GameObject particleParent = GameChild(grib, "ParticleParent");
+        GameObject guideParent = GameChild(grib, "GuideParent");
+        GameRoot("TopParent1");
 
-        GameObject game = Root("GameLogic");
+        GameRoot("GameControllerStart").AddComponent<GameControllerStart>().lLanguage = Engine.Assets<TMPro.TMP_FontAsset>("LanguageFont", 7);
+
+        GameObject game = GameRoot("GameLogic");
         GameLogic logic = game.AddComponent<GameLogic>();
         logic.mainCameraS = camera;
 
         GribSpawner grid = game.AddComponent<GribSpawner>();
-        grid.CellPrefab = CellPrefab();
+        grid.CellPrefab = GameCellPrefab();
         grid.CellParent = cellParent;
-        grid.BarrierPrefab = SpritePrefab<BarrierObj>("BarrierObj");
+        grid.BarrierPrefab = GameSpritePrefab<BarrierObj>("BarrierObj");
         grid.BarrierParent = barrierParent;
-        grid.IcePrefab = SpritePrefab<IceCreamObj>("IceCreamObj");
+        grid.IcePrefab = GameSpritePrefab<IceCreamObj>("IceCreamObj");
         grid.IceParent = iceParent;
-        grid.BeltPrefab = BeltPrefab();
+        grid.BeltPrefab = GameBeltPrefab();
         grid.BeltParent = beltParent;
-        grid.CornerPrefab = SpritePrefab<Transform>("Corner");
+        grid.CornerPrefab = Engine.Prefab("Corner");
+        if (grid.CornerPrefab.GetComponent<SpriteRenderer>() == null) grid.CornerPrefab.AddComponent<SpriteRenderer>();
         grid.CornerParent = cornerParent;
         grid.CornerSprite = Engine.Assets<Sprite>("Corner", 3);
 
         TopSpawner tops = game.AddComponent<TopSpawner>();
-        tops.TopPrefab = TopPrefab();
+        tops.TopPrefab = GameTopPrefab();
         tops.TopParent = topParent;
 
         CandySpawner candies = game.AddComponent<CandySpawner>();
-        candies.CandyPrefab = CandyPrefab();
+        candies.CandyPrefab = GameCandyPrefab();
         candies.CandyParent = candyParent;
         candies.GuideParent = guideParent;
 
@@ -160,10 +163,10 @@ public static partial class Scenes
         game.AddComponent<SkillLevel>();
         game.AddComponent<pandaSkill>();
 
-        GameObject ui = Root("GameSceneUI");
+        GameObject ui = GameRoot("GameSceneUI");
         ui.AddComponent<GameSceneUI>();
 
-        GameObject pass = Root("PassLevel");
+        GameObject pass = GameRoot("PassLevel");
         PassLevel passLevel = pass.AddComponent<PassLevel>();
         passLevel.CandyParent = candyParent;
         passLevel.TopParent = topParent;
@@ -172,20 +175,20 @@ public static partial class Scenes
         passLevel.Star = Engine.Placeholders("Star", 3, pass.transform);
         passLevel.lSpecialSprite = Engine.Assets<Sprite>("SpecialSprite", 10);
 
-        GameObject guide = Root("Guide");
+        GameObject guide = GameRoot("Guide");
         Guide g = guide.AddComponent<Guide>();
         g.GuideParent = guideParent;
 
-        GameObject gameUi = Root("GameUI");
+        GameObject gameUi = GameRoot("GameUI");
         GameUI gu = gameUi.AddComponent<GameUI>();
         gu.mainCameraS = camera;
         gu.ListImgText = Engine.Assets<Sprite>("ListImgText", 6);
 
-        Root("SkillBg").AddComponent<SkillBg>();
-        Root("CandyShuffleParent").AddComponent<CandyShuffleParent>();
-        Root("ResolutionPeople").AddComponent<ResolutionPeople>();
-        Root("WinUI_FacebookShare").AddComponent<WinUI_FacebookShare>();
-        Root("BgFrozen").AddComponent<BgFrozen>();
-        Root("ScreenPeople").AddComponent<ScreenPeople>();
+        GameRoot("SkillBg").AddComponent<SkillBg>();
+        GameRoot("CandyShuffleParent").AddComponent<CandyShuffleParent>();
+        GameRoot("ResolutionPeople").AddComponent<ResolutionPeople>();
+        GameRoot("WinUI_FacebookShare").AddComponent<WinUI_FacebookShare>();
+        GameRoot("BgFrozen").AddComponent<BgFrozen>();
+        GameRoot("ScreenPeople").AddComponent<ScreenPeople>();
     }
 }
