@@ -210,17 +210,38 @@ public class FaceBookApi : MonoBehaviour
 	#region 事件
 	public void LogAchievedLevelEvent(string level)
 	{
-		Dictionary<string, object> parameters = new Dictionary<string, object>();
-		parameters[AppEventParameterName.Level] = level;
-		FB.LogAppEvent(AppEventName.AchievedLevel, null, parameters);
+		JsonData ev = new JsonData();
+		ev["_eventName"] = "fb_mobile_level_achieved";
+		ev["fb_level"] = level;
+		LogAppEvent(ev);
 	}
 
 	public void LogCompletedTutorialEvent(string contentId, bool success)
 	{
-		Dictionary<string, object> parameters = new Dictionary<string, object>();
-		parameters[AppEventParameterName.ContentID] = contentId;
-		parameters[AppEventParameterName.Success] = success ? 1 : 0;
-		FB.LogAppEvent(AppEventName.CompletedTutorial, null, parameters);
+		JsonData ev = new JsonData();
+		ev["_eventName"] = "fb_mobile_tutorial_completion";
+		ev["fb_content_id"] = contentId;
+		ev["fb_success"] = success ? "1" : "0";
+		LogAppEvent(ev);
+	}
+
+	/// <summary>
+	/// Posts one app event to the app's activities, as the Graph API takes them.
+	/// </summary>
+	void LogAppEvent(JsonData ev)
+	{
+		JsonData events = new JsonData();
+		events.Add(ev);
+		Dictionary<string, string> formData = new Dictionary<string, string>();
+		formData["event"] = "CUSTOM_APP_EVENTS";
+		formData["custom_events"] = events.ToJson();
+		FB.API("/app/activities", HttpMethod.POST, delegate (IGraphResult result)
+		{
+			if (!string.IsNullOrEmpty(result.Error))
+			{
+				Debug.Log("Facebook event " + ev["_eventName"] + ": " + result.Error);
+			}
+		}, formData);
 	}
 	#endregion
 }

@@ -80,6 +80,10 @@ public class LevelSceneUI : MonoBehaviour
 
 	public GameObject SignBtn;
 
+	public GameObject DaySignBtn;
+
+	public GameObject DaySignicon;
+
 	public GameObject FaceBookKeyBtn;
 
 	public GameObject GoogleLibaoBtn;
