@@ -599,14 +599,41 @@ namespace StandIn
 			for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour) && !IsStandInType(t); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector))) continue;
-					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
+					if (!Serialized(f) || !ReferenceEquals(f.GetValue(c), null)) continue;
 					var ft = f.FieldType;
-					if (!typeof(Object).IsAssignableFrom(ft) || ft.IsArray) continue;
-					if (!ReferenceEquals(f.GetValue(c), null)) continue;
-					var v = FillValue(c, ft, f.Name);
-					if (v != null) f.SetValue(c, v);
+					if (typeof(Object).IsAssignableFrom(ft))
+					{
+						if (f.IsDefined(typeof(HideInInspector))) continue;
+						var v = FillValue(c, ft, f.Name);
+						if (v != null) f.SetValue(c, v);
+					}
+					else f.SetValue(c, PlainValue(ft, 0));
 				}
+		}
+
+		// Unity's serializer: a public or [SerializeField] field, not static/readonly/[NonSerialized].
+		static bool Serialized(FieldInfo f) =>
+			!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+
+		static bool SerializableType(Type t) =>
+			t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+			|| (t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t));
+
+		// What Unity's serializer leaves in a serialized field that a scene or prefab never set: "" for a
+		// string, an empty array or List<>, a new instance of a [Serializable] class (its fields likewise).
+		static object PlainValue(Type ft, int depth)
+		{
+			if (ft == typeof(string)) return "";
+			if (ft.IsArray && ft.GetArrayRank() == 1 && SerializableType(ft.GetElementType())) return Array.CreateInstance(ft.GetElementType(), 0);
+			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && SerializableType(ft.GetGenericArguments()[0]))
+				return Activator.CreateInstance(ft);
+			if (ft.IsValueType || typeof(Object).IsAssignableFrom(ft) || !SerializableType(ft) || depth >= 7) return null;
+			if (ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+			var o = Activator.CreateInstance(ft, true);
+			foreach (var f in ft.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				if (Serialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType) && ReferenceEquals(f.GetValue(o), null))
+					f.SetValue(o, PlainValue(f.FieldType, depth + 1));
+			return o;
 		}
 
 		static Object FillValue(Component owner, Type ft, string fieldName)
@@ -627,7 +654,10 @@ namespace StandIn
 				var existing = Existing(child, ft);
 				if (existing != null) return existing;
 				var concrete = PlaceholderType(ft, fieldName) ?? (!ft.IsAbstract && !IsStandInType(ft) ? ft : null);
-				return concrete == null ? null : AddComponent(child, concrete);
+				if (concrete == null) return null;
+				var added = AddComponent(child, concrete);
+				if (!IsStandInType(concrete)) AutoFill(added);
+				return added;
 			}
 			if (ft.IsAbstract) return null;
 			try { var a = (Object)Activator.CreateInstance(ft, true); a.name = fieldName; return a; }
