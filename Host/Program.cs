@@ -16,7 +16,8 @@ public static class Program
 		Console.OutputEncoding = new UTF8Encoding(false);
 		Console.InputEncoding = new UTF8Encoding(false);
 		Scenes.RegisterAll();
-		Engine.LoadScene("MainScene");
+		try { Engine.LoadScene("MainScene"); }
+		catch (Exception e) { Console.WriteLine("error: MainScene: " + e.Message); }
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 		{
