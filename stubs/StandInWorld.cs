@@ -74,6 +74,11 @@ namespace StandIn
 		internal static object Send(Component c, string message, params object[] args)
 		{
 			var m = FindMethod(c.GetType(), message, args.Length);
+			if (m == null && args.Length > 0)
+			{
+				m = FindMethod(c.GetType(), message, 0);   // Unity also calls a message declared without its parameter
+				args = new object[0];
+			}
 			if (m == null) return null;
 			return InvokeSafe(c, m, args);
 		}
@@ -440,9 +445,8 @@ namespace StandIn
 			if (Object.IsNull(obj)) return;
 			if (obj is GameObject go)
 			{
-				var before = go.activeInHierarchy;
-				go.tf.parentTf?.children.Remove(go.tf);
 				DestroyTree(go);
+				go.tf.parentTf?.children.Remove(go.tf);
 				go.tf.parentTf = null;
 			}
 			else if (obj is Transform tr) { Debug.LogError("Destroying the transform component is not permitted."); }
@@ -569,7 +573,7 @@ namespace StandIn
 		static object Repoint(object v, Dictionary<Object, Object> map) =>
 			v is Object o && map.TryGetValue(o, out var n) ? n : v;
 
-		static object CopyValue(object v, object own, Dictionary<Object, Object> map)
+		static object CopyValue(object v, object own, Dictionary<Object, Object> map, int depth = 0)
 		{
 			if (v == null) return null;
 			var t = v.GetType();
@@ -588,6 +592,16 @@ namespace StandIn
 				var list = (IList)Activator.CreateInstance(t);
 				foreach (var x in (IList)v) list.Add(Repoint(x, map));
 				return list;
+			}
+			if (depth < 7 && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t)
+				&& t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				// a [Serializable] class is copied by value, as Unity's serializer does
+				var o = Activator.CreateInstance(t, true);
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!typeof(Delegate).IsAssignableFrom(f.FieldType) && f.GetValue(v) != v)
+						f.SetValue(o, CopyValue(f.GetValue(v), f.GetValue(o), map, depth + 1));
+				return o;
 			}
 			if (own != null) return own;
 			return v;
