@@ -94,8 +94,40 @@ public static partial class Scenes
         return p;
     }
 
+    // A target animal (PassLevel.RoleSprite / RoleBossSprite): Sprite_cow with its dish (Box) and
+    // speech bubble (Bubble) prefabs.
+    static GameObject GameRolePrefab(string name)
+    {
+        GameObject p = Engine.Prefab(name);
+        Sprite_cow cow = p.AddComponent<Sprite_cow>();
+        cow.box = Engine.Prefab("Box");
+        if (cow.box.GetComponent<Box>() == null) cow.box.AddComponent<Box>();
+        cow.bubble = Engine.Prefab("Bubble");
+        if (cow.bubble.GetComponent<Bubble>() == null) cow.bubble.AddComponent<Bubble>();
+        return p;
+    }
+
+    static GameObject[] GameRolePrefabs(string prefix, int count)
+    {
+        GameObject[] roles = new GameObject[count];
+        for (int i = 0; i < count; i++) roles[i] = GameRolePrefab(prefix + i);
+        return roles;
+    }
+
+    // Prefabs of the windows and pieces the GameScene scripts open, with the arrays they index.
+    static void GamePrefabs()
+    {
+        GameObject panel = Engine.Prefab("GamePanelUI");
+        GamePanelUI gp = panel.AddComponent<GamePanelUI>();
+        gp.SkillSp = Engine.Assets<Sprite>("SkillSp", 5);
+        gp.LMove_Num = Engine.Assets<Sprite>("MoveNum", 10);
+        gp.LSprite_Num = Engine.Assets<Sprite>("SpriteNum", 10);
+    }
+
     static void BuildGameScene()
     {
+        GamePrefabs();
+
         // Camera: orthographic, centred on the board (Resolution puts the grid's middle column at
         // x 3.04 and sets the size for the screen).
         GameObject cam = GameRoot("Main Camera");
@@ -170,14 +202,29 @@ public static partial class Scenes
         PassLevel passLevel = pass.AddComponent<PassLevel>();
         passLevel.CandyParent = candyParent;
         passLevel.TopParent = topParent;
-        passLevel.RoleSprite = Engine.Placeholders("Role", 10);
-        passLevel.RoleBossSprite = Engine.Placeholders("RoleBoss", 2);
+        passLevel.RoleSprite = GameRolePrefabs("Role", 10);
+        passLevel.RoleBossSprite = GameRolePrefabs("RoleBoss", 2);
+        GameObject wolf = Engine.Prefab("WolfUI");
+        GameObject[] lWolf = new GameObject[4];
+        for (int i = 0; i < lWolf.Length; i++) lWolf[i] = wolf.transform.Find("Wolf" + i).gameObject;
+        wolf.AddComponent<WolfUI>().lWolf = lWolf;
+        passLevel.wolfUI = wolf;
+        // Set on wolf levels from the prefab; until then the prefab's own (never live) component.
+        passLevel.wolfui = wolf.GetComponent<WolfUI>();
+        GameObject ico = Engine.Prefab("CandyIco");
+        ico.AddComponent<CandyIco>();
+        passLevel.GCandyIco = ico;
         passLevel.Star = Engine.Placeholders("Star", 3, pass.transform);
         passLevel.lSpecialSprite = Engine.Assets<Sprite>("SpecialSprite", 10);
 
         GameObject guide = GameRoot("Guide");
         Guide g = guide.AddComponent<Guide>();
         g.GuideParent = guideParent;
+        GameObject guideUi = Engine.Prefab("GuideUI");
+        guideUi.AddComponent<GuideUI>().lguide_img = Engine.Assets<Sprite>("GuideImg", 2);
+        g.GuideUIObj = guideUi;
+        // Set from the guide window when a tutorial opens; until then the prefab's own component.
+        g.GuideUIScript = guideUi.GetComponent<GuideUI>();
 
         GameObject gameUi = GameRoot("GameUI");
         GameUI gu = gameUi.AddComponent<GameUI>();

@@ -2260,11 +2260,11 @@ public class CandyObj : MonoBehaviour
         }
         if (candy.skillType == SkillType.H_SKILL)
         {
-            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB);
+            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB, true);
         }
         else if (candy.skillType == SkillType.V_SKILL)
         {
-            SkillController.Controlle.PDestroyCollumn((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB);
+            SkillController.Controlle.PDestroyCollumn((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB, true);
         }
         else if (candy.skillType == SkillType.T_SKILL)
         {
@@ -2279,13 +2279,13 @@ public class CandyObj : MonoBehaviour
         else if (candy.skillType == SkillType.CROSS_SKILL)
         {
             DataManager.Instance.SetChallenge("skill", 1, false, 0);
-            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB);
+            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB, true);
             SkillController.Controlle.PDestroyCollumn((int)candy.Position.x, (int)candy.Position.y, -1, true, isPDB, false);
         }
         else if (candy.skillType == SkillType.METER_SKILL)
         {
             DataManager.Instance.SetChallenge("skill", 1, false, 0);
-            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, candy.CandyType, true,isPDB);
+            SkillController.Controlle.PDestroyRow((int)candy.Position.x, (int)candy.Position.y, candy.CandyType, true,isPDB, true);
             SkillController.Controlle.PDestroyCollumn((int)candy.Position.x, (int)candy.Position.y, candy.CandyType, true, isPDB, false);
             SkillController.Controlle.PDestroyT((int)candy.Position.x, (int)candy.Position.y, candy.CandyType, isPDB, false);
          
