@@ -125,6 +125,7 @@ public static partial class Scenes
 			GameObject star = new GameObject("star" + i);
 			star.transform.SetParent(btn.transform, false);
 			mapBtn.starLv[i] = star.AddComponent<Image>();
+			mapBtn.starLv[i].enabled = false;
 		}
 
 		// A map page: background image and its ten buttons.
