@@ -87,6 +87,9 @@ public static partial class Scenes
 
 		MenuRoot("GameActivity").AddComponent<GameActivity>();
 		MenuRoot("GamePush").AddComponent<GamePush>();
+		MenuRoot("AdManager").AddComponent<AdManager>();
+		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
+		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");
