@@ -29,7 +29,6 @@ public static partial class Scenes
     static GameObject GameCandyPrefab()
     {
         GameObject p = Engine.Prefab("CandyObj");
-        if (p.GetComponent<CandyObj>() != null) return p;
         CandyObj candy = p.AddComponent<CandyObj>();
         BoxCollider2D box = p.AddComponent<BoxCollider2D>();
         box.size = new Vector2(0.76f, 0.76f);
@@ -38,6 +37,7 @@ public static partial class Scenes
         CandyObjAnim anim = render.AddComponent<CandyObjAnim>();
         anim.candyStyle = CandyStyle.Hard;
         anim.animationStyle = AnimationStyle.CandyCrash;
+        anim.candyObjScript = candy;
         candy.render = render;
         candy.candyObjAnim = anim;
         candy.Tips = GameChild(p, "Tips");
@@ -58,7 +58,6 @@ public static partial class Scenes
     static GameObject GameSpritePrefab<T>(string name) where T : Component
     {
         GameObject p = Engine.Prefab(name);
-        if (p.GetComponent<T>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<T>();
         return p;
@@ -67,7 +66,6 @@ public static partial class Scenes
     static GameObject GameCellPrefab()
     {
         GameObject p = Engine.Prefab("CellObj");
-        if (p.GetComponent<CellObj>() != null) return p;
         CellObj cell = p.AddComponent<CellObj>();
         cell.render = GameChild(p, "render");
         cell.render.AddComponent<SpriteRenderer>();
@@ -77,7 +75,6 @@ public static partial class Scenes
     static GameObject GameTopPrefab()
     {
         GameObject p = Engine.Prefab("TopObj");
-        if (p.GetComponent<TopObj>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<Top>();
         p.AddComponent<TopObj>();
@@ -87,7 +84,6 @@ public static partial class Scenes
     static GameObject GameBeltPrefab()
     {
         GameObject p = Engine.Prefab("BeltObj");
-        if (p.GetComponent<BeltObj>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<Animator>();
         p.AddComponent<BeltObj>();
@@ -100,10 +96,10 @@ public static partial class Scenes
     {
         GameObject p = Engine.Prefab(name);
         Sprite_cow cow = p.AddComponent<Sprite_cow>();
-        cow.box = Engine.Prefab("Box");
-        if (cow.box.GetComponent<Box>() == null) cow.box.AddComponent<Box>();
-        cow.bubble = Engine.Prefab("Bubble");
-        if (cow.bubble.GetComponent<Bubble>() == null) cow.bubble.AddComponent<Bubble>();
+        cow.box = Engine.Prefab(name + "Box");
+        cow.box.AddComponent<Box>();
+        cow.bubble = Engine.Prefab(name + "Bubble");
+        cow.bubble.AddComponent<Bubble>();
         return p;
     }
 
@@ -167,7 +163,7 @@ public static partial class Scenes
         grid.BeltPrefab = GameBeltPrefab();
         grid.BeltParent = beltParent;
         grid.CornerPrefab = Engine.Prefab("Corner");
-        if (grid.CornerPrefab.GetComponent<SpriteRenderer>() == null) grid.CornerPrefab.AddComponent<SpriteRenderer>();
+        grid.CornerPrefab.AddComponent<SpriteRenderer>();
         grid.CornerParent = cornerParent;
         grid.CornerSprite = Engine.Assets<Sprite>("Corner", 3);
 
