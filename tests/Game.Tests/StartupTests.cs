@@ -25,7 +25,10 @@ public class StartupTests
 	{
 		Engine.Quit();
 		Engine.Reset();
-		typeof(TestWorld).GetMethod("ForgetSingletons", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+		foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
+			for (var b = t.BaseType; b != null; b = b.BaseType)
+				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
+					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		DataManager.LanguageTp = LanguageType.English;
 	}
 
@@ -92,6 +95,7 @@ public class StartupTests
 		Assert.Equal("5", Text("LevelSceneUI/LoveText"));
 		Assert.Equal(25, PlayerPrefs.GetInt("db_gold", 0));
 		Assert.False(Engine.FindPath("LoadingSceneUI/Loading_img").activeSelf);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
