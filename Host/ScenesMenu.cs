@@ -80,8 +80,10 @@ public static partial class Scenes
 
 		GameObject loading = MenuRoot("LoadingSceneUI");
 		new GameObject("Loading_img").transform.SetParent(loading.transform, false);
-		new GameObject("LOADINGTEXT").transform.SetParent(loading.transform, false);
+		GameObject loadingText = new GameObject("LOADINGTEXT");
+		loadingText.transform.SetParent(loading.transform, false);
 		LoadingSceneUI loadingUI = loading.AddComponent<LoadingSceneUI>();
+		loadingUI.LOADINGTEXT = loadingText.AddComponent<Text>();
 		loadingUI.isForEver = true;
 		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 
