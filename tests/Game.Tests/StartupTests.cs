@@ -25,7 +25,10 @@ public class StartupTests
 	{
 		Engine.Quit();
 		Engine.Reset();
-		typeof(TestWorld).GetMethod("ForgetSingletons", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+		foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
+			for (var b = t.BaseType; b != null; b = b.BaseType)
+				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
+					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		DataManager.LanguageTp = LanguageType.English;
 	}
 
@@ -92,6 +95,7 @@ public class StartupTests
 		Assert.Equal("5", Text("LevelSceneUI/LoveText"));
 		Assert.Equal(25, PlayerPrefs.GetInt("db_gold", 0));
 		Assert.False(Engine.FindPath("LoadingSceneUI/Loading_img").activeSelf);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -199,5 +203,22 @@ public class StartupTests
 		Assert.Equal(3, PlayerPrefs.GetInt("DB_LevelStar_1", 0));
 		Assert.Equal(5000, PlayerPrefs.GetInt("DB_LevelScore_1", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("DB_iNowPassLevelID", 0));
+	}
+
+	[Fact]
+	public void SoundOffIsKeptByTheNextStart()
+	{
+		Fresh();
+		Launch();
+		SoundController.Sound.SoundOFF();
+		Restart();
+		Launch();
+		Assert.Equal(1, PlayerPrefs.GetInt("SoundSwitch", 0));
+		Assert.True(SoundController.Sound.audiosource.mute);
+		SoundController.Sound.playNow("button");
+		Assert.NotEqual("button", SoundController.Sound.audiosource.clip?.name);
+		SoundController.Sound.SoundON();
+		SoundController.Sound.playNow("button");
+		Assert.Equal("button", SoundController.Sound.audiosource.clip.name);
 	}
 }
