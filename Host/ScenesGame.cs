@@ -4,6 +4,7 @@
 using System;
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -51,6 +52,9 @@ public static partial class Scenes
         sb.ball.AddComponent<SpriteRenderer>();
         sb.di = GameChild(ball, "di");
         sb.di.AddComponent<SpriteRenderer>();
+        sb.lball = Engine.Assets<Sprite>("ball", 6);
+        sb.ldi = Engine.Assets<Sprite>("di", 6);
+        sb.Lpt_paopao = Engine.Assets<Texture>("pt_paopao", 6);
         candy.skill_ballObj = ball;
         return p;
     }
@@ -118,6 +122,21 @@ public static partial class Scenes
         gp.SkillSp = Engine.Assets<Sprite>("SkillSp", 5);
         gp.LMove_Num = Engine.Assets<Sprite>("MoveNum", 10);
         gp.LSprite_Num = Engine.Assets<Sprite>("SpriteNum", 10);
+        gp.Gskill_spoon = GameSkillNumber(panel, "Gskill_spoon", 1);
+        gp.Gskill_dropper = GameSkillNumber(panel, "Gskill_dropper", 2);
+        gp.Gskill_brush = GameSkillNumber(panel, "Gskill_brush", 3);
+        gp.Gskill_xipai = GameSkillNumber(panel, "Gskill_xipai", 4);
+        gp.Gskill_cream = GameSkillNumber(panel, "Gskill_cream", 5);
+    }
+
+    // The count badge over a booster button (SkilliNumber type 1-5: spoon, dropper, brush, xipai, cream).
+    static GameObject GameSkillNumber(GameObject panel, string name, int type)
+    {
+        GameObject g = GameChild(panel, name);
+        g.AddComponent<Image>();
+        GameChild(g, "iImage").AddComponent<Image>();
+        g.AddComponent<SkilliNumber>().type = type;
+        return g;
     }
 
     static void BuildGameScene()
@@ -189,7 +208,11 @@ public static partial class Scenes
         effects.DoorParticleTexture = Engine.Assets<Texture>("DoorParticleTexture", 2);
 
         game.AddComponent<SkillLevel>();
-        game.AddComponent<pandaSkill>();
+        // The panda icon is tapped (GamePanelUI.Update finds it by its collider): below the board.
+        pandaSkill panda = game.AddComponent<pandaSkill>();
+        panda.pandaSkilliCon = GameChild(game, "pandaSkilliCon");
+        panda.pandaSkilliCon.AddComponent<BoxCollider2D>();
+        panda.pandaSkilliCon.transform.position = new Vector3(5.6f, -4.8f, 0f);
 
         GameObject ui = GameRoot("GameSceneUI");
         ui.AddComponent<GameSceneUI>();
@@ -224,6 +247,7 @@ public static partial class Scenes
 
         GameObject gameUi = GameRoot("GameUI");
         GameUI gu = gameUi.AddComponent<GameUI>();
+        gameUi.AddComponent<Animator>();
         gu.mainCameraS = camera;
         gu.ListImgText = Engine.Assets<Sprite>("ListImgText", 6);
 
