@@ -1,0 +1,242 @@
+// In-level boosters, pre-level boosters, the panda meter, targets flying to their animals, and the
+// end of a level (win layer, buy-moves, lose), played in GameScene as Host builds it.
+using System;
+using System.Collections.Generic;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class BoostersTests
+{
+	// A player who has passed 20 levels (every booster slot unlocked) and owns the start-up gifts,
+	// in a level that has started: banner closed, animals in, pre-level lock over, board still.
+	static void StartLevel(int level, Action beforeScene = null)
+	{
+		TestWorld.Start();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 20);
+		PlayerPrefs.SetInt("DB_FirstLogin", 0);
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(60);
+		DataManager.iSelectNowLv = level;
+		if (beforeScene != null) beforeScene();
+		Engine.LoadScene("GameScene");
+		Until(() => PassLevel.isLevelStart && PassLevel.action.CheckStartMove() && Idle(), 1800);
+	}
+
+	static bool Idle()
+	{
+		return GameLogic.action.isTouch && !DataManager.bSkillIng && !Singleton<DataManager>.Instance.bplayGameSkill
+			&& PassLevel.action.isCanUseSkill(true) && !PassLevel.action.isRestChange;
+	}
+
+	static void Until(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++) Engine.RunFrames(1);
+		Assert.True(done(), "timed out: start " + PassLevel.isLevelStart + " in " + (PassLevel.action && PassLevel.action.CheckStartMove())
+			+ " touch " + (GameLogic.action && GameLogic.action.isTouch) + " skilling " + DataManager.bSkillIng + " lock " + Singleton<DataManager>.Instance.bplayGameSkill
+			+ " ui " + UI.Instance.GetUICount() + " rest " + (PassLevel.action && PassLevel.action.isRestChange) + "\n" + string.Join("\n--\n", Engine.Errors));
+	}
+
+	static void Tap(Vector3 world)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(world);
+		Engine.Mouse(p.x, p.y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(p.x, p.y, false);
+		Engine.RunFrames(1);
+	}
+
+	static List<CandyObj> Candies(Func<CandyObj, bool> which)
+	{
+		var list = new List<CandyObj>();
+		foreach (CandyObj c in CandySpawner.spawn.CandyObjArray)
+			if (c != null && which(c)) list.Add(c);
+		return list;
+	}
+
+	static CandyObj PlainCandy()
+	{
+		return Candies(c => c.candy.CandyType <= 6 && c.candy.skillType == SkillType.NONE)[0];
+	}
+
+	[Fact]
+	public void SpoonWaitsForATapAndRemovesThatCandy()
+	{
+		StartLevel(2);
+		int owned = Singleton<UserManager>.Instance.getSkill_spoon(false);
+		GamePanelUI.action.spoonSkill();
+		Until(() => SkillLevel.action.bskill_spoon_Switch, 60);
+		CandyObj target = PlainCandy();
+		Tap(target.transform.position);
+		Until(Idle, 600);
+		Assert.True(target == null);
+		Assert.False(SkillLevel.action.bskill_spoon_Switch);
+		Assert.Equal(owned - 1, Singleton<UserManager>.Instance.getSkill_spoon(false));
+	}
+
+	[Fact]
+	public void DropperRemovesEveryCandyOfOneColour()
+	{
+		StartLevel(2);
+		int owned = Singleton<UserManager>.Instance.getSkill_dropper(false);
+		var before = Candies(c => c.candy.CandyType <= 6);
+		var types = before.ConvertAll(c => c.candy.CandyType);
+		GamePanelUI.action.skill_dropper();
+		Until(() => DataManager.bSkillIng, 60);
+		Until(Idle, 1200);
+		// Every candy that was on the board in one colour is gone.
+		Assert.Contains(types, t => before.FindAll(c => types[before.IndexOf(c)] == t).TrueForAll(c => c == null));
+		Assert.Equal(owned - 1, Singleton<UserManager>.Instance.getSkill_dropper(false));
+	}
+
+	[Fact]
+	public void BrushAndCreamTurnCandiesIntoSpecials()
+	{
+		StartLevel(2);
+		GamePanelUI.action.skill_brush();
+		Until(() => DataManager.bSkillIng, 60);
+		Until(Idle, 1200);
+		Assert.True(Candies(c => c.candy.skillType == SkillType.H_SKILL || c.candy.skillType == SkillType.V_SKILL).Count >= 1);
+		GamePanelUI.action.skill_cream();
+		Until(() => DataManager.bSkillIng, 60);
+		Until(Idle, 1200);
+		Assert.Single(Candies(c => c.candy.skillType == SkillType.L_SKILL));
+		Assert.Equal(0, Singleton<UserManager>.Instance.getSkill_brush(false));
+		Assert.Equal(0, Singleton<UserManager>.Instance.getSkill_cream(false));
+	}
+
+	[Fact]
+	public void ShuffleMovesTheCandies()
+	{
+		StartLevel(2);
+		var before = new Dictionary<CandyObj, Vector2>();
+		foreach (CandyObj c in Candies(c => true)) before[c] = c.candy.Position;
+		GamePanelUI.action.skill_xipai();
+		Until(() => DataManager.bSkillIng, 60);
+		Until(Idle, 1200);
+		int moved = 0;
+		foreach (var kv in before)
+			if (kv.Key != null && kv.Key.candy.Position != kv.Value) moved++;
+		Assert.True(moved > 0);
+		Assert.Equal(0, Singleton<UserManager>.Instance.getSkill_xipai(false));
+	}
+
+	[Fact]
+	public void ABoosterNotOwnedOpensBuySkill()
+	{
+		StartLevel(2);
+		Singleton<UserManager>.Instance.DelSkillConut(Put_SkillType.skill_spoon);
+		GamePanelUI.action.spoonSkill();
+		Until(() => UI.Instance.GetUICount() > 0, 60);
+		Assert.Equal(Put_SkillType.skill_spoon, Singleton<DataManager>.Instance.OpenBuySkillSwitchIconType);
+		Assert.False(SkillLevel.action.bskill_spoon_Switch);
+	}
+
+	[Fact]
+	public void PreLevelBoostersApply()
+	{
+		int moves = 0;
+		StartLevel(2, () =>
+		{
+			Singleton<DataManager>.Instance.bSelectPlaySkill1 = true;
+			Singleton<DataManager>.Instance.bSelectPlaySkill2 = true;
+			Singleton<DataManager>.Instance.bSelectPlaySkill3 = true;
+		});
+		Until(() => !Singleton<DataManager>.Instance.bplayGameSkill && Idle(), 1200);
+		moves = LevelManager.iNowMove;
+		Assert.Equal(Singleton<LevelManager>.Instance.iConfigMove + 5, moves);
+		Assert.NotEmpty(Candies(c => c.candy.skillType == SkillType.H_SKILL || c.candy.skillType == SkillType.V_SKILL));
+		Assert.NotEmpty(Candies(c => c.candy.skillType == SkillType.C_SKILL));
+	}
+
+	[Fact]
+	public void PandaFillsAndGivesOneFreeSwap()
+	{
+		StartLevel(2);
+		Singleton<LevelManager>.Instance.iPandaScore = 100;
+		Singleton<LevelManager>.Instance.AddScore(100);
+		Engine.RunFrames(1);
+		Assert.True(pandaSkill.action.skillReady);
+		Assert.True(pandaSkill.action.pandaSkilliCon.activeInHierarchy);
+		Tap(pandaSkill.action.pandaSkilliCon.transform.position);
+		Assert.True(DataManager.isPanda);
+		int moves = LevelManager.iNowMove;
+		CandyObj a = CandySpawner.spawn.CandyObjArray[0, 0];
+		CandyObj b = CandySpawner.spawn.CandyObjArray[0, 1];
+		Vector3 pa = Camera.main.WorldToScreenPoint(a.transform.position);
+		Engine.Mouse(pa.x, pa.y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(pa.x + 50, pa.y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(pa.x + 50, pa.y, false);
+		Engine.RunFrames(1);
+		Until(Idle, 600);
+		// Swapped without a match and without spending a move.
+		Assert.Equal(new Vector2(0, 1), a.candy.Position);
+		Assert.Equal(new Vector2(0, 0), b.candy.Position);
+		Assert.Equal(moves, LevelManager.iNowMove);
+	}
+
+	[Fact]
+	public void RemovedTargetsFlyToTheirAnimalAndCountDown()
+	{
+		StartLevel(2);
+		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
+		int left = cow.iSpriteNumber;
+		CandyObj target = Candies(c => c.candy.Key == cow.sBoxKey)[0];
+		target.Destroy();
+		Engine.RunFrames(2);
+		Assert.True(BaseUIAnimation.action.flyCount > 0);
+		Until(() => BaseUIAnimation.action.flyCount == 0 && Idle(), 600);
+		Engine.RunFrames(2);
+		Assert.True(cow.iSpriteNumber < left);
+		Assert.Equal((cow.iSpriteNumber).ToString(), cow.BubbleScript.BubbleNumber.text);
+	}
+
+	[Fact]
+	public void TheLastTargetWinsAndRunsTheWinLayer()
+	{
+		StartLevel(2);
+		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
+		// The animal takes up its dish half a second after it has walked in.
+		Until(() => cow.SpriteTmpBox.GetComponent<Box>() != null, 120);
+		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = cow.sBoxKey, value = 1 };
+		cow.SetBubbleNumber(1);
+		Candies(c => c.candy.Key == cow.sBoxKey)[0].Destroy();
+		// MoveWin brings in the win layer and writes the score on it.
+		Until(() => PassLevel.action.ScoreText.text != "", 3000);
+		Assert.True(PassLevel.isWinFlag);
+		Assert.Equal(Singleton<LevelManager>.Instance.GetScore().ToString(), PassLevel.action.ScoreText.text);
+		Assert.Equal(Singleton<LevelManager>.Instance.GetScore(), Singleton<DataManager>.Instance.GetDBKey("DB_LevelScore_2", 0));
+	}
+
+	[Fact]
+	public void MovesOutOpensBuyMovesWhereGoldBuysFiveMore()
+	{
+		StartLevel(2);
+		Singleton<UserManager>.Instance.addGold(100);
+		int gold = Singleton<UserManager>.Instance.getGold();
+		LevelManager.iNowMove = 0;
+		GamePanelUI.action.SetMovesView(0);
+		Until(() => LoseBuyStepPanel.panel != null, 600);
+		LoseBuyStepPanel.panel.OnBuy_Button();
+		Until(() => UI.Instance.GetUICount() == 0, 300);
+		Assert.Equal(5, LevelManager.iNowMove);
+		Assert.True(Singleton<UserManager>.Instance.getGold() < gold);
+		Until(Idle, 600);
+	}
+
+	[Fact]
+	public void ClosingBuyMovesLosesTheLevel()
+	{
+		StartLevel(2);
+		int lives = Singleton<UserManager>.Instance.getPower();
+		LevelManager.iNowMove = 0;
+		GamePanelUI.action.SetMovesView(0);
+		Until(() => LoseBuyStepPanel.panel != null, 600);
+		LoseBuyStepPanel.panel.OnS_CloseButton();
+		Engine.RunFrames(60);
+		Assert.NotNull(LosePanel.panel);
+		Assert.True(Singleton<UserManager>.Instance.getPower() <= lives);
+	}
+}
