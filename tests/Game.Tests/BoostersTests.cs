@@ -194,6 +194,20 @@ public class BoostersTests
 	}
 
 	[Fact]
+	public void TheTigerEatsADoneTargetAndAsksForTheNext()
+	{
+		StartLevel(9);
+		Sprite_cow boss = PassLevel.action.Sprite_boss;
+		string first = boss.sBoxKey;
+		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = first, value = 1 };
+		Candies(c => c.candy.Key == first)[0].Destroy();
+		Until(() => boss.sBoxKey != first && boss.isMoveing, 600);
+		Assert.Equal(PassLevel.action.AllTarget[1].key, boss.sBoxKey);
+		Assert.Equal(PassLevel.action.AllTarget[1].value.ToString(), boss.BubbleScript.BubbleNumber.text);
+		Assert.False(PassLevel.isWinFlag);
+	}
+
+	[Fact]
 	public void TheLastTargetWinsAndRunsTheWinLayer()
 	{
 		StartLevel(2);
