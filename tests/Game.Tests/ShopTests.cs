@@ -13,7 +13,32 @@ public class ShopTests
 	{
 		TestWorld.Start();
 		Engine.LoadScene("MainScene");
+		Scenes.ShopPrefabs();
 		Engine.RunFrames(60);
+	}
+
+	/// <summary>The map (LevelScene) of a player past level 30, reached from the menu's Start.</summary>
+	static void StartMap()
+	{
+		TestWorld.Start();
+		PlayerPrefs.SetInt("DB_FirstLogin", 1);
+		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 30);
+		Engine.LoadScene("MainScene");
+		Scenes.ShopPrefabs();
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "PlayGame");
+		Engine.RunFrames(120);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+	}
+
+	static T Open<T>(UIPanelType type) where T : BasePanel
+	{
+		UI.Instance.OpenPanel(type);
+		Engine.RunFrames(30);
+		T panel = Object.FindObjectOfType<T>();
+		Assert.NotNull(panel);
+		return panel;
 	}
 
 	static string ToastText()
@@ -64,5 +89,157 @@ public class ShopTests
 		Assert.Equal(0, Data.GetDBKey("db_PayLog", 0));
 		Assert.Equal(0, Data.GetDBKey("db_BuyGold499", 0));
 		Assert.Contains("not completed", ToastText());
+	}
+
+	[Fact]
+	public void CoinShopOpensWithItsRowsAndShelfSellsForCoins()
+	{
+		StartMap();
+		Engine.Call("LevelSceneUI", "OpenBuyGoldUI");
+		Engine.RunFrames(30);
+		BuyGoldeUI_Lgold[] packs = Object.FindObjectsOfType<BuyGoldeUI_Lgold>();
+		Assert.Equal(6, packs.Length);
+		Assert.Contains(packs, p => p.MMoney.text == "$1.99" && p.PayKeyTextObj.text == "CandyDay_199_01");
+		Assert.Contains(packs, p => p.MMoney.text == "$99.99" && p.Sremark.text == "2500" && p.GbText.text == "2000");
+		ByGoogleDaoJu[] shelf = Object.FindObjectsOfType<ByGoogleDaoJu>();
+		Assert.Equal(6, shelf.Length);
+
+		// Too few coins: the confirm window refuses and tells the player.
+		ByGoogleDaoJu row = shelf[0];
+		int price = int.Parse(row.MoneyText.text);
+		User.delGold(User.getGold());
+		row.Buy();
+		Engine.RunFrames(5);
+		Object.FindObjectOfType<ReadBuy>().Buy();
+		Assert.Contains("Not enough coins", ToastText());
+
+		User.addGold(price + 7);
+		int reward = Data.BuySkillIndex, before = Count(reward);
+		row.Buy();
+		Engine.RunFrames(5);
+		Object.FindObjectOfType<ReadBuy>().Buy();
+		Engine.RunFrames(5);
+		Assert.Equal(7, User.getGold());
+		Assert.Equal(before + 5, Count(reward));
+	}
+
+	static int Count(int rewardId)
+	{
+		switch (rewardId)
+		{
+			case 1: return User.getSkill_spoon(false);
+			case 2: return User.getSkill_xipai(false);
+			case 3: return User.getSkill_brush(false);
+			case 4: return User.getSkill_dropper(false);
+			case 5: return User.getSkill_cream(false);
+			default: return User.getSkill_play(rewardId - 8, false);
+		}
+	}
+
+	[Fact]
+	public void BoosterForCoinsWithTooFewCoinsLeadsToTheCoinShop()
+	{
+		StartMap();
+		Data.OpenBuySkillSwitchIconType = Put_SkillType.skill_spoon;
+		BuySkillPanel panel = Open<BuySkillPanel>(UIPanelType.BuySkill);
+		User.delGold(User.getGold());
+		panel.OnBuyButton();
+		Engine.RunFrames(30);
+		Assert.NotNull(Object.FindObjectOfType<BuyGoldPanel>());
+
+		UI.Instance.ClosePanel();
+		Engine.RunFrames(5);
+		User.addGold(100);
+		int spoon = User.getSkill_spoon(false);
+		panel.OnBuyButton();
+		Assert.Equal(40, User.getGold());
+		Assert.Equal(spoon + 3, User.getSkill_spoon(false));
+	}
+
+	[Fact]
+	public void LivesRefillForCoins()
+	{
+		StartMap();
+		User.delPower(3);
+		int max = Data.iLoveMaxAll;
+		BuyLivesPanel panel = Open<BuyLivesPanel>(UIPanelType.BuyLives);
+		User.addGold(100 - User.getGold());
+		panel.OnRetryt_BUtton();
+		Engine.RunFrames(30);
+		Assert.Equal(max, User.getPower());
+		Assert.Equal(40, User.getGold());
+	}
+
+	[Fact]
+	public void VideoButtonEndsWithoutReward()
+	{
+		StartMap();
+		int lives = User.getPower(), gold = User.getGold();
+		GoogleVideoPanel panel = Open<GoogleVideoPanel>(UIPanelType.GoogleVideo);
+		panel.OnRetryt_Button();
+		Engine.RunFrames(5);
+		Assert.Equal(lives, User.getPower());
+		Assert.Equal(gold, User.getGold());
+		Assert.Equal(1, Data.GetDBKey("GGVideoErrorCallBack" + Util.getInterNetTime(), 0));
+		Assert.Equal(0, Data.GetDBKey("GGVideoCallBack" + Util.getInterNetTime(), 0));
+		Assert.Contains("No video", ToastText());
+		Assert.False(PayManager.pay.bhasVideo);
+	}
+
+	[Fact]
+	public void WatchedVideoRewardGoesToTheOpenPanel()
+	{
+		StartMap();
+		User.delPower(2);
+		int lives = User.getPower();
+		Open<GoogleVideoPanel>(UIPanelType.GoogleVideo);
+		PayManager.pay.VideoCallBack();
+		Assert.Equal(lives + 1, User.getPower());
+		Assert.Equal(1, Data.GetDBKey("GGVideoCallBack" + Util.getInterNetTime(), 0));
+	}
+
+	[Fact]
+	public void ChinaPackForCoinsAndPaidChinaProducts()
+	{
+		StartMap();
+		BuyChinaPanel panel = Open<BuyChinaPanel>(UIPanelType.BuyChina);
+		Assert.Equal(9, Object.FindObjectsOfType<BuyChinaDaoju>().Length);
+		InitGame.isChina = true;
+		try
+		{
+			User.addGold(150 - User.getGold());
+			int brush = User.getSkill_brush(false);
+			panel.OnS_lbButton();   // CandyDay_LB1: 100 coins
+			Assert.Equal(50, User.getGold());
+			Assert.Equal(brush + 2, User.getSkill_brush(false));
+			panel.OnS_lbButton();   // too few coins: nothing happens
+			Assert.Equal(50, User.getGold());
+			Assert.Equal(brush + 2, User.getSkill_brush(false));
+
+			// A pending China purchase (BUFAPay) is delivered once: the 30-yuan VIP.
+			Data.SaveDBKey("BUFAPay", 110);
+			PayManager.pay.onPaySuccessChinaRewardID("110");
+			Assert.True(Data.bvipcn);
+			Assert.True(Data.GetDBKey("CnVipOverTime", 0) > Util.GetNowTime() + 29 * 24 * 3600);
+			Assert.Equal(1, Data.GetDBKey("PayKeyLogCandyDay_BUYLB10", 0));
+			Assert.Equal(1, Data.GetDBKey("DBbFirstBuy", 0));
+			Assert.Equal(0, Data.GetDBKey("BUFAPay", 0));
+		}
+		finally
+		{
+			InitGame.isChina = false;
+		}
+	}
+
+	[Fact]
+	public void VipSubscriptionRunsUntilItExpires()
+	{
+		StartGame();
+		PayManager.pay.ResultPay("VIP");
+		Assert.True(Data.bvip);
+		Assert.True(Data.GetDBKey("dbVipCloseTime", 0) > Util.GetNowTime());
+		PayManager.pay.GuoQiVip();
+		Assert.False(Data.bvip);
+		Assert.Equal(0, Data.GetDBKey("dbVipOpenTime", 0));
 	}
 }
