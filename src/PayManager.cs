@@ -480,9 +480,9 @@ public class PayManager : MonoBehaviour
         {
             LotteryPanel.panel.ActivateTheLuckyDraw();
         }
-        else if (IsOpen(GoogleVideoPanel.panel) || GoogleVideoUI.action)
+        else
         {
-            //没有体力时的免费视频: 送1点体力
+            //GoogleVideo (没有体力时的免费视频, GoogleVideoUI 播放前已关闭): 送1点体力
             Singleton<UserManager>.Instance.addPower(1, true);
         }
     }
