@@ -106,6 +106,71 @@ public class BoardTests
 		return null;
 	}
 
+
+	static readonly string Keys = "ABCDEF";
+
+	// Recolours the plain candies: a background where no two neighbours match, with the given cells
+	// set; the first background whose result holds no line of three is used. Specials keep their colour.
+	static void Paint(Dictionary<(int, int), int> cells)
+	{
+		for (int off = 0; off < 5; off++)
+		{
+			var t = new int[H, W];
+			for (int r = 0; r < H; r++)
+				for (int c = 0; c < W; c++)
+				{
+					CandyObj o = At(r, c);
+					if (o == null) t[r, c] = -1000 - r * 100 - c;
+					else if (cells.TryGetValue((r, c), out int k)) t[r, c] = k;
+					else if (o.candy.skillType != SkillType.NONE || o.candy.CandyType > 6) t[r, c] = o.candy.CandyType;
+					else t[r, c] = (r + 2 * c + off) % 5 + 1;
+				}
+			bool line = false;
+			for (int r = 0; r < H && !line; r++)
+				for (int c = 0; c < W && !line; c++)
+					if (t[r, c] > 0 && Line(t, r, c) >= 3) line = true;
+			if (line) continue;
+			for (int r = 0; r < H; r++)
+				for (int c = 0; c < W; c++)
+				{
+					CandyObj o = At(r, c);
+					if (o == null || o.candy.skillType != SkillType.NONE || o.candy.CandyType > 6) continue;
+					o.candy.Key = Keys[t[r, c] - 1].ToString();
+					o.ChangeCandyType(t[r, c]);
+				}
+			return;
+		}
+		throw new Exception("no background fits");
+	}
+
+	// A row of n candies of colour k at (r, c..c+n-1) but for its middle one, which waits one row up:
+	// the swap (r+1, mid) down completes the line.
+	static (int r, int c, int dr, int dc) PaintLine(int r, int c, int n, int k)
+	{
+		int mid = c + n / 2;
+		var cells = new Dictionary<(int, int), int>();
+		for (int i = 0; i < n; i++) cells[(r, c + i)] = k;
+		cells[(r, mid)] = k % 5 + 1;
+		cells[(r + 1, mid)] = k;
+		Paint(cells);
+		return (r + 1, mid, -1, 0);
+	}
+
+	static List<CandyObj> Specials(SkillType type)
+	{
+		var list = new List<CandyObj>();
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+				if (At(r, c) != null && At(r, c).candy.skillType == type) list.Add(At(r, c));
+		return list;
+	}
+
+	static void Play(int r, int c, int dr, int dc)
+	{
+		Swap(r, c, dr, dc);
+		Assert.True(RunUntil(() => Ready(), 900), "board never settled\n" + Errors());
+	}
+
 	[Fact]
 	public void SwapThatMatchesRemovesDropsRefillsAndCountsScoreAndMoves()
 	{
@@ -122,5 +187,71 @@ public class BoardTests
 		Assert.True(Full());
 		Assert.True(!a || !b, "the matched candies are still there");
 		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void SwapWithoutMatchIsUndone()
+	{
+		StartLevel(2);
+		var s = FindSwap(1, true) ?? FindSwap(2, true);
+		Assert.True(s.HasValue);
+		var (r, c, dr, dc) = s.Value;
+		CandyObj a = At(r, c), b = At(r + dr, c + dc);
+		int moves = LevelManager.iNowMove;
+		Vector3 home = a.transform.localPosition;
+		Swap(r, c, dr, dc);
+		bool moved = false;
+		Assert.True(RunUntil(() => { moved |= a.transform.localPosition != home; return moved && Ready(); }, 600), "the candy never moved");
+		Assert.Same(a, At(r, c));
+		Assert.Same(b, At(r + dr, c + dc));
+		Assert.Equal(moves, LevelManager.iNowMove);
+		Assert.Equal(Ulti.GetPositionByRowCol(r, c), a.transform.localPosition);
+	}
+
+	[Fact]
+	public void FourInARowMakesAStripedCandyThatClearsItsLine()
+	{
+		StartLevel(2);
+		var (r, c, dr, dc) = PaintLine(0, 1, 4, 1);
+		Play(r, c, dr, dc);
+		var striped = Specials(SkillType.H_SKILL).Concat(Specials(SkillType.V_SKILL)).ToList();
+		Assert.True(striped.Count == 1, "striped candies: " + striped.Count + "\n" + Errors());
+
+		// Fire it: a line of three through it.
+		CandyObj s = striped[0];
+		int sr = (int)s.candy.Position.x, sc = (int)s.candy.Position.y, k = s.candy.CandyType;
+		bool rowSkill = s.candy.skillType == SkillType.H_SKILL;
+		int side = sc + 2 < W ? 1 : -1;
+		int up = sr + 1 < H ? 1 : -1;
+		Paint(new Dictionary<(int, int), int> { [(sr, sc + side)] = k, [(sr, sc + 2 * side)] = k % 5 + 1, [(sr + up, sc + 2 * side)] = k });
+		var line = new List<CandyObj>();
+		for (int i = 0; i < (rowSkill ? W : H); i++)
+			line.Add(rowSkill ? At(sr, i) : At(i, sc));
+		Play(sr + up, sc + 2 * side, -up, 0);
+		Assert.True(line.All(o => !o), "a candy of the striped line survived\n" + Errors());
+		Assert.True(Full());
+	}
+
+	[Fact]
+	public void FiveInARowMakesAColourBombThatClearsAColour()
+	{
+		StartLevel(2);
+		var (r, c, dr, dc) = PaintLine(0, 1, 5, 2);
+		Play(r, c, dr, dc);
+		var bombs = Specials(SkillType.C_SKILL);
+		Assert.True(bombs.Count == 1, "colour bombs: " + bombs.Count + "\n" + Errors());
+
+		CandyObj bomb = bombs[0];
+		int br = (int)bomb.candy.Position.x, bc = (int)bomb.candy.Position.y;
+		int nr = br + 1 < H ? br + 1 : br - 1;
+		int colour = At(nr, bc).candy.CandyType;
+		var same = new List<CandyObj>();
+		for (int i = 0; i < H; i++)
+			for (int j = 0; j < W; j++)
+				if (At(i, j) != null && At(i, j).candy.CandyType == colour && At(i, j) != bomb) same.Add(At(i, j));
+		Play(br, bc, nr - br, 0);
+		Assert.True(same.Count >= 3);
+		Assert.True(same.All(o => !o), "a candy of the bomb's colour survived\n" + Errors());
+		Assert.True(!bomb);
 	}
 }
