@@ -254,4 +254,64 @@ public class BoardTests
 		Assert.True(same.All(o => !o), "a candy of the bomb's colour survived\n" + Errors());
 		Assert.True(!bomb);
 	}
+
+	static int Target(string key) => PassLevel.action.NowTarget.Where(t => t.key == key).Sum(t => t.value);
+
+	[Fact]
+	public void ObstacleLevelWearsItsBarriersDown()
+	{
+		StartLevel(4);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[2, 2].barrier.Key);
+		Assert.Equal("CO2", GribSpawner.spawn.BarrierArray[3, 3].barrier.Key);
+		// A line on the single-layer barriers of row 2 clears them.
+		var (r, c, dr, dc) = PaintLine(2, 2, 3, 1);
+		Play(r, c, dr, dc);
+		Assert.Null(GribSpawner.spawn.BarrierArray[2, 2]);
+		Assert.Null(GribSpawner.spawn.BarrierArray[2, 4]);
+		// A line over the double ones of row 3 wears them to one layer.
+		(r, c, dr, dc) = PaintLine(3, 3, 3, 2);
+		Play(r, c, dr, dc);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[3, 3].barrier.Key);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[3, 4].barrier.Key);
+		Assert.Null(GribSpawner.spawn.BarrierArray[3, 5]);
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void MatchingTargetCandiesCountsTheTargetDown()
+	{
+		StartLevel(2);
+		int before = Target("B");
+		var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
+		Play(r, c, dr, dc);
+		Assert.True(Target("B") <= before - 3, "target B " + before + " -> " + Target("B"));
+	}
+
+	[Fact]
+	public void MeetingTheTargetsWinsAndSavesStarsScoreAndTheNextLevel()
+	{
+		StartLevel(2);
+		for (int i = 0; i < 10 && !PassLevel.isWinFlag; i++)
+		{
+			var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
+			Swap(r, c, dr, dc);
+			RunUntil(() => Ready() || PassLevel.isWinFlag, 900);
+		}
+		Assert.True(PassLevel.isWinFlag, "not won; target B " + Target("B") + "\n" + Errors());
+		Assert.True(RunUntil(() => PlayerPrefs.GetInt("DB_LevelStar_2", 0) > 0, 3600), "stars never saved\n" + Errors());
+		Assert.True(PlayerPrefs.GetInt("DB_LevelScore_2", 0) > 0);
+		Assert.True(Singleton<UserManager>.Instance.iNowPassLevelID >= 2);
+	}
+
+	[Fact]
+	public void RunningOutOfMovesOpensLoseBuyStep()
+	{
+		StartLevel(2);
+		LevelManager.iNowMove = 1;
+		var (r, c, dr, dc) = PaintLine(0, 1, 3, 1);
+		Swap(r, c, dr, dc);
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<LoseBuyStepPanel>() != null, 1200), "no LoseBuyStep\n" + Errors());
+		Assert.Equal(0, LevelManager.iNowMove);
+		Assert.False(PassLevel.isWinFlag);
+	}
 }
