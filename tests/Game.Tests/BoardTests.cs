@@ -1,6 +1,7 @@
 // Playing a level (GameScene): the board's jobs, each driven through the game's own code as Host
 // runs it: the level is chosen as the Play button does (DataManager.iSelectNowLv), GameScene is
 // built by Host's builder, and swaps are made with the mouse on the candies' screen points.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;
@@ -16,14 +17,301 @@ public class BoardTests
 		Engine.RunFrames(120);
 		DataManager.iSelectNowLv = level;
 		Engine.LoadScene("GameScene");
-		Engine.RunFrames(30);
+		// ReadyGo closes by itself after its countdown; the animals walk in; the board settles.
+		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+	}
+
+	static string Errors() => string.Join("\n----\n", Engine.Errors.Take(3));
+
+	static bool RunUntil(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			if (done()) return true;
+			Engine.RunFrames(1);
+		}
+		return done();
+	}
+
+	static int H => LevelManager.Instance.GribVisibleSize.height;
+	static int W => LevelManager.Instance.GribVisibleSize.width;
+	static CandyObj At(int r, int c) => CandySpawner.spawn.CandyObjArray[r, c];
+
+	static bool Full()
+	{
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+				if (GribSpawner.spawn.CellObjArray[r, c] != null && At(r, c) == null) return false;
+		return true;
+	}
+
+	// Input is taken: no panel open, the level started, the board idle and full.
+	static bool Ready() =>
+		GameLogic.action != null && GameLogic.action.GameReday && PassLevel.isLevelStart && UI.Instance.GetUICount() == 0
+		&& GameLogic.action.isTouch && !GameLogic.action.isUserMove && !DropController.Controlle.isUserTransfer
+		&& PassLevel.action.CheckStartMove() && PassLevel.action.isCanUseSkill(true) && Full();
+
+	static Vector3 Screen(int r, int c) => Camera.main.WorldToScreenPoint(At(r, c).transform.position);
+
+	// Press on (r,c), drag 60 px toward (r+dr, c+dc) (row up = screen up), release.
+	static void Swap(int r, int c, int dr, int dc)
+	{
+		Vector3 p = Screen(r, c);
+		Engine.Mouse(p.x, p.y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(p.x + dc * 60, p.y + dr * 60, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(p.x + dc * 60, p.y + dr * 60, false);
+		Engine.RunFrames(1);
+	}
+
+	static int Type(int[,] t, int r, int c) => r < 0 || c < 0 || r >= H || c >= W ? -1 - r * 100 - c : t[r, c];
+
+	static int[,] Types()
+	{
+		var t = new int[H, W];
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+				t[r, c] = At(r, c) != null && At(r, c).candy.skillType == SkillType.NONE && At(r, c).candy.CandyType <= 6
+					&& TopSpawner.spawn.TopObjArray[r, c] == null ? At(r, c).candy.CandyType : -1000 - r * 100 - c;
+		return t;
+	}
+
+	static int Run(int[,] t, int r, int c, int dr, int dc)
+	{
+		int n = 0;
+		for (int i = 1; Type(t, r + dr * i, c + dc * i) == t[r, c]; i++) n++;
+		return n;
+	}
+
+	// Longest line through (r,c) on the grid t.
+	static int Line(int[,] t, int r, int c) =>
+		Math.Max(1 + Run(t, r, c, 0, 1) + Run(t, r, c, 0, -1), 1 + Run(t, r, c, 1, 0) + Run(t, r, c, -1, 0));
+
+	// A swap of two plain candies whose result has a line of at least min (and, with exact, of exactly min).
+	static (int r, int c, int dr, int dc)? FindSwap(int min, bool exact = false)
+	{
+		var t = Types();
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+				foreach (var (dr, dc) in new[] { (0, 1), (1, 0) })
+				{
+					int r2 = r + dr, c2 = c + dc;
+					if (r2 >= H || c2 >= W || t[r, c] < 0 || t[r2, c2] < 0 || t[r, c] == t[r2, c2]) continue;
+					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
+					int best = Math.Max(Line(t, r, c), Line(t, r2, c2));
+					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
+					if (exact ? best == min : best >= min) return (r, c, dr, dc);
+				}
+		return null;
+	}
+
+
+	static readonly string Keys = "ABCDEF";
+
+	// Recolours the plain candies: a background where no two neighbours match, with the given cells
+	// set; the first background whose result holds no line of three is used. Specials keep their colour.
+	static void Paint(Dictionary<(int, int), int> cells)
+	{
+		for (int off = 0; off < 5; off++)
+		{
+			var t = new int[H, W];
+			for (int r = 0; r < H; r++)
+				for (int c = 0; c < W; c++)
+				{
+					CandyObj o = At(r, c);
+					if (o == null) t[r, c] = -1000 - r * 100 - c;
+					else if (cells.TryGetValue((r, c), out int k)) t[r, c] = k;
+					else if (o.candy.skillType != SkillType.NONE || o.candy.CandyType > 6) t[r, c] = o.candy.CandyType;
+					else t[r, c] = (r + 2 * c + off) % 5 + 1;
+				}
+			bool line = false;
+			for (int r = 0; r < H && !line; r++)
+				for (int c = 0; c < W && !line; c++)
+					if (t[r, c] > 0 && Line(t, r, c) >= 3) line = true;
+			if (line) continue;
+			for (int r = 0; r < H; r++)
+				for (int c = 0; c < W; c++)
+				{
+					CandyObj o = At(r, c);
+					if (o == null || o.candy.skillType != SkillType.NONE || o.candy.CandyType > 6) continue;
+					o.candy.Key = Keys[t[r, c] - 1].ToString();
+					o.ChangeCandyType(t[r, c]);
+				}
+			return;
+		}
+		throw new Exception("no background fits");
+	}
+
+	// A row of n candies of colour k at (r, c..c+n-1) but for its middle one, which waits one row up:
+	// the swap (r+1, mid) down completes the line.
+	static (int r, int c, int dr, int dc) PaintLine(int r, int c, int n, int k)
+	{
+		int mid = c + n / 2;
+		var cells = new Dictionary<(int, int), int>();
+		for (int i = 0; i < n; i++) cells[(r, c + i)] = k;
+		cells[(r, mid)] = k % 5 + 1;
+		cells[(r + 1, mid)] = k;
+		Paint(cells);
+		return (r + 1, mid, -1, 0);
+	}
+
+	static List<CandyObj> Specials(SkillType type)
+	{
+		var list = new List<CandyObj>();
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+				if (At(r, c) != null && At(r, c).candy.skillType == type) list.Add(At(r, c));
+		return list;
+	}
+
+	static void Play(int r, int c, int dr, int dc)
+	{
+		Swap(r, c, dr, dc);
+		Assert.True(RunUntil(() => Ready(), 900), "board never settled\n" + Errors());
 	}
 
 	[Fact]
-	public void Smoke()
+	public void SwapThatMatchesRemovesDropsRefillsAndCountsScoreAndMoves()
 	{
 		StartLevel(2);
-		Assert.True(Engine.Errors.Count == 0, string.Join("\n----\n", Engine.Errors));
-		Assert.NotNull(CandySpawner.spawn.CandyObjArray);
+		var s = FindSwap(3, true);
+		Assert.True(s.HasValue, "no matching swap on the board");
+		var (r, c, dr, dc) = s.Value;
+		CandyObj a = At(r, c), b = At(r + dr, c + dc);
+		int moves = LevelManager.iNowMove;
+		Swap(r, c, dr, dc);
+		Assert.True(RunUntil(() => Ready(), 600), "board never settled\n" + Errors());
+		Assert.Equal(moves - 1, LevelManager.iNowMove);
+		Assert.True(LevelManager.Instance.GetScore() > 0);
+		Assert.True(Full());
+		Assert.True(!a || !b, "the matched candies are still there");
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void SwapWithoutMatchIsUndone()
+	{
+		StartLevel(2);
+		var s = FindSwap(1, true) ?? FindSwap(2, true);
+		Assert.True(s.HasValue);
+		var (r, c, dr, dc) = s.Value;
+		CandyObj a = At(r, c), b = At(r + dr, c + dc);
+		int moves = LevelManager.iNowMove;
+		Vector3 home = a.transform.localPosition;
+		Swap(r, c, dr, dc);
+		bool moved = false;
+		Assert.True(RunUntil(() => { moved |= a.transform.localPosition != home; return moved && Ready(); }, 600), "the candy never moved");
+		Assert.Same(a, At(r, c));
+		Assert.Same(b, At(r + dr, c + dc));
+		Assert.Equal(moves, LevelManager.iNowMove);
+		Assert.Equal(Ulti.GetPositionByRowCol(r, c), a.transform.localPosition);
+	}
+
+	[Fact]
+	public void FourInARowMakesAStripedCandyThatClearsItsLine()
+	{
+		StartLevel(2);
+		var (r, c, dr, dc) = PaintLine(0, 1, 4, 1);
+		Play(r, c, dr, dc);
+		var striped = Specials(SkillType.H_SKILL).Concat(Specials(SkillType.V_SKILL)).ToList();
+		Assert.True(striped.Count == 1, "striped candies: " + striped.Count + "\n" + Errors());
+
+		// Fire it: a line of three through it.
+		CandyObj s = striped[0];
+		int sr = (int)s.candy.Position.x, sc = (int)s.candy.Position.y, k = s.candy.CandyType;
+		bool rowSkill = s.candy.skillType == SkillType.H_SKILL;
+		int side = sc + 2 < W ? 1 : -1;
+		int up = sr + 1 < H ? 1 : -1;
+		Paint(new Dictionary<(int, int), int> { [(sr, sc + side)] = k, [(sr, sc + 2 * side)] = k % 5 + 1, [(sr + up, sc + 2 * side)] = k });
+		var line = new List<CandyObj>();
+		for (int i = 0; i < (rowSkill ? W : H); i++)
+			line.Add(rowSkill ? At(sr, i) : At(i, sc));
+		Play(sr + up, sc + 2 * side, -up, 0);
+		Assert.True(line.All(o => !o), "a candy of the striped line survived\n" + Errors());
+		Assert.True(Full());
+	}
+
+	[Fact]
+	public void FiveInARowMakesAColourBombThatClearsAColour()
+	{
+		StartLevel(2);
+		var (r, c, dr, dc) = PaintLine(0, 1, 5, 2);
+		Play(r, c, dr, dc);
+		var bombs = Specials(SkillType.C_SKILL);
+		Assert.True(bombs.Count == 1, "colour bombs: " + bombs.Count + "\n" + Errors());
+
+		CandyObj bomb = bombs[0];
+		int br = (int)bomb.candy.Position.x, bc = (int)bomb.candy.Position.y;
+		int nr = br + 1 < H ? br + 1 : br - 1;
+		int colour = At(nr, bc).candy.CandyType;
+		var same = new List<CandyObj>();
+		for (int i = 0; i < H; i++)
+			for (int j = 0; j < W; j++)
+				if (At(i, j) != null && At(i, j).candy.CandyType == colour && At(i, j) != bomb) same.Add(At(i, j));
+		Play(br, bc, nr - br, 0);
+		Assert.True(same.Count >= 3);
+		Assert.True(same.All(o => !o), "a candy of the bomb's colour survived\n" + Errors());
+		Assert.True(!bomb);
+	}
+
+	static int Target(string key) => PassLevel.action.NowTarget.Where(t => t.key == key).Sum(t => t.value);
+
+	[Fact]
+	public void ObstacleLevelWearsItsBarriersDown()
+	{
+		StartLevel(4);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[2, 2].barrier.Key);
+		Assert.Equal("CO2", GribSpawner.spawn.BarrierArray[3, 3].barrier.Key);
+		// A line on the single-layer barriers of row 2 clears them.
+		var (r, c, dr, dc) = PaintLine(2, 2, 3, 1);
+		Play(r, c, dr, dc);
+		Assert.Null(GribSpawner.spawn.BarrierArray[2, 2]);
+		Assert.Null(GribSpawner.spawn.BarrierArray[2, 4]);
+		// A line over the double ones of row 3 wears them to one layer.
+		(r, c, dr, dc) = PaintLine(3, 3, 3, 2);
+		Play(r, c, dr, dc);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[3, 3].barrier.Key);
+		Assert.Equal("CO1", GribSpawner.spawn.BarrierArray[3, 4].barrier.Key);
+		Assert.Null(GribSpawner.spawn.BarrierArray[3, 5]);
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void MatchingTargetCandiesCountsTheTargetDown()
+	{
+		StartLevel(2);
+		int before = Target("B");
+		var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
+		Play(r, c, dr, dc);
+		Assert.True(Target("B") <= before - 3, "target B " + before + " -> " + Target("B"));
+	}
+
+	[Fact]
+	public void MeetingTheTargetsWinsAndSavesStarsScoreAndTheNextLevel()
+	{
+		StartLevel(2);
+		for (int i = 0; i < 10 && !PassLevel.isWinFlag; i++)
+		{
+			var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
+			Swap(r, c, dr, dc);
+			RunUntil(() => Ready() || PassLevel.isWinFlag, 900);
+		}
+		Assert.True(PassLevel.isWinFlag, "not won; target B " + Target("B") + "\n" + Errors());
+		Assert.True(RunUntil(() => PlayerPrefs.GetInt("DB_LevelStar_2", 0) > 0, 3600), "stars never saved\n" + Errors());
+		Assert.True(PlayerPrefs.GetInt("DB_LevelScore_2", 0) > 0);
+		Assert.True(Singleton<UserManager>.Instance.iNowPassLevelID >= 2);
+	}
+
+	[Fact]
+	public void RunningOutOfMovesOpensLoseBuyStep()
+	{
+		StartLevel(2);
+		LevelManager.iNowMove = 1;
+		var (r, c, dr, dc) = PaintLine(0, 1, 3, 1);
+		Swap(r, c, dr, dc);
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<LoseBuyStepPanel>() != null, 1200), "no LoseBuyStep\n" + Errors());
+		Assert.Equal(0, LevelManager.iNowMove);
+		Assert.False(PassLevel.isWinFlag);
 	}
 }
