@@ -196,7 +196,8 @@ public class PayManager : MonoBehaviour
         }
         if (productKey == "CandyDay_499_022")
         {
-            //超值礼包: 转盘选中的道具 x2
+            //超值礼包: 转盘选中的道具 x2; 地图按 PayKeyLogCandyDay_499_02 判断已买
+            dm.SaveDBKey("PayKeyLogCandyDay_499_02", 1);
             if (SuperSaleUI.action && SuperSaleUI.action.gameObject.activeInHierarchy)
             {
                 SuperSaleUI.action.BuyStart();
