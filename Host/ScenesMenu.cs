@@ -92,6 +92,8 @@ public static partial class Scenes
 		MenuRoot("AdManager").AddComponent<AdManager>();
 		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
 		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
+		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
+		MenuRoot("FireBase").AddComponent<FireBase>();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");
