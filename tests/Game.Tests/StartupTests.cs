@@ -82,6 +82,8 @@ public class StartupTests
 		Assert.Equal(SceneManager.LoadingSceneName, Engine.CurrentScene);
 		Assert.Equal(EnumSceneType.GameScene, Singleton<DataManager>.Instance.ChangeSceneType);
 		Assert.Equal(1, DataManager.iSelectNowLv);
+		Engine.RunFrames(15);
+		Assert.Equal("GameScene", Engine.CurrentScene);
 	}
 
 	[Fact]
