@@ -44,7 +44,14 @@ public static partial class Scenes
         candy.CellTips = GameChild(p, "CellTips");
         candy.CandyBombObj = GameChild(p, "CandyBombObj");
         candy.DesNumber = GameChild(p, "DesNumber");
-        candy.Jellymove = GameChild(p, "Jellymove");
+        candy.DesNumber.SetActive(false);
+        // Pieces the candy instantiates for itself: prefabs, not children.
+        anim.LinePrefab = Engine.Prefab("LinePrefab");
+        candy.Jellymove = Engine.Prefab("Jellymove");
+        candy.candGuns = Engine.Prefab("candGuns");
+        candy.par_candGuns = Engine.Prefab("par_candGuns");
+        candy.ejectorGuns = Engine.Prefab("ejectorGuns");
+        candy.par_ejectorGuns = Engine.Prefab("par_ejectorGuns");
         GameObject ball = GameChild(p, "skill_ballObj");
         skill_ball sb = ball.AddComponent<skill_ball>();
         sb.ball = GameChild(ball, "ball");
