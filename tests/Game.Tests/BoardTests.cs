@@ -143,17 +143,17 @@ public class BoardTests
 		throw new Exception("no background fits");
 	}
 
-	// A row of n candies of colour k at (r, c..c+n-1) but for its middle one, which waits one row up:
-	// the swap (r+1, mid) down completes the line.
-	static (int r, int c, int dr, int dc) PaintLine(int r, int c, int n, int k)
+	// A row of n candies of colour k at (r, c..c+n-1) but for its middle one, which waits one row
+	// up (from = 1) or down (from = -1): swapping it in completes the line.
+	static (int r, int c, int dr, int dc) PaintLine(int r, int c, int n, int k, int from = 1)
 	{
 		int mid = c + n / 2;
 		var cells = new Dictionary<(int, int), int>();
 		for (int i = 0; i < n; i++) cells[(r, c + i)] = k;
 		cells[(r, mid)] = k % 5 + 1;
-		cells[(r + 1, mid)] = k;
+		cells[(r + from, mid)] = k;
 		Paint(cells);
-		return (r + 1, mid, -1, 0);
+		return (r + from, mid, -from, 0);
 	}
 
 	static List<CandyObj> Specials(SkillType type)
@@ -313,5 +313,90 @@ public class BoardTests
 		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<LoseBuyStepPanel>() != null, 1200), "no LoseBuyStep\n" + Errors());
 		Assert.Equal(0, LevelManager.iNowMove);
 		Assert.False(PassLevel.isWinFlag);
+	}
+
+	[Fact]
+	public void IceUnderAMatchBreaks()
+	{
+		StartLevel(5);
+		int before = Target("ICE1");
+		Assert.Equal("ICE2", GribSpawner.spawn.IceArray[1, 1].ice.Key);
+		var (r, c, dr, dc) = PaintLine(1, 0, 3, 3);
+		Play(r, c, dr, dc);
+		Assert.Null(GribSpawner.spawn.IceArray[1, 0]);
+		Assert.Equal("ICE1", GribSpawner.spawn.IceArray[1, 1].ice.Key);
+		Assert.True(Target("ICE1") < before);
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void BoxesBreakFromAMatchBesideThem()
+	{
+		StartLevel(6);
+		Assert.Equal("X1", TopSpawner.spawn.TopObjArray[3, 1].top.Key);
+		Assert.Equal("X2", TopSpawner.spawn.TopObjArray[4, 2].top.Key);
+		// The candy under a box can't be moved.
+		CandyObj boxed = At(3, 1);
+		Swap(3, 1, 0, -1);
+		RunUntil(() => Ready(), 300);
+		Assert.Same(boxed, At(3, 1));
+		// A line on row 2 breaks the boxes on row 3 above it.
+		var (r, c, dr, dc) = PaintLine(2, 0, 3, 2, -1);
+		Play(r, c, dr, dc);
+		Assert.Null(TopSpawner.spawn.TopObjArray[3, 1]);
+		Assert.Null(TopSpawner.spawn.TopObjArray[3, 2]);
+		Assert.Equal("X2", TopSpawner.spawn.TopObjArray[4, 2].top.Key);
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void WallsBlockSwapsAcrossThemAndBreakFromAMatchBeside()
+	{
+		StartLevel(10);
+		Assert.True(TopSpawner.spawn.TopObjArray[3, 4].top1);
+		CandyObj below = At(3, 4), above = At(4, 4);
+		int moves = LevelManager.iNowMove;
+		Swap(3, 4, 1, 0);
+		RunUntil(() => Ready(), 300);
+		Assert.Same(below, At(3, 4));
+		Assert.Same(above, At(4, 4));
+		Assert.Equal(moves, LevelManager.iNowMove);
+		int walls = Target("W");
+		var (r, c, dr, dc) = PaintLine(4, 0, 3, 4);
+		Play(r, c, dr, dc);
+		Assert.Null(TopSpawner.spawn.TopObjArray[3, 0]);
+		Assert.Null(TopSpawner.spawn.TopObjArray[3, 2]);
+		Assert.NotNull(TopSpawner.spawn.TopObjArray[3, 4]);
+		Assert.Equal(walls - 3, Target("W"));
+	}
+
+	[Fact]
+	public void ConveyorsMoveOneCellAfterEachMove()
+	{
+		StartLevel(7);
+		var row3 = Enumerable.Range(0, W).Select(c => At(3, c)).ToArray();
+		var row4 = Enumerable.Range(0, W).Select(c => At(4, c)).ToArray();
+		var (r, c, dr, dc) = PaintLine(H - 2, 2, 3, 1);
+		Play(r, c, dr, dc);
+		for (int i = 0; i < W; i++)
+		{
+			Assert.Same(row3[i], At(3, (i + 1) % W));
+			Assert.Same(row4[i], At(4, (i + W - 1) % W));
+		}
+		Assert.True(Engine.Errors.Count == 0, Errors());
+	}
+
+	[Fact]
+	public void CandiesFallThroughHoles()
+	{
+		StartLevel(8);
+		Assert.Null(GribSpawner.spawn.CellObjArray[3, 0]);
+		Assert.Null(At(3, 0));
+		CandyObj falling = At(5, 0);
+		var (r, c, dr, dc) = PaintLine(2, 0, 3, 5, -1);
+		Play(r, c, dr, dc);
+		Assert.Same(falling, At(2, 0));
+		Assert.Null(At(3, 0));
+		Assert.Null(At(4, 0));
 	}
 }
