@@ -55,7 +55,7 @@ public class VipReward1UI : BaseUI {
 
 		} else {
 
-			PayManager.pay.ResultPay ("VIP");
+			PayManager.pay.Pay ("VIP");
 
 		}
 
