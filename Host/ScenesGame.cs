@@ -19,6 +19,12 @@ public static partial class Scenes
         return go;
     }
 
+    // A child of a placeholder prefab: itself a placeholder, so the components code asks it for are there.
+    static GameObject GamePart(GameObject prefab, string name)
+    {
+        return prefab.transform.Find(name).gameObject;
+    }
+
     static GameObject GameRoot(string name)
     {
         return new GameObject(name);
@@ -32,7 +38,7 @@ public static partial class Scenes
         CandyObj candy = p.AddComponent<CandyObj>();
         BoxCollider2D box = p.AddComponent<BoxCollider2D>();
         box.size = new Vector2(0.76f, 0.76f);
-        GameObject render = GameChild(p, "render");
+        GameObject render = GamePart(p, "render");
         render.AddComponent<SpriteRenderer>();
         CandyObjAnim anim = render.AddComponent<CandyObjAnim>();
         anim.candyStyle = CandyStyle.Hard;
@@ -40,10 +46,10 @@ public static partial class Scenes
         anim.candyObjScript = candy;
         candy.render = render;
         candy.candyObjAnim = anim;
-        candy.Tips = GameChild(p, "Tips");
-        candy.CellTips = GameChild(p, "CellTips");
-        candy.CandyBombObj = GameChild(p, "CandyBombObj");
-        candy.DesNumber = GameChild(p, "DesNumber");
+        candy.Tips = GamePart(p, "Tips");
+        candy.CellTips = GamePart(p, "CellTips");
+        candy.CandyBombObj = GamePart(p, "CandyBombObj");
+        candy.DesNumber = GamePart(p, "DesNumber");
         candy.DesNumber.SetActive(false);
         // Pieces the candy instantiates for itself: prefabs, not children.
         anim.LinePrefab = Engine.Prefab("LinePrefab");
@@ -52,12 +58,13 @@ public static partial class Scenes
         candy.par_candGuns = Engine.Prefab("par_candGuns");
         candy.ejectorGuns = Engine.Prefab("ejectorGuns");
         candy.par_ejectorGuns = Engine.Prefab("par_ejectorGuns");
-        GameObject ball = GameChild(p, "skill_ballObj");
+        GameObject ball = GamePart(p, "skill_ballObj");
         skill_ball sb = ball.AddComponent<skill_ball>();
-        sb.ball = GameChild(ball, "ball");
-        sb.ball.AddComponent<SpriteRenderer>();
-        sb.di = GameChild(ball, "di");
-        sb.di.AddComponent<SpriteRenderer>();
+        sb.ball = GamePart(ball, "ball");
+        sb.di = GamePart(ball, "di");
+        sb.lball = Engine.Assets<Sprite>("SkillBall", 6);
+        sb.ldi = Engine.Assets<Sprite>("SkillBallDi", 6);
+        sb.Lpt_paopao = Engine.Assets<Texture>("SkillBallPaopao", 6);
         candy.skill_ballObj = ball;
         return p;
     }
@@ -74,8 +81,7 @@ public static partial class Scenes
     {
         GameObject p = Engine.Prefab("CellObj");
         CellObj cell = p.AddComponent<CellObj>();
-        cell.render = GameChild(p, "render");
-        cell.render.AddComponent<SpriteRenderer>();
+        cell.render = GamePart(p, "render");
         return p;
     }
 
@@ -219,6 +225,8 @@ public static partial class Scenes
         passLevel.GCandyIco = ico;
         passLevel.Star = Engine.Placeholders("Star", 3, pass.transform);
         passLevel.lSpecialSprite = Engine.Assets<Sprite>("SpecialSprite", 10);
+        passLevel._ltmpMyPos = new System.Collections.Generic.List<Vector3>();
+        passLevel._ltmpMyPosTo = new System.Collections.Generic.List<Vector3>();
 
         GameObject guide = GameRoot("Guide");
         Guide g = guide.AddComponent<Guide>();
