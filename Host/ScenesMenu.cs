@@ -87,6 +87,9 @@ public static partial class Scenes
 
 		MenuRoot("GameActivity").AddComponent<GameActivity>();
 		MenuRoot("GamePush").AddComponent<GamePush>();
+		MenuRoot("AdManager").AddComponent<AdManager>();
+		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
+		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");
@@ -125,6 +128,7 @@ public static partial class Scenes
 			GameObject star = new GameObject("star" + i);
 			star.transform.SetParent(btn.transform, false);
 			mapBtn.starLv[i] = star.AddComponent<Image>();
+			mapBtn.starLv[i].enabled = false;
 		}
 
 		// A map page: background image and its ten buttons.
