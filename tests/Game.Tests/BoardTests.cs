@@ -8,8 +8,15 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-public class BoardTests
+public class BoardTests : IDisposable
 {
+	// The level choice is a static of the game that outlives Engine.Reset: put back the value a new
+	// process starts with, for the tests that follow.
+	public void Dispose()
+	{
+		DataManager.iSelectNowLv = 1;
+	}
+
 	static void StartLevel(int level)
 	{
 		TestWorld.Start();
