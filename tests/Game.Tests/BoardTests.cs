@@ -406,4 +406,25 @@ public class BoardTests : IDisposable
 		Assert.Null(At(3, 0));
 		Assert.Null(At(4, 0));
 	}
+
+	static string GuideText() => Engine.FindPath("Guide/GuideUI(Clone)/GuideText")?.GetComponent<UnityEngine.UI.Text>().text;
+
+	[Fact]
+	public void TutorialLetsOnlyItsMarkedSwapThroughAndThenGoesOn()
+	{
+		StartLevel(1);
+		Assert.True(RunUntil(() => GuideText() == "Swap the two candies to line up three of a kind!", 300), "guide text: " + GuideText());
+		Assert.True(Guide.action.isOpenGuide);
+		int moves = LevelManager.iNowMove;
+		CandyObj a = At(3, 3), b = At(3, 4);
+		Swap(3, 3, 0, 1);
+		RunUntil(() => Ready(), 300);
+		Assert.Same(a, At(3, 3));
+		Assert.Same(b, At(3, 4));
+		Assert.Equal(moves, LevelManager.iNowMove);
+		// The marked pair: (1,2) down onto (0,2) lines up three A on the bottom row.
+		Swap(1, 2, -1, 0);
+		Assert.True(RunUntil(() => GuideText() != null && GuideText().StartsWith("Collect"), 600), "guide text: " + GuideText() + "\n" + Errors());
+		Assert.Equal(moves - 1, LevelManager.iNowMove);
+	}
 }
