@@ -155,6 +155,26 @@ public class UiFrameworkTests
 	}
 
 	[Fact]
+	public void TheTopPanelGetsOnUpdate()
+	{
+		TestWorld.Start();
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(60);
+		Singleton<LevelManager>.Instance.iLevelIndex = 1;
+		DataManager.iSelectNowLv = 1;
+		ReadyGoPanel.panel = null;
+		Singleton<SceneManager>.Instance.ChangeScene(EnumSceneType.GameScene);
+		for (int i = 0; i < 300 && !ReadyGoPanel.panel; i++) Engine.RunFrames(1);
+		Assert.True(ReadyGoPanel.panel);
+		Engine.RunFrames(130);   // past the banner's 2 s countdown, before its 3 s close
+		Assert.Equal(1, UI.Instance.GetUICount());
+		Engine.Mouse(360, 640, true);
+		Engine.RunFrames(1);   // ReadyGoPanel.OnUpdate sees the tap
+		Assert.Equal(0, UI.Instance.GetUICount());
+		Assert.True(PassLevel.isLevelStart);
+	}
+
+	[Fact]
 	public void ClickButtonBlocksClicksWhileThePressPlays()
 	{
 		TestWorld.Start();
