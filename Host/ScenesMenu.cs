@@ -80,13 +80,20 @@ public static partial class Scenes
 
 		GameObject loading = MenuRoot("LoadingSceneUI");
 		new GameObject("Loading_img").transform.SetParent(loading.transform, false);
-		new GameObject("LOADINGTEXT").transform.SetParent(loading.transform, false);
+		GameObject loadingText = new GameObject("LOADINGTEXT");
+		loadingText.transform.SetParent(loading.transform, false);
 		LoadingSceneUI loadingUI = loading.AddComponent<LoadingSceneUI>();
+		loadingUI.LOADINGTEXT = loadingText.AddComponent<Text>();
 		loadingUI.isForEver = true;
 		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 
 		MenuRoot("GameActivity").AddComponent<GameActivity>();
 		MenuRoot("GamePush").AddComponent<GamePush>();
+		MenuRoot("AdManager").AddComponent<AdManager>();
+		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
+		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
+		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
+		MenuRoot("FireBase").AddComponent<FireBase>();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");
@@ -125,6 +132,7 @@ public static partial class Scenes
 			GameObject star = new GameObject("star" + i);
 			star.transform.SetParent(btn.transform, false);
 			mapBtn.starLv[i] = star.AddComponent<Image>();
+			mapBtn.starLv[i].enabled = false;
 		}
 
 		// A map page: background image and its ten buttons.
