@@ -44,7 +44,6 @@ public class UserManager : Singleton<UserManager>
 	public void InitUserBasicInfo()
 	{
 		iNowPassLevelID = DB.GetDBKey("DB_iNowPassLevelID", 0);
-		ClearBackSkill();
 	}
 
 	#region 金币
