@@ -119,6 +119,21 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void AWinUnlocksTheNextLevelOnTheMap()
+	{
+		Fresh();
+		Returning();
+		Launch();
+		Singleton<UserManager>.Instance.SetLevelStarAndScore(1, 3, 900);
+		Engine.Call("MainScene", "PlayGame");
+		Engine.RunFrames(240);
+		Assert.False(Singleton<UserManager>.Instance.OpenNewLevel);
+		Assert.Equal(3, Stars(MapButton(1)));
+		Assert.Equal(2, DataManager.iSelectNowLv);
+		Assert.NotNull(Engine.FindPath("Canvas/PlayPanel(Clone)"));
+	}
+
+	[Fact]
 	public void LivesRefillByTheTimerAndTheHudCountsDown()
 	{
 		Fresh();
