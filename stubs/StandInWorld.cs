@@ -369,16 +369,22 @@ namespace StandIn
 			foreach (var r in Roots())
 			{
 				if (r.name != parts[0] || (activeOnly && !r.activeInHierarchy)) continue;
-				var cur = r.tf;
-				for (int i = 1; i < parts.Length && cur != null; i++)
-				{
-					Transform next = null;
-					foreach (var c in cur.children)
-						if (!c.destroyed && c.gameObject.name == parts[i] && (!activeOnly || c.gameObject.activeInHierarchy)) { next = c; break; }
-					cur = next;
-				}
-				if (cur != null) return cur.gameObject;
+				var found = FindBelow(r.tf, parts, 1, activeOnly);
+				if (found != null) return found.gameObject;
 			}
+			return null;
+		}
+
+		// Tries every child of that name in turn, as same-named siblings are common (rows, pages).
+		static Transform FindBelow(Transform cur, string[] parts, int i, bool activeOnly)
+		{
+			if (i == parts.Length) return cur;
+			foreach (var c in cur.children)
+				if (!c.destroyed && c.gameObject.name == parts[i] && (!activeOnly || c.gameObject.activeInHierarchy))
+				{
+					var found = FindBelow(c, parts, i + 1, activeOnly);
+					if (found != null) return found;
+				}
 			return null;
 		}
 
@@ -630,7 +636,7 @@ namespace StandIn
 			!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
 
 		static bool SerializableType(Type t) =>
-			t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+			t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsValueType && t.Namespace == "UnityEngine")
 			|| (t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t));
 
 		// What Unity's serializer leaves in a serialized field that a scene or prefab never set: "" for a
@@ -820,7 +826,7 @@ namespace StandIn
 				UnityEngine.Input.BeginFrame();
 				var list = components.Where(c => c is MonoBehaviour).ToArray();
 				foreach (var c in list)
-					if (Runnable(c) && !c.started) { c.started = true; Send(c, "Start"); }
+					if (Runnable(c) && !c.started) { c.started = true; if (Send(c, "Start") is IEnumerator se && c is MonoBehaviour smb) StartCoroutine(smb, se, null); }
 				foreach (var c in list)
 					if (c.started && Runnable(c)) Send(c, "Update");
 				RunInvokes();
