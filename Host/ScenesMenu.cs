@@ -80,8 +80,10 @@ public static partial class Scenes
 
 		GameObject loading = MenuRoot("LoadingSceneUI");
 		new GameObject("Loading_img").transform.SetParent(loading.transform, false);
-		new GameObject("LOADINGTEXT").transform.SetParent(loading.transform, false);
+		GameObject loadingText = new GameObject("LOADINGTEXT");
+		loadingText.transform.SetParent(loading.transform, false);
 		LoadingSceneUI loadingUI = loading.AddComponent<LoadingSceneUI>();
+		loadingUI.LOADINGTEXT = loadingText.AddComponent<Text>();
 		loadingUI.isForEver = true;
 		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 
@@ -90,6 +92,8 @@ public static partial class Scenes
 		MenuRoot("AdManager").AddComponent<AdManager>();
 		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
 		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
+		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
+		MenuRoot("FireBase").AddComponent<FireBase>();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");
