@@ -96,7 +96,7 @@ public class BoardTests : IDisposable
 		Math.Max(1 + Run(t, r, c, 0, 1) + Run(t, r, c, 0, -1), 1 + Run(t, r, c, 1, 0) + Run(t, r, c, -1, 0));
 
 	// A swap of two plain candies whose result has a line of at least min (and, with exact, of exactly min).
-	static (int r, int c, int dr, int dc)? FindSwap(int min, bool exact = false)
+	static (int r, int c, int dr, int dc)? FindSwap(int min, bool exact = false, Func<int, int, bool> skip = null)
 	{
 		var t = Types();
 		for (int r = 0; r < H; r++)
@@ -105,6 +105,7 @@ public class BoardTests : IDisposable
 				{
 					int r2 = r + dr, c2 = c + dc;
 					if (r2 >= H || c2 >= W || t[r, c] < 0 || t[r2, c2] < 0 || t[r, c] == t[r2, c2]) continue;
+					if (skip != null && (skip(r, c) || skip(r2, c2))) continue;
 					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
 					int best = Math.Max(Line(t, r, c), Line(t, r2, c2));
 					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
@@ -416,11 +417,15 @@ public class BoardTests : IDisposable
 		Assert.True(RunUntil(() => GuideText() == "Swap the two candies to line up three of a kind!", 300), "guide text: " + GuideText());
 		Assert.True(Guide.action.isOpenGuide);
 		int moves = LevelManager.iNowMove;
-		CandyObj a = At(3, 3), b = At(3, 4);
-		Swap(3, 3, 0, 1);
+		// A swap that would make a line, but not on the marked cells, is refused.
+		var other = FindSwap(3, false, (r, c) => r <= 1 && c == 2);
+		Assert.True(other.HasValue);
+		var (or, oc, odr, odc) = other.Value;
+		CandyObj a = At(or, oc), b = At(or + odr, oc + odc);
+		Swap(or, oc, odr, odc);
 		RunUntil(() => Ready(), 300);
-		Assert.Same(a, At(3, 3));
-		Assert.Same(b, At(3, 4));
+		Assert.Same(a, At(or, oc));
+		Assert.Same(b, At(or + odr, oc + odc));
 		Assert.Equal(moves, LevelManager.iNowMove);
 		// The marked pair: (1,2) down onto (0,2) lines up three A on the bottom row.
 		Swap(1, 2, -1, 0);
