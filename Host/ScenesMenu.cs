@@ -87,6 +87,8 @@ public static partial class Scenes
 		loadingUI.isForEver = true;
 		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 
+		PanelPrefabs();
+		ShopPrefabs();
 		MenuRoot("GameActivity").AddComponent<GameActivity>();
 		MenuRoot("GamePush").AddComponent<GamePush>();
 		MenuRoot("AdManager").AddComponent<AdManager>();

@@ -21,11 +21,36 @@ public static class TestWorld
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		ForgetSingletons();
+		RestoreStatics();
 		if (!registered)
 		{
 			Scenes.RegisterAll();
 			registered = true;
 		}
+	}
+
+	static System.Collections.Generic.List<(FieldInfo field, object value)> statics;
+
+	/// <summary>A new process would start with the game's static fields at their first values: the plain ones
+	/// (numbers, flags, strings, nulls) are noted before the first test and put back before each.</summary>
+	static void RestoreStatics()
+	{
+		if (statics == null)
+		{
+			statics = new System.Collections.Generic.List<(FieldInfo, object)>();
+			foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
+			{
+				if (t.ContainsGenericParameters) continue;
+				foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsLiteral || f.IsInitOnly) continue;
+					object v;
+					try { v = f.GetValue(null); } catch { continue; }
+					if (v == null || f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string)) statics.Add((f, v));
+				}
+			}
+		}
+		foreach (var (f, v) in statics) f.SetValue(null, v);
 	}
 
 	/// <summary>A new process would start without the game's Singleton&lt;T&gt; instances (plain C# singletons that
