@@ -44,6 +44,24 @@ public static partial class Scenes
 		PausePanel pausePanel = pause.AddComponent<PausePanel>();
 		pausePanel.MusicScrollbar = PanelScrollbar(pause, "MusicScrollbar");
 		pausePanel.SoundScrollbar = PanelScrollbar(pause, "SoundScrollbar");
+
+		// UnlookPanel: the unlocked booster's box opens ("add"); at its event "use" the claim button shows.
+		// The fields name the objects the base class finds by path.
+		GameObject unlook = Engine.Prefab("UnlookPanel");
+		UnlookPanel unlookPanel = unlook.AddComponent<UnlookPanel>();
+		unlookPanel.ClaimButton = unlook.transform.Find("Panel/S_ClaimButton").gameObject;
+		unlookPanel.btnText = unlook.transform.Find("Panel/S_ClaimButton/ClaimBtnText").GetComponent<Text>();
+		unlookPanel.SkillImg = unlook.transform.Find("Panel/SkillImg").gameObject;
+		unlookPanel.SkillBox_ui_box_panelObj = unlook.transform.Find("Panel/prop/ui_box_panel").gameObject;
+		PanelSpine(unlookPanel.SkillBox_ui_box_panelObj, "add", 1f, 0.5f, "use");
+	}
+
+	// Skeleton data of a panel's Spine graphic: one animation and the event it keys.
+	static void PanelSpine(GameObject obj, string animation, float duration, float time, string eventName)
+	{
+		Spine.Unity.SkeletonDataAsset data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
+		data.AddAnimation(animation, duration, (time, eventName));
+		(obj.GetComponent<Spine.Unity.SkeletonGraphic>() ?? obj.AddComponent<Spine.Unity.SkeletonGraphic>()).skeletonDataAsset = data;
 	}
 
 	static Scrollbar PanelScrollbar(GameObject parent, string name)
