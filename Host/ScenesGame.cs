@@ -217,7 +217,12 @@ public static partial class Scenes
         effects.PieParticleTexture = Engine.Assets<Texture>("PieParticleTexture", 3);
         effects.DoorParticleTexture = Engine.Assets<Texture>("DoorParticleTexture", 2);
 
-        game.AddComponent<SkillLevel>();
+        // The brush's Spine animation "use" keys its event "use", at which it sets off toward its candy.
+        SkillLevel skillLevel = game.AddComponent<SkillLevel>();
+        skillLevel.skill_brush = Engine.Prefab("skill_brush");
+        Spine.Unity.SkeletonDataAsset brushData = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
+        brushData.AddAnimation("use", 1f, (0.9f, "use"));
+        skillLevel.skill_brush.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = brushData;
         // The panda icon is tapped (GamePanelUI.Update finds it by its collider): below the board.
         pandaSkill panda = game.AddComponent<pandaSkill>();
         panda.pandaSkilliCon = GameChild(game, "pandaSkilliCon");
