@@ -312,6 +312,41 @@ public class BoardTests : IDisposable
 	}
 
 	[Fact]
+	public void WinningLevelThreeUnlocksTheSpoonWhenItsBoxOpensAndGoesOnToTheMap()
+	{
+		TestWorld.Start();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 2);
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		DataManager.iSelectNowLv = 3;
+		Engine.LoadScene("GameScene");
+		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		for (int i = 0; i < 30 && !PassLevel.isWinFlag; i++)
+		{
+			string key = PassLevel.action.NowTarget.First(t => t.value > 0).key;
+			var (r, c, dr, dc) = PaintLine(0, 1, 3, Keys.IndexOf(key) + 1);
+			Swap(r, c, dr, dc);
+			RunUntil(() => Ready() || PassLevel.isWinFlag, 900);
+		}
+		Assert.True(PassLevel.isWinFlag, "not won\n" + Errors());
+		const string panel = "Canvas/UnlookPanel(Clone)";
+		Assert.True(RunUntil(() => Engine.FindPath(panel) != null, 3600), "no Unlook panel\n" + Errors());
+		Engine.RunFrames(1);
+		// The claim button waits for the box's event "use".
+		GameObject claim = Engine.FindPath(panel + "/Panel/S_ClaimButton");
+		Assert.False(claim.activeSelf);
+		Assert.True(RunUntil(() => claim.activeSelf, 120));
+		Assert.True(Engine.Click(panel + "/Panel/S_ClaimButton"));
+		Assert.True(RunUntil(() => PassLevel.action.ScoreText.text != "", 600), "no win layer\n" + Errors());
+		Assert.Equal(0, PlayerPrefs.GetInt("DB_SkillOpen_1", 1));
+		Assert.True(GamePanelUI.action.Skill1_Btn.GetComponent<UnityEngine.UI.Button>().enabled);
+		PassLevel.action.NextBtnCallBack();
+		Assert.True(RunUntil(() => Engine.FindPath("Canvas/PlayPanel(Clone)") != null, 600), "no Play panel on the map\n" + Errors());
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+		Assert.Equal(4, DataManager.iSelectNowLv);
+	}
+
+	[Fact]
 	public void RunningOutOfMovesOpensLoseBuyStep()
 	{
 		StartLevel(2);
