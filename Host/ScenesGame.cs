@@ -26,6 +26,15 @@ public static partial class Scenes
         return prefab.transform.Find(name).gameObject;
     }
 
+    // A placeholder child that starts hidden.
+    static GameObject GameHidden(GameObject parent, string name)
+    {
+        GameObject go = Engine.Placeholders(name, 1, parent.transform)[0];
+        go.name = name;
+        go.SetActive(false);
+        return go;
+    }
+
     static GameObject GameRoot(string name)
     {
         return new GameObject(name);
@@ -248,7 +257,11 @@ public static partial class Scenes
         GameObject ico = Engine.Prefab("CandyIco");
         ico.AddComponent<CandyIco>();
         passLevel.GCandyIco = ico;
+        // The win layer's stars and its two buttons show only when the win animation brings them in.
         passLevel.Star = Engine.Placeholders("Star", 3, pass.transform);
+        foreach (GameObject star in passLevel.Star) star.SetActive(false);
+        passLevel.Next_Btn = GameHidden(pass, "Next_Btn");
+        passLevel.ExitBtn = GameHidden(pass, "ExitBtn");
         passLevel.lSpecialSprite = Engine.Assets<Sprite>("SpecialSprite", 10);
         passLevel._ltmpMyPos = new System.Collections.Generic.List<Vector3>();
         passLevel._ltmpMyPosTo = new System.Collections.Generic.List<Vector3>();
