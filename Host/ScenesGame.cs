@@ -119,6 +119,11 @@ public static partial class Scenes
     {
         GameObject p = Engine.Prefab(name);
         Sprite_cow cow = p.AddComponent<Sprite_cow>();
+        // Eating takes the dish away at the event "dish"; taking it up at the event "get".
+        Spine.Unity.SkeletonDataAsset data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
+        data.AddAnimation("eat", 1f, (0.5f, "dish"));
+        data.AddAnimation("get", 1f, (0.5f, "get"));
+        p.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = data;
         cow.box = Engine.Prefab(name + "Box");
         cow.box.AddComponent<Box>();
         cow.bubble = Engine.Prefab(name + "Bubble");
