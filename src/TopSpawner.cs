@@ -45,9 +45,13 @@ public class TopSpawner : MonoBehaviour
         }
     }
 
-    // 被锁住 不能交换
+    // 被锁住 不能交换 (the hint search asks beside the board edge too: no top there)
     public bool CheckLock(int row, int col)
     {
+        if (row < 0 || col < 0 || row >= TopObjArray.GetLength(0) || col >= TopObjArray.GetLength(1))
+        {
+            return false;
+        }
         TopObj topObj = TopObjArray[row, col];
         if (topObj == null)
         {
