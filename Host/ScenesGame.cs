@@ -29,7 +29,6 @@ public static partial class Scenes
     static GameObject GameCandyPrefab()
     {
         GameObject p = Engine.Prefab("CandyObj");
-        if (p.GetComponent<CandyObj>() != null) return p;
         CandyObj candy = p.AddComponent<CandyObj>();
         BoxCollider2D box = p.AddComponent<BoxCollider2D>();
         box.size = new Vector2(0.76f, 0.76f);
@@ -38,13 +37,21 @@ public static partial class Scenes
         CandyObjAnim anim = render.AddComponent<CandyObjAnim>();
         anim.candyStyle = CandyStyle.Hard;
         anim.animationStyle = AnimationStyle.CandyCrash;
+        anim.candyObjScript = candy;
         candy.render = render;
         candy.candyObjAnim = anim;
         candy.Tips = GameChild(p, "Tips");
         candy.CellTips = GameChild(p, "CellTips");
         candy.CandyBombObj = GameChild(p, "CandyBombObj");
         candy.DesNumber = GameChild(p, "DesNumber");
-        candy.Jellymove = GameChild(p, "Jellymove");
+        candy.DesNumber.SetActive(false);
+        // Pieces the candy instantiates for itself: prefabs, not children.
+        anim.LinePrefab = Engine.Prefab("LinePrefab");
+        candy.Jellymove = Engine.Prefab("Jellymove");
+        candy.candGuns = Engine.Prefab("candGuns");
+        candy.par_candGuns = Engine.Prefab("par_candGuns");
+        candy.ejectorGuns = Engine.Prefab("ejectorGuns");
+        candy.par_ejectorGuns = Engine.Prefab("par_ejectorGuns");
         GameObject ball = GameChild(p, "skill_ballObj");
         skill_ball sb = ball.AddComponent<skill_ball>();
         sb.ball = GameChild(ball, "ball");
@@ -58,7 +65,6 @@ public static partial class Scenes
     static GameObject GameSpritePrefab<T>(string name) where T : Component
     {
         GameObject p = Engine.Prefab(name);
-        if (p.GetComponent<T>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<T>();
         return p;
@@ -67,7 +73,6 @@ public static partial class Scenes
     static GameObject GameCellPrefab()
     {
         GameObject p = Engine.Prefab("CellObj");
-        if (p.GetComponent<CellObj>() != null) return p;
         CellObj cell = p.AddComponent<CellObj>();
         cell.render = GameChild(p, "render");
         cell.render.AddComponent<SpriteRenderer>();
@@ -77,7 +82,6 @@ public static partial class Scenes
     static GameObject GameTopPrefab()
     {
         GameObject p = Engine.Prefab("TopObj");
-        if (p.GetComponent<TopObj>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<Top>();
         p.AddComponent<TopObj>();
@@ -87,7 +91,6 @@ public static partial class Scenes
     static GameObject GameBeltPrefab()
     {
         GameObject p = Engine.Prefab("BeltObj");
-        if (p.GetComponent<BeltObj>() != null) return p;
         p.AddComponent<SpriteRenderer>();
         p.AddComponent<Animator>();
         p.AddComponent<BeltObj>();
@@ -100,10 +103,10 @@ public static partial class Scenes
     {
         GameObject p = Engine.Prefab(name);
         Sprite_cow cow = p.AddComponent<Sprite_cow>();
-        cow.box = Engine.Prefab("Box");
-        if (cow.box.GetComponent<Box>() == null) cow.box.AddComponent<Box>();
-        cow.bubble = Engine.Prefab("Bubble");
-        if (cow.bubble.GetComponent<Bubble>() == null) cow.bubble.AddComponent<Bubble>();
+        cow.box = Engine.Prefab(name + "Box");
+        cow.box.AddComponent<Box>();
+        cow.bubble = Engine.Prefab(name + "Bubble");
+        cow.bubble.AddComponent<Bubble>();
         return p;
     }
 
@@ -167,7 +170,7 @@ public static partial class Scenes
         grid.BeltPrefab = GameBeltPrefab();
         grid.BeltParent = beltParent;
         grid.CornerPrefab = Engine.Prefab("Corner");
-        if (grid.CornerPrefab.GetComponent<SpriteRenderer>() == null) grid.CornerPrefab.AddComponent<SpriteRenderer>();
+        grid.CornerPrefab.AddComponent<SpriteRenderer>();
         grid.CornerParent = cornerParent;
         grid.CornerSprite = Engine.Assets<Sprite>("Corner", 3);
 
