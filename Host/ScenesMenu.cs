@@ -46,6 +46,7 @@ public static partial class Scenes
 	static void BuildMainScene()
 	{
 		MenuCamera();
+		PanelPrefabs();
 		AddGameControllerStart();
 		MenuRoot("InitGame").AddComponent<InitGame>();
 
