@@ -18,6 +18,8 @@ public class StartupTests
 		InitGame.isChina = china;
 		DataManager.LanguageTp = LanguageType.English;
 		InitGame.sNetChinaTime = string.Empty;
+		DataManager.bClick = true;
+		DataManager.iSelectNowLv = 1;
 	}
 
 	// A new start of the program: the same PlayerPrefs file, nothing else kept.
@@ -30,6 +32,7 @@ public class StartupTests
 				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
 					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		DataManager.LanguageTp = LanguageType.English;
+		DataManager.bClick = true;
 	}
 
 	static void Launch()
