@@ -51,7 +51,7 @@ public class ChallengeUI : BaseUI {
             tmp[1].transform.SetParent(ChallengeFather.transform, false);
             ChallengeObjScript2 = tmp[1].GetComponent<ChallengeObj>();
             CheckLBTime();
-            ChallengeObjScript2.InitObj(ChallengeID2,1);
+            ChallengeObjScript2.InitObj(ChallengeID2,2);
             tmp[1].SetActive(true);
         }
 
