@@ -1,0 +1,291 @@
+// Daily features and social screens from the map: sign-in (both flavours), the lottery wheel, daily
+// challenges, settings kept across a restart, the Facebook screens logged out, CD keys, the backpack and
+// the exit dialog. Each runs the game from MainScene through Host's scene builders.
+using System;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class DailySocialTests
+{
+	static string Today => DateTime.Now.ToString("yyyyMMdd");
+
+	static void Fresh(bool china = false)
+	{
+		TestWorld.Start();
+		InitGame.isChina = china;
+		DataManager.LanguageTp = LanguageType.English;
+		InitGame.sNetChinaTime = string.Empty;
+		PlayerPrefs.SetInt("DB_FirstLogin", 1);
+		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
+	}
+
+	static void Restart()
+	{
+		Engine.Quit();
+		Engine.Reset();
+		foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
+			for (var b = t.BaseType; b != null; b = b.BaseType)
+				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
+					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+	}
+
+	static void ToMap()
+	{
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "PlayGame");
+		Engine.RunFrames(120);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+	}
+
+	static string Text(string path) => Engine.FindPath(path).GetComponent<Text>().text;
+
+	static int Gold => PlayerPrefs.GetInt("db_gold", 0);
+
+	[Fact]
+	public void SignInGivesTodaysRewardOnceAndRestartsAfterAMissedDay()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("db_gold", 100);
+		PlayerPrefs.SetInt("DB_GGQianDaoCount", 3);
+		PlayerPrefs.SetInt("DB_GGQianDaoBooL" + DateTime.Now.AddDays(-2).ToString("yyyyMMdd"), 1);
+		ToMap();
+		Engine.Call("LevelSceneUI", "OpenSignBtnUI");
+		Engine.RunFrames(30);
+		Assert.Equal("x20", Text("Canvas/SignPanel(Clone)/SignObl/N_btn1/num"));
+		Assert.True(Engine.Click("Canvas/SignPanel(Clone)/Continue_Button"));
+		Engine.RunFrames(30);
+		// yesterday was missed: the row starts again at day 1 (20 gold), not day 4
+		Assert.Equal(120, Gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoCount", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoBooL" + Today, 0));
+		Engine.RunFrames(240);
+
+		// a second sign-in the same day, in the window version, gives nothing
+		Singleton<UIManager>.Instance.OpenUI(EnumUIType.SignUI);
+		Engine.RunFrames(30);
+		SignUI.action.ClickSign(2);
+		Engine.RunFrames(30);
+		Assert.Equal(120, Gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoCount", 0));
+	}
+
+	[Fact]
+	public void ChinaSignInGivesCoinsAndALifeItemThatTheBackpackUses()
+	{
+		Fresh(china: true);
+		PlayerPrefs.SetInt("DB_Skill_Count_1", 2);
+		try
+		{
+			ToMap();
+			Engine.Call("LevelSceneUI", "ClickOpenSignChina");
+			Engine.RunFrames(30);
+			Assert.True(Engine.Click("Canvas/SignChinaPanel(Clone)/Panel/Continue"));
+			Engine.RunFrames(60);
+			Assert.Equal(2000, PlayerPrefs.GetInt("DB_CNGBCount", 0));
+			Assert.Equal(1, PlayerPrefs.GetInt("DB_Love1Count", 0));
+			Engine.RunFrames(300);
+
+			Engine.Call("LevelSceneUI", "OpenMessageUI");
+			Engine.RunFrames(30);
+			beibaoScript[] slots = UnityEngine.Object.FindObjectsOfType<beibaoScript>().Where(s => s.name.StartsWith("BeiBaoSlot")).ToArray();
+			beibaoScript spoon = slots.First(s => s.IconID == 1);
+			beibaoScript life = slots.First(s => s.IconID == 12);
+			// a booster is only described, it has no use button
+			spoon.ClickRemark();
+			Assert.False(BeiBaoPanel.panel.useBtn.activeSelf);
+			Assert.Equal("勺子", BeiBaoPanel.panel.RemarkName.text);
+			Engine.RunFrames(40);
+			life.ClickRemark();
+			Assert.Equal("体力+1", BeiBaoPanel.panel.RemarkName.text);
+			int lives = PlayerPrefs.GetInt("DB_LoveCount", 0);
+			BeiBaoPanel.panel.UseLove();
+			Assert.Equal(0, PlayerPrefs.GetInt("DB_Love1Count", 0));
+			Assert.Equal(lives + 1, PlayerPrefs.GetInt("DB_LoveCount", 0));
+		}
+		finally
+		{
+			InitGame.isChina = false;
+		}
+	}
+
+	[Fact]
+	public void LotteryGivesOneWeightedPrizeADayAndTheVideoSpinIsUnavailable()
+	{
+		Fresh();
+		ToMap();
+		int before = Enumerable.Range(1, 11).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + Gold + PlayerPrefs.GetInt("DB_LoveCount", 0);
+		Engine.Call("LevelSceneUI", "OpenLotteryUI");
+		Engine.RunFrames(10);
+		Assert.True(Engine.Click("Canvas/LotteryPanel(Clone)/bg/AdFree_Button"));
+		Engine.RunFrames(60);
+		Assert.True(Engine.Click("Canvas/LotteryPanel(Clone)/bg/Stop_Button"));
+		Engine.RunFrames(600);
+		Assert.Null(Engine.FindPath("Canvas/LotteryPanel(Clone)"));
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_iNowZhuan" + Today, 0));
+		int after = Enumerable.Range(1, 11).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + Gold + PlayerPrefs.GetInt("DB_LoveCount", 0);
+		Assert.True(after > before || PlayerPrefs.GetInt("DB_LoveInfiniteTime", 0) > 0);
+		Assert.False(Engine.FindPath("LevelSceneUI/LotterUIBtn").activeSelf);
+
+		// the next spin needs a video: none comes, and even a spin started today turns nothing
+		Engine.Call("LevelSceneUI", "OpenLotteryUI");
+		Engine.RunFrames(10);
+		Assert.True(Engine.Click("Canvas/LotteryPanel(Clone)/bg/Ad_Button"));
+		Engine.RunFrames(60);
+		Assert.False(LotteryPanel.panel.Stop_Button.activeSelf);
+		LotteryPanel.panel.ActivateTheLuckyDraw();
+		Assert.Equal("Gain another chance to spin in tomorrow", LotteryPanel.panel.TimeUI.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ZhuanpanClickCount" + Today, 0));
+	}
+
+	[Fact]
+	public void ChallengeClaimsWhenDoneAndRerollsForTenGoldOnceADay()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 25);
+		PlayerPrefs.SetInt("db_gold", 15);
+		ToMap();
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Engine.Call("LevelSceneUI", "OpenChallenge");
+		Engine.RunFrames(10);
+		string row = "Canvas/ChallengePanel(Clone)/ChallengeFather/ChallengeObj(Clone)";
+		Assert.Equal("0 / 30", Text(row + "/imglineText"));
+		// claiming an unfinished task does nothing
+		Engine.Call(row, "Btn1");
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Assert.Equal(15, Gold);
+
+		// the reroll costs 10 gold and draws another kind of task
+		Engine.Call(row, "Btn2");
+		Assert.Equal(5, Gold);
+		int id = PlayerPrefs.GetInt("DB_ChallengeID1", 0);
+		Assert.NotEqual(1, id);
+		Assert.NotEqual("killhong", Singleton<DataManager>.Instance.dDataChallenge[id.ToString()]["titlekey"]);
+		Engine.Call(row, "Btn2");
+		Assert.Equal(id, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+
+		// progress from play (GameLogic counts kills through SetChallenge), then the claim
+		string key = Singleton<DataManager>.Instance.dDataChallenge[id.ToString()]["titlekey"];
+		Singleton<DataManager>.Instance.SetChallenge(key, 500);
+		UI.Instance.ClosePanel();
+		Engine.RunFrames(10);
+		Engine.Call("LevelSceneUI", "OpenChallenge");
+		Engine.RunFrames(10);
+		Engine.Call(row, "Btn1");
+		Engine.RunFrames(10);
+		Assert.True(Gold > 5);
+		Assert.NotEqual(id, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+	}
+
+	[Fact]
+	public void ChallengeRerollWithoutCoinsOpensTheShop()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 30);
+		PlayerPrefs.SetInt("db_gold", 5);
+		ToMap();
+		Singleton<UIManager>.Instance.OpenUI(EnumUIType.ChallengeUI);
+		Engine.RunFrames(10);
+		ChallengeObj row = UnityEngine.Object.FindObjectsOfType<ChallengeObj>().First(o => o.gameObject.activeInHierarchy && o.name.EndsWith("(Clone)"));
+		row.Btn2();
+		Engine.RunFrames(10);
+		Assert.Equal(5, Gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Assert.NotNull(Engine.FindPath("Canvas/BuyGoldPanel(Clone)"));
+	}
+
+	[Fact]
+	public void MusicAndSoundOffAreKeptAcrossARestart()
+	{
+		Fresh();
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "OpenSetting");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/SettingPanel(Clone)/Panel/bg/Scrollbar_Music/S_Muisc_Button"));
+		Engine.RunFrames(5);
+		Assert.True(Engine.Click("Canvas/SettingPanel(Clone)/Panel/bg/Scrollbar_Sound/S_Sound_Button"));
+		Engine.RunFrames(60);
+		Assert.Equal(1, PlayerPrefs.GetInt("MusicSwitch", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("SoundSwitch", 0));
+		Restart();
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(60);
+		Assert.False(Singleton<DataManager>.Instance.MusicSwitch);
+		Assert.False(Singleton<DataManager>.Instance.SoundSwitch);
+	}
+
+	[Fact]
+	public void FacebookScreensOpenLoggedOutAndLoginFails()
+	{
+		Fresh();
+		ToMap();
+		Assert.False(FaceBookApi.Action.bLoginState());
+		Engine.Call("LevelSceneUI", "OpenInvitesUI");
+		Engine.RunFrames(30);
+		Assert.False(FaceBookApi.Action.bLoginState());
+		Engine.Call("LevelSceneUI", "OpenMessageUI");
+		Engine.RunFrames(10);
+		Assert.False(MessagePanel.panel.MessAgeText.enabled);
+		Assert.True(Engine.Click("Canvas/MessagePanel(Clone)/bg/messages_img_1/NoFaceBookLogin/FacebookLogin_Button"));
+		Engine.RunFrames(10);
+		Assert.True(Engine.FindPath("Canvas/MessagePanel(Clone)/NoFaceBookLogin").activeSelf);
+		UI.Instance.OpenPanel(UIPanelType.Invite);
+		Engine.RunFrames(120);
+		Assert.Empty(FaceBookApi.Action.LFacebookFriend);
+		Assert.Empty(Engine.FindPath("Canvas/InvitePanel(Clone)/LiveParent").GetComponentsInChildren<LLives>());
+		Assert.False(FaceBookApi.Action.SendLoveList("100000000000001"));
+		Assert.Equal(string.Empty, FaceBookApi.Action.UserId);
+	}
+
+	[Fact]
+	public void CdKeysRunNoCheatHere()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("db_gold", 25);
+		ToMap();
+		Engine.Call("LevelSceneUI", "ClickOpenCdKeyUI");
+		Engine.RunFrames(30);
+		// an empty code is not sent; a code is only for the native check, absent here
+		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
+		Engine.Call("Canvas/CdKeyPanel(Clone)/bg/InputField/Text", "set_text", "pay 5000");
+		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
+		Engine.RunFrames(30);
+		Assert.Equal(25, Gold);
+
+		UI.Instance.OpenPanel(UIPanelType.CdKey2);
+		Engine.RunFrames(10);
+		Engine.Call("Canvas/CdKey2Panel(Clone)/CdKeyText", "set_text", "open 100");
+		Assert.True(Engine.Click("Canvas/CdKey2Panel(Clone)/Panel/bg/Image/S_CdKeyButton"));
+		Engine.RunFrames(60);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+		Assert.Equal(0, PlayerPrefs.GetInt("DB_LevelStar_1", 0));
+		Assert.Equal(25, Gold);
+	}
+
+	[Fact]
+	public void ExitFromTheMapGoesBackToTheMenu()
+	{
+		Fresh();
+		ToMap();
+		// Escape is Android's back key only: on this platform the map ignores it
+		Engine.Key(KeyCode.Escape);
+		Engine.RunFrames(5);
+		Assert.Null(Engine.FindPath("Canvas/ExitPanel(Clone)"));
+		UI.Instance.OpenPanel(UIPanelType.Exit);
+		Engine.RunFrames(10);
+		Assert.Equal("-1", ExitPanel.panel.consumeText.text);
+		ExitPanel.panel.OnContinue_Button();
+		Engine.RunFrames(10);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+		UI.Instance.OpenPanel(UIPanelType.Exit);
+		Engine.RunFrames(10);
+		ExitPanel.panel.OnSure_Button();
+		Engine.RunFrames(120);
+		Assert.Equal("MainScene", Engine.CurrentScene);
+	}
+}
