@@ -1,8 +1,10 @@
 // Prefabs of the daily and social screens whose list rows carry a script of another name than the row
-// (the China sign-in days, the challenge rows and their two frames, the backpack slots): the panel and
-// window prefabs are given with their row prefab, as the inspector had them. Called by the LevelScene builder.
+// (the China sign-in days, the challenge rows and their two frames, the backpack slots), and the pause
+// screens whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
+// inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -24,5 +26,19 @@ public static partial class Scenes
 		slot.AddComponent<beibaoScript>();
 		Engine.Prefab("BeiBaoPanel").AddComponent<BeiBaoPanel>().DaojuObj = slot;
 		Engine.Prefab("BeiBaoUI").AddComponent<BeiBaoUI>().DaojuObj = slot;
+
+		PausePanel pause = Engine.Prefab("PausePanel").AddComponent<PausePanel>();
+		pause.MusicScrollbar = HandledBar(pause.transform, "MusicScrollbar");
+		pause.SoundScrollbar = HandledBar(pause.transform, "SoundScrollbar");
+		PauseUI pauseUI = Engine.Prefab("PauseUI").AddComponent<PauseUI>();
+		pauseUI.MusicScrollbar = HandledBar(pauseUI.transform, "MusicScrollbar");
+		pauseUI.SoundScrollbar = HandledBar(pauseUI.transform, "SoundScrollbar");
+	}
+
+	static Scrollbar HandledBar(Transform panel, string name)
+	{
+		Scrollbar bar = panel.Find(name).gameObject.AddComponent<Scrollbar>();
+		bar.handleRect = (RectTransform)panel.Find(name + "/Handle");
+		return bar;
 	}
 }

@@ -288,4 +288,33 @@ public class DailySocialTests
 		Engine.RunFrames(120);
 		Assert.Equal("MainScene", Engine.CurrentScene);
 	}
+
+	[Fact]
+	public void PauseRetryLeavesTheLevelAndReopensItsPlayPanel()
+	{
+		TestWorld.Start();
+		InitGame.isChina = false;
+		DataManager.LanguageTp = LanguageType.English;
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "PlayGame");
+		Engine.RunFrames(400);
+		Assert.Equal("GameScene", Engine.CurrentScene);
+		Engine.Call("Canvas/GamePanelUI(Clone)", "Pause");
+		Engine.RunFrames(30);
+		Assert.False(GameLogic.action.isTouch);
+		// quitting asks first, and Continue stays in the level
+		Assert.True(Engine.Click("Canvas/PausePanel(Clone)/Quit"));
+		Engine.RunFrames(30);
+		Assert.Equal("-1", Text("Canvas/ExitPanel(Clone)/consumeText"));
+		Assert.True(Engine.Click("Canvas/ExitPanel(Clone)/bg/Continue_Button"));
+		Engine.RunFrames(30);
+		Assert.Equal("GameScene", Engine.CurrentScene);
+		Assert.True(Engine.Click("Canvas/PausePanel(Clone)/Reset"));
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/ExitPanel(Clone)/bg/Sure_Button"));
+		Engine.RunFrames(200);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+		Assert.NotNull(Engine.FindPath("Canvas/PlayPanel(Clone)"));
+	}
 }
