@@ -1,6 +1,6 @@
 // Prefabs of the daily and social screens whose list rows carry a script of another name than the row
-// (the China sign-in days, the challenge rows and their two frames, the backpack slots), and the pause
-// screens whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
+// (the China sign-in days, the challenge rows and their two frames, the backpack slots), and the pause and
+// settings windows whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
 // inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
 using StandIn;
 using UnityEngine;
@@ -33,6 +33,9 @@ public static partial class Scenes
 		PauseUI pauseUI = Engine.Prefab("PauseUI").AddComponent<PauseUI>();
 		pauseUI.MusicScrollbar = HandledBar(pauseUI.transform, "MusicScrollbar");
 		pauseUI.SoundScrollbar = HandledBar(pauseUI.transform, "SoundScrollbar");
+		SettingUI settingUI = Engine.Prefab("SettingUI").AddComponent<SettingUI>();
+		settingUI.MusicScrollbar = HandledBar(settingUI.transform, "MusicScrollbar");
+		settingUI.SoundScrollbar = HandledBar(settingUI.transform, "SoundScrollbar");
 	}
 
 	static Scrollbar HandledBar(Transform panel, string name)

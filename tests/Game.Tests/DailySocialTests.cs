@@ -217,6 +217,14 @@ public class DailySocialTests
 		Engine.RunFrames(60);
 		Assert.False(Singleton<DataManager>.Instance.MusicSwitch);
 		Assert.False(Singleton<DataManager>.Instance.SoundSwitch);
+		Assert.True(Engine.FindPath("MusicController/audiosource").GetComponent<AudioSource>().mute);
+
+		// the settings window turns music back on
+		Singleton<UIManager>.Instance.OpenUI(EnumUIType.SettingUI);
+		Engine.RunFrames(10);
+		SettingUI.action.setMusicBtn();
+		Assert.True(Singleton<DataManager>.Instance.MusicSwitch);
+		Assert.Equal(0, PlayerPrefs.GetInt("MusicSwitch", 1));
 	}
 
 	[Fact]
@@ -316,5 +324,47 @@ public class DailySocialTests
 		Engine.RunFrames(200);
 		Assert.Equal("LevelScene", Engine.CurrentScene);
 		Assert.NotNull(Engine.FindPath("Canvas/PlayPanel(Clone)"));
+	}
+
+	[Fact]
+	public void ChinaVipCoinsOnceADayAndTheNewcomerGiftOnlyAfterADay()
+	{
+		Fresh(china: true);
+		PlayerPrefs.SetInt("db_gold", 10);
+		try
+		{
+			ToMap();
+			UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
+			Engine.RunFrames(10);
+			Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+			Engine.RunFrames(60);
+			Assert.Equal(25, Gold);
+			Assert.Equal(1, PlayerPrefs.GetInt("DB_RewardChinaVIP_" + Today, 0));
+			UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
+			Engine.RunFrames(10);
+			Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+			Engine.RunFrames(120);
+			Assert.Equal(25, Gold);
+
+			// the 24-hour gift: not before a day has passed since the first login, then once
+			Assert.True(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
+			Engine.Call("LevelSceneUI", "OpenReward24");
+			Engine.RunFrames(30);
+			Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
+			Engine.RunFrames(60);
+			Assert.Equal(0, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
+			Assert.Equal(25, Gold);
+			PlayerPrefs.SetInt("DB_FirstLoginGetNowTime", Util.GetNowTime() - 24 * 3600 - 1);
+			Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
+			Engine.RunFrames(60);
+			Assert.Equal(1, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
+			Assert.Equal(45, Gold);
+			Assert.Equal(2, PlayerPrefs.GetInt("DB_Love5Count", 0));
+			Assert.False(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
+		}
+		finally
+		{
+			InitGame.isChina = false;
+		}
 	}
 }
