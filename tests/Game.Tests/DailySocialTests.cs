@@ -72,6 +72,15 @@ public class DailySocialTests
 		Engine.RunFrames(30);
 		Assert.Equal(120, Gold);
 		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoCount", 0));
+
+		// nor after a restart of the program: the day's flag is in the PlayerPrefs file
+		Restart();
+		ToMap();
+		Engine.Call("LevelSceneUI", "OpenSignBtnUI");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/SignPanel(Clone)/Continue_Button"));
+		Engine.RunFrames(30);
+		Assert.Equal(120, Gold);
 	}
 
 	[Fact]
@@ -361,6 +370,36 @@ public class DailySocialTests
 			Assert.Equal(45, Gold);
 			Assert.Equal(2, PlayerPrefs.GetInt("DB_Love5Count", 0));
 			Assert.False(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
+		}
+		finally
+		{
+			InitGame.isChina = false;
+		}
+	}
+
+	[Fact]
+	public void ChinaFreeBoostersOnlyInTheirHalfHours()
+	{
+		Fresh(china: true);
+		try
+		{
+			ToMap();
+			TimeSpan now = DateTime.Now.TimeOfDay;
+			bool noon = now > new TimeSpan(12, 0, 0) && now < new TimeSpan(12, 30, 0);
+			bool evening = now > new TimeSpan(20, 0, 0) && now < new TimeSpan(20, 30, 0);
+			Assert.Equal(noon || evening, Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
+			int before = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
+			for (int n = 0; n < 2; n++)
+			{
+				Engine.Call("LevelSceneUI", "OpenDingshijiangliChina");
+				Engine.RunFrames(10);
+				Assert.True(Engine.Click("Canvas/FreeDropsChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+				Engine.RunFrames(60);
+			}
+			int after = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
+			// one claim per half hour (the second is refused), none outside them
+			Assert.Equal(noon ? 2 : evening ? 1 : 0, after - before);
+			Assert.False(Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
 		}
 		finally
 		{
