@@ -23,6 +23,14 @@ public class DailySocialTests
 		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
 	}
 
+	// The flavour and the language are statics: the next test starts from the global flavour in English.
+	static void EndChina()
+	{
+		InitGame.isChina = false;
+		DataManager.LanguageTp = LanguageType.English;
+		DataManager.Language = LanguageType.English.ToString();
+	}
+
 	static void Restart()
 	{
 		Engine.Quit();
@@ -118,7 +126,7 @@ public class DailySocialTests
 		}
 		finally
 		{
-			InitGame.isChina = false;
+			EndChina();
 		}
 	}
 
@@ -373,7 +381,7 @@ public class DailySocialTests
 		}
 		finally
 		{
-			InitGame.isChina = false;
+			EndChina();
 		}
 	}
 
@@ -403,7 +411,7 @@ public class DailySocialTests
 		}
 		finally
 		{
-			InitGame.isChina = false;
+			EndChina();
 		}
 	}
 }
