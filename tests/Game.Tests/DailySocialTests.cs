@@ -263,6 +263,12 @@ public class DailySocialTests
 		Engine.RunFrames(120);
 		Assert.Empty(FaceBookApi.Action.LFacebookFriend);
 		Assert.Empty(Engine.FindPath("Canvas/InvitePanel(Clone)/LiveParent").GetComponentsInChildren<LLives>());
+		// lives to send: no requests come, so the send button sends nothing
+		UI.Instance.OpenPanel(UIPanelType.Lives);
+		Engine.RunFrames(10);
+		Assert.True(Engine.Click("Canvas/LivesPanel(Clone)/bg/Live_Button"));
+		Engine.RunFrames(60);
+		Assert.Equal(0, PlayerPrefs.GetInt("DB_iDaySendLives" + Today, 0));
 		Assert.False(FaceBookApi.Action.SendLoveList("100000000000001"));
 		Assert.Equal(string.Empty, FaceBookApi.Action.UserId);
 	}
