@@ -1,0 +1,47 @@
+// Prefabs of the daily and social screens whose list rows carry a script of another name than the row
+// (the China sign-in days, the challenge rows and their two frames, the backpack slots), and the pause and
+// settings windows whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
+// inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	static void SocialPrefabs()
+	{
+		GameObject reward = Engine.Prefab("SignChinaReward");
+		reward.AddComponent<ChinaSign1>();
+		GameObject day = Engine.Prefab("SignChinaDay");
+		day.AddComponent<ChinaSign>().RewardObj = reward;
+		Engine.Prefab("SignChinaPanel").AddComponent<SignChinaPanel>().SignObl = day;
+		Engine.Prefab("SignChinaUI").AddComponent<SignChinaUI>().SignObl = day;
+
+		GameObject row = Engine.Prefab("ChallengeObj");
+		row.AddComponent<ChallengeObj>().BgImg = Engine.Assets<Sprite>("ChallengeBg", 2);
+		Engine.Prefab("ChallengePanel").AddComponent<ChallengePanel>().ChallengeObj = row;
+		Engine.Prefab("ChallengeUI").AddComponent<ChallengeUI>().ChallengeObj = row;
+
+		GameObject slot = Engine.Prefab("BeiBaoSlot");
+		slot.AddComponent<beibaoScript>();
+		Engine.Prefab("BeiBaoPanel").AddComponent<BeiBaoPanel>().DaojuObj = slot;
+		Engine.Prefab("BeiBaoUI").AddComponent<BeiBaoUI>().DaojuObj = slot;
+
+		PausePanel pause = Engine.Prefab("PausePanel").AddComponent<PausePanel>();
+		pause.MusicScrollbar = HandledBar(pause.transform, "MusicScrollbar");
+		pause.SoundScrollbar = HandledBar(pause.transform, "SoundScrollbar");
+		PauseUI pauseUI = Engine.Prefab("PauseUI").AddComponent<PauseUI>();
+		pauseUI.MusicScrollbar = HandledBar(pauseUI.transform, "MusicScrollbar");
+		pauseUI.SoundScrollbar = HandledBar(pauseUI.transform, "SoundScrollbar");
+		SettingUI settingUI = Engine.Prefab("SettingUI").AddComponent<SettingUI>();
+		settingUI.MusicScrollbar = HandledBar(settingUI.transform, "MusicScrollbar");
+		settingUI.SoundScrollbar = HandledBar(settingUI.transform, "SoundScrollbar");
+	}
+
+	static Scrollbar HandledBar(Transform panel, string name)
+	{
+		Scrollbar bar = panel.Find(name).gameObject.AddComponent<Scrollbar>();
+		bar.handleRect = (RectTransform)panel.Find(name + "/Handle");
+		return bar;
+	}
+}
