@@ -96,6 +96,7 @@ public static partial class Scenes
 		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
 		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
 		MenuRoot("FireBase").AddComponent<FireBase>();
+		SocialPrefabs();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");

@@ -333,7 +333,7 @@ public class DailySocialTests
 		Assert.Equal("GameScene", Engine.CurrentScene);
 		Engine.Call("Canvas/GamePanelUI(Clone)", "Pause");
 		Engine.RunFrames(30);
-		Assert.False(GameLogic.action.isTouch);
+		Assert.Equal(1, UI.Instance.GetUICount());
 		// quitting asks first, and Continue stays in the level
 		Assert.True(Engine.Click("Canvas/PausePanel(Clone)/Quit"));
 		Engine.RunFrames(30);
