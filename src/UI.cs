@@ -40,7 +40,7 @@ public class UI
 		ParseUIPanelTypeJson();
 	}
 
-	private Transform CanvasTransform
+	public Transform CanvasTransform
 	{
 		get
 		{

@@ -12,7 +12,6 @@ public class UIManager : Singleton<UIManager>
 
 	private Dictionary<BaseUI, List<EnumUIType>> nextUIDict = new Dictionary<BaseUI, List<EnumUIType>>();
 
-	private Transform canvasTransform;
 
 	public void OpenUI(params EnumUIType[] uiTypes)
 	{
@@ -81,7 +80,7 @@ public class UIManager : Singleton<UIManager>
 			return null;
 		}
 		GameObject instUI = Object.Instantiate(prefab) as GameObject;
-		instUI.transform.SetParent(CanvasTransform, false);
+		instUI.transform.SetParent(UI.Instance.CanvasTransform, false);
 		BaseUI baseUI = instUI.GetComponent<BaseUI>();
 		if (baseUI != null)
 		{
@@ -97,23 +96,5 @@ public class UIManager : Singleton<UIManager>
 			return "FirendsUI";
 		}
 		return uiType.ToString();
-	}
-
-	private Transform CanvasTransform
-	{
-		get
-		{
-			if (canvasTransform == null)
-			{
-				GameObject canvas = GameObject.Find("Canvas");
-				if (canvas == null)
-				{
-					canvas = new GameObject("Canvas");
-					canvas.AddComponent<Canvas>();
-				}
-				canvasTransform = canvas.transform;
-			}
-			return canvasTransform;
-		}
 	}
 }
