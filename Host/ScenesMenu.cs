@@ -88,6 +88,8 @@ public static partial class Scenes
 		loadingUI.isForEver = true;
 		loadingUI.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 
+		PanelPrefabs();
+		ShopPrefabs();
 		MenuRoot("GameActivity").AddComponent<GameActivity>();
 		MenuRoot("GamePush").AddComponent<GamePush>();
 		MenuRoot("AdManager").AddComponent<AdManager>();
@@ -95,6 +97,7 @@ public static partial class Scenes
 		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
 		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
 		MenuRoot("FireBase").AddComponent<FireBase>();
+		SocialPrefabs();
 
 		MenuRoot("MainScene").AddComponent<MainScene>();
 		GameObject login = MenuRoot("LoginAni");

@@ -8,8 +8,15 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-public class BoardTests
+public class BoardTests : IDisposable
 {
+	// The level choice is a static of the game that outlives Engine.Reset: put back the value a new
+	// process starts with, for the tests that follow.
+	public void Dispose()
+	{
+		DataManager.iSelectNowLv = 1;
+	}
+
 	static void StartLevel(int level)
 	{
 		TestWorld.Start();
@@ -89,7 +96,7 @@ public class BoardTests
 		Math.Max(1 + Run(t, r, c, 0, 1) + Run(t, r, c, 0, -1), 1 + Run(t, r, c, 1, 0) + Run(t, r, c, -1, 0));
 
 	// A swap of two plain candies whose result has a line of at least min (and, with exact, of exactly min).
-	static (int r, int c, int dr, int dc)? FindSwap(int min, bool exact = false)
+	static (int r, int c, int dr, int dc)? FindSwap(int min, bool exact = false, Func<int, int, bool> skip = null)
 	{
 		var t = Types();
 		for (int r = 0; r < H; r++)
@@ -98,6 +105,7 @@ public class BoardTests
 				{
 					int r2 = r + dr, c2 = c + dc;
 					if (r2 >= H || c2 >= W || t[r, c] < 0 || t[r2, c2] < 0 || t[r, c] == t[r2, c2]) continue;
+					if (skip != null && (skip(r, c) || skip(r2, c2))) continue;
 					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
 					int best = Math.Max(Line(t, r, c), Line(t, r2, c2));
 					(t[r, c], t[r2, c2]) = (t[r2, c2], t[r, c]);
@@ -398,5 +406,30 @@ public class BoardTests
 		Assert.Same(falling, At(2, 0));
 		Assert.Null(At(3, 0));
 		Assert.Null(At(4, 0));
+	}
+
+	static string GuideText() => Engine.FindPath("Guide/GuideUI(Clone)/GuideText")?.GetComponent<UnityEngine.UI.Text>().text;
+
+	[Fact]
+	public void TutorialLetsOnlyItsMarkedSwapThroughAndThenGoesOn()
+	{
+		StartLevel(1);
+		Assert.True(RunUntil(() => GuideText() == "Swap the two candies to line up three of a kind!", 300), "guide text: " + GuideText());
+		Assert.True(Guide.action.isOpenGuide);
+		int moves = LevelManager.iNowMove;
+		// A swap that would make a line, but not on the marked cells, is refused.
+		var other = FindSwap(3, false, (r, c) => r <= 1 && c == 2);
+		Assert.True(other.HasValue);
+		var (or, oc, odr, odc) = other.Value;
+		CandyObj a = At(or, oc), b = At(or + odr, oc + odc);
+		Swap(or, oc, odr, odc);
+		RunUntil(() => Ready(), 300);
+		Assert.Same(a, At(or, oc));
+		Assert.Same(b, At(or + odr, oc + odc));
+		Assert.Equal(moves, LevelManager.iNowMove);
+		// The marked pair: (1,2) down onto (0,2) lines up three A on the bottom row.
+		Swap(1, 2, -1, 0);
+		Assert.True(RunUntil(() => GuideText() != null && GuideText().StartsWith("Collect"), 600), "guide text: " + GuideText() + "\n" + Errors());
+		Assert.Equal(moves - 1, LevelManager.iNowMove);
 	}
 }
