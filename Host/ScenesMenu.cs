@@ -46,7 +46,6 @@ public static partial class Scenes
 	static void BuildMainScene()
 	{
 		MenuCamera();
-		PanelPrefabs();
 		AddGameControllerStart();
 		MenuRoot("InitGame").AddComponent<InitGame>();
 
