@@ -87,6 +87,9 @@ public class StartupTests
 		Assert.Equal(1, DataManager.iSelectNowLv);
 		Engine.RunFrames(15);
 		Assert.Equal("GameScene", Engine.CurrentScene);
+		Engine.RunFrames(30);
+		Assert.Equal(1, Singleton<LevelManager>.Instance.iLevelIndex);
+		Assert.Equal(4, Singleton<UserManager>.Instance.getPower());
 	}
 
 	[Fact]
