@@ -17,8 +17,6 @@ public class DailySocialTests
 	{
 		TestWorld.Start();
 		InitGame.isChina = china;
-		DataManager.LanguageTp = LanguageType.English;
-		InitGame.sNetChinaTime = string.Empty;
 		PlayerPrefs.SetInt("DB_FirstLogin", 1);
 		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
 	}
@@ -31,24 +29,9 @@ public class DailySocialTests
 		DataManager.Language = LanguageType.English.ToString();
 	}
 
-	static void Restart()
-	{
-		Engine.Quit();
-		Engine.Reset();
-		foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
-			for (var b = t.BaseType; b != null; b = b.BaseType)
-				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
-					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-	}
+	static void Restart() => TestWorld.Restart();
 
-	static void ToMap()
-	{
-		Engine.LoadScene("MainScene");
-		Engine.RunFrames(120);
-		Engine.Call("MainScene", "PlayGame");
-		Engine.RunFrames(120);
-		Assert.Equal("LevelScene", Engine.CurrentScene);
-	}
+	static void ToMap() => TestWorld.ToMap();
 
 	static string Text(string path) => Engine.FindPath(path).GetComponent<Text>().text;
 

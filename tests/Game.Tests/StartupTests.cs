@@ -16,24 +16,9 @@ public class StartupTests
 	{
 		TestWorld.Start();
 		InitGame.isChina = china;
-		DataManager.LanguageTp = LanguageType.English;
-		InitGame.sNetChinaTime = string.Empty;
-		DataManager.bClick = true;
-		DataManager.iSelectNowLv = 1;
 	}
 
-	// A new start of the program: the same PlayerPrefs file, nothing else kept.
-	static void Restart()
-	{
-		Engine.Quit();
-		Engine.Reset();
-		foreach (var t in typeof(Singleton<>).Assembly.GetTypes())
-			for (var b = t.BaseType; b != null; b = b.BaseType)
-				if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(Singleton<>))
-					b.GetField("_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-		DataManager.LanguageTp = LanguageType.English;
-		DataManager.bClick = true;
-	}
+	static void Restart() => TestWorld.Restart();
 
 	static void Launch()
 	{
@@ -41,13 +26,7 @@ public class StartupTests
 		Engine.RunFrames(120);
 	}
 
-	static void ToMap()
-	{
-		Launch();
-		Engine.Call("MainScene", "PlayGame");
-		Engine.RunFrames(120);
-		Assert.Equal("LevelScene", Engine.CurrentScene);
-	}
+	static void ToMap() => TestWorld.ToMap();
 
 	static void Returning()
 	{

@@ -29,6 +29,25 @@ public static class TestWorld
 		}
 	}
 
+	/// <summary>A new start of the program: the same PlayerPrefs file, nothing else kept.</summary>
+	public static void Restart()
+	{
+		Engine.Quit();
+		Engine.Reset();
+		ForgetSingletons();
+		RestoreStatics();
+	}
+
+	/// <summary>The menu's Start from MainScene, to the map (a later start than the first).</summary>
+	public static void ToMap()
+	{
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "PlayGame");
+		Engine.RunFrames(120);
+		Xunit.Assert.Equal("LevelScene", Engine.CurrentScene);
+	}
+
 	static System.Collections.Generic.List<(FieldInfo field, object value)> statics;
 
 	/// <summary>A new process would start with the game's static fields at their first values: the plain ones
