@@ -159,5 +159,11 @@ public static partial class Scenes
 		scroll.CellSize = new Vector2(720, 1280);
 		MapController controller = map.AddComponent<MapController>();
 		controller.scroll = scroll;
+		// The player's marker on the map shows the player's picture (peopleScript).
+		GameObject people = new GameObject("PeopleObjIcon");
+		people.transform.SetParent(map.transform, false);
+		people.AddComponent<Image>();
+		people.AddComponent<peopleScript>();
+		controller.PeopleObjIcon = people;
 	}
 }

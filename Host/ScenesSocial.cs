@@ -1,5 +1,5 @@
 // Prefabs of the daily and social screens whose list rows carry a script of another name than the row
-// (the China sign-in days, the challenge rows and their two frames, the backpack slots), and the pause and
+// (the China sign-in days, the challenge rows and their two frames, the inbox rows, the backpack slots), and the pause and
 // settings windows whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
 // inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
 using StandIn;
@@ -21,6 +21,11 @@ public static partial class Scenes
 		row.AddComponent<ChallengeObj>().BgImg = Engine.Assets<Sprite>("ChallengeBg", 2);
 		Engine.Prefab("ChallengePanel").AddComponent<ChallengePanel>().ChallengeObj = row;
 		Engine.Prefab("ChallengeUI").AddComponent<ChallengeUI>().ChallengeObj = row;
+
+		GameObject msg = Engine.Prefab("MessageRow");
+		msg.AddComponent<LMsg>();
+		Engine.Prefab("MessagePanel").AddComponent<MessagePanel>().lMsg = msg;
+		Engine.Prefab("MessageUI").AddComponent<MessageUI>().lMsg = msg;
 
 		GameObject slot = Engine.Prefab("BeiBaoSlot");
 		slot.AddComponent<beibaoScript>();
