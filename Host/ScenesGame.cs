@@ -59,6 +59,7 @@ public static partial class Scenes
         candy.Tips = GamePart(p, "Tips");
         candy.CellTips = GamePart(p, "CellTips");
         candy.CandyBombObj = GamePart(p, "CandyBombObj");
+        candy.CandyBombObj.AddComponent<CandyBomb>();
         candy.DesNumber = GamePart(p, "DesNumber");
         candy.DesNumber.SetActive(false);
         // Pieces the candy instantiates for itself: prefabs, not children.
@@ -151,6 +152,8 @@ public static partial class Scenes
         gp.Gskill_brush = GameSkillNumber(panel, "Gskill_brush", 3);
         gp.Gskill_xipai = GameSkillNumber(panel, "Gskill_xipai", 4);
         gp.Gskill_cream = GameSkillNumber(panel, "Gskill_cream", 5);
+        gp.fx_prop = Engine.Prefab("fx_prop");
+        gp.fx_prop.AddComponent<fx_prop_rotation>();
     }
 
     // The count badge over a booster button (SkilliNumber type 1-5: spoon, dropper, brush, xipai, cream).

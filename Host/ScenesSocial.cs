@@ -32,21 +32,11 @@ public static partial class Scenes
 		Engine.Prefab("BeiBaoPanel").AddComponent<BeiBaoPanel>().DaojuObj = slot;
 		Engine.Prefab("BeiBaoUI").AddComponent<BeiBaoUI>().DaojuObj = slot;
 
-		PausePanel pause = Engine.Prefab("PausePanel").AddComponent<PausePanel>();
-		pause.MusicScrollbar = HandledBar(pause.transform, "MusicScrollbar");
-		pause.SoundScrollbar = HandledBar(pause.transform, "SoundScrollbar");
 		PauseUI pauseUI = Engine.Prefab("PauseUI").AddComponent<PauseUI>();
-		pauseUI.MusicScrollbar = HandledBar(pauseUI.transform, "MusicScrollbar");
-		pauseUI.SoundScrollbar = HandledBar(pauseUI.transform, "SoundScrollbar");
+		pauseUI.MusicScrollbar = PanelScrollbar(pauseUI.gameObject, "MusicScrollbar");
+		pauseUI.SoundScrollbar = PanelScrollbar(pauseUI.gameObject, "SoundScrollbar");
 		SettingUI settingUI = Engine.Prefab("SettingUI").AddComponent<SettingUI>();
-		settingUI.MusicScrollbar = HandledBar(settingUI.transform, "MusicScrollbar");
-		settingUI.SoundScrollbar = HandledBar(settingUI.transform, "SoundScrollbar");
-	}
-
-	static Scrollbar HandledBar(Transform panel, string name)
-	{
-		Scrollbar bar = panel.Find(name).gameObject.AddComponent<Scrollbar>();
-		bar.handleRect = (RectTransform)panel.Find(name + "/Handle");
-		return bar;
+		settingUI.MusicScrollbar = PanelScrollbar(settingUI.gameObject, "MusicScrollbar");
+		settingUI.SoundScrollbar = PanelScrollbar(settingUI.gameObject, "SoundScrollbar");
 	}
 }

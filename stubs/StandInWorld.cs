@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime: the object registry, the player loop (Awake, OnEnable, Start,
-// Update, LateUpdate, OnDisable, OnDestroy, coroutines, Invoke), destruction at the end of the frame,
+// FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy, coroutines, Invoke), destruction at the end of the frame,
 // Instantiate (hierarchy copy with references re-pointed), scene loading, placeholders and the filling
 // of serialized fields. Internal: the game sees it through UnityEngine's classes, Host/tests through StandIn.Engine.
 using System;
@@ -817,6 +817,8 @@ namespace StandIn
 		static bool Runnable(Component c) =>
 			!c.destroyed && c.awoken && c is MonoBehaviour mb && mb.enabled && c.go.activeInHierarchy;
 
+		static float fixedLeft;
+
 		internal static void RunFrame()
 		{
 			inFrame = true;
@@ -827,6 +829,9 @@ namespace StandIn
 				var list = components.Where(c => c is MonoBehaviour).ToArray();
 				foreach (var c in list)
 					if (Runnable(c) && !c.started) { c.started = true; if (Send(c, "Start") is IEnumerator se && c is MonoBehaviour smb) StartCoroutine(smb, se, null); }
+				for (fixedLeft += Time.deltaTime; fixedLeft >= Time.fixedDeltaTime; fixedLeft -= Time.fixedDeltaTime)
+					foreach (var c in list)
+						if (c.started && Runnable(c)) Send(c, "FixedUpdate");
 				foreach (var c in list)
 					if (c.started && Runnable(c)) Send(c, "Update");
 				RunInvokes();
@@ -889,6 +894,7 @@ namespace StandIn
 			holdDepth = 0; pendingScene = null; quitRequested = false; currentScene = ""; inFrame = false;
 			errors.Clear();
 			Time.Reset();
+			fixedLeft = 0;
 			UnityEngine.Input.Reset();
 			UnityEngine.Random.Reset();
 			PlayerPrefs.Unload();
