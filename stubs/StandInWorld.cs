@@ -348,7 +348,16 @@ namespace StandIn
 				if (next == null)
 				{
 					if (!cur.gameObject.placeholder) return null;
-					next = NewPlaceholder(part, cur).tf;
+					// A field's placeholder is the object the inspector put there: it stands where the code first finds its name by path.
+					if (cur != t) foreach (var c in t.children) if (!c.destroyed && c.gameObject.fieldPlaceholder && c.gameObject.name == part) { next = c; break; }
+					if (next != null)
+					{
+						next.gameObject.fieldPlaceholder = false;
+						t.children.Remove(next);
+						cur.children.Add(next);
+						next.parentTf = cur;
+					}
+					else next = NewPlaceholder(part, cur).tf;
 				}
 				cur = next;
 			}
@@ -532,6 +541,7 @@ namespace StandIn
 		static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
 		{
 			var dst = new GameObject(src.name, false, src.placeholder);
+			dst.fieldPlaceholder = src.fieldPlaceholder;
 			dst.activeSelfValue = src.activeSelfValue;
 			dst.tag = src.tag;
 			dst.layer = src.layer;
@@ -688,6 +698,7 @@ namespace StandIn
 		{
 			foreach (var ch in owner.go.tf.children) if (!ch.destroyed && ch.gameObject.name == name) return ch.gameObject;
 			var g = NewPlaceholder(name, owner.go.tf);
+			g.fieldPlaceholder = true;
 			return g;
 		}
 

@@ -73,6 +73,7 @@ namespace UnityEngine
 		[NoCopy] internal Transform tf;
 		[NoCopy] internal bool activeSelfValue = true;
 		[NoCopy] internal bool placeholder;
+		[NoCopy] internal bool fieldPlaceholder;   // made for a null serialized field, not yet found by path
 		[NoCopy] internal bool assetRoot;   // a prefab asset: never live
 		[NoCopy] internal bool dontDestroy;
 		[NoCopy] string tagValue = "Untagged";

@@ -241,7 +241,7 @@ public class DailySocialTests
 		Assert.False(MessagePanel.panel.MessAgeText.enabled);
 		Assert.True(Engine.Click("Canvas/MessagePanel(Clone)/bg/messages_img_1/NoFaceBookLogin/FacebookLogin_Button"));
 		Engine.RunFrames(10);
-		Assert.True(Engine.FindPath("Canvas/MessagePanel(Clone)/NoFaceBookLogin").activeSelf);
+		Assert.True(Engine.FindPath("Canvas/MessagePanel(Clone)/bg/messages_img_1/NoFaceBookLogin").activeSelf);
 		UI.Instance.OpenPanel(UIPanelType.Invite);
 		Engine.RunFrames(120);
 		Assert.Empty(FaceBookApi.Action.LFacebookFriend);

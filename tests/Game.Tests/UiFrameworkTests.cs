@@ -30,7 +30,7 @@ public class UiFrameworkTests
 		Engine.RunFrames(15);
 		Assert.Equal(1, UI.Instance.GetUICount());
 		Assert.True(SettingPanel.panel);
-		Assert.Equal("Settings", Engine.FindPath("Canvas/SettingPanel(Clone)/Setting_Set").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("Settings", Engine.FindPath("Canvas/SettingPanel(Clone)/Panel/bg/Titlebg/Setting_Set").GetComponent<UnityEngine.UI.Text>().text);
 
 		bool sound = Singleton<DataManager>.Instance.SoundSwitch;
 		Assert.True(Engine.Click("Canvas/SettingPanel(Clone)/Panel/bg/Scrollbar_Sound/S_Sound_Button"));
