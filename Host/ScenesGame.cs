@@ -13,13 +13,6 @@ public static partial class Scenes
         Engine.RegisterScene("GameScene", BuildGameScene);
     }
 
-    static GameObject GameChild(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
     // A child of a placeholder prefab: itself a placeholder, so the components code asks it for are there.
     static GameObject GamePart(GameObject prefab, string name)
     {
@@ -33,11 +26,6 @@ public static partial class Scenes
         go.name = name;
         go.SetActive(false);
         return go;
-    }
-
-    static GameObject GameRoot(string name)
-    {
-        return new GameObject(name);
     }
 
     // Candy prefab: CandyObj + a 0.76 u collider on the root, the "render" child with
@@ -121,8 +109,7 @@ public static partial class Scenes
         GameObject p = Engine.Prefab(name);
         Sprite_cow cow = p.AddComponent<Sprite_cow>();
         // Eating takes the dish away at the event "dish"; taking it up at the event "get".
-        Spine.Unity.SkeletonDataAsset data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
-        data.AddAnimation("eat", 1f, (0.5f, "dish"));
+        Spine.Unity.SkeletonDataAsset data = SkeletonData("eat", 1f, 0.5f, "dish");
         data.AddAnimation("get", 1f, (0.5f, "get"));
         p.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = data;
         cow.box = Engine.Prefab(name + "Box");
@@ -159,9 +146,9 @@ public static partial class Scenes
     // The count badge over a booster button (SkilliNumber type 1-5: spoon, dropper, brush, xipai, cream).
     static GameObject GameSkillNumber(GameObject panel, string name, int type)
     {
-        GameObject g = GameChild(panel, name);
+        GameObject g = Child(panel, name);
         g.AddComponent<Image>();
-        GameChild(g, "iImage").AddComponent<Image>();
+        Child(g, "iImage").AddComponent<Image>();
         g.AddComponent<SkilliNumber>().type = type;
         return g;
     }
@@ -172,30 +159,26 @@ public static partial class Scenes
 
         // Camera: orthographic, centred on the board (Resolution puts the grid's middle column at
         // x 3.04 and sets the size for the screen).
-        GameObject cam = GameRoot("Main Camera");
-        cam.tag = "MainCamera";
-        Camera camera = cam.AddComponent<Camera>();
-        camera.orthographic = true;
-        camera.orthographicSize = 6f;
-        cam.transform.position = new Vector3(3.04f, 0f, -10f);
+        Camera camera = SceneCamera(6f);
+        camera.transform.position = new Vector3(3.04f, 0f, -10f);
 
         // The grid root (Resolution places it) and its layers, back to front.
-        GameObject grib = GameRoot("Grib");
+        GameObject grib = Root("Grib");
         grib.AddComponent<Resolution>();
-        GameObject cellParent = GameChild(grib, "CellParent");
-        GameObject iceParent = GameChild(grib, "IceParent");
-        GameObject barrierParent = GameChild(grib, "BarrierParent");
-        GameObject beltParent = GameChild(grib, "BeltParent");
-        GameObject candyParent = GameChild(grib, "CandyParent");
-        GameObject topParent = GameChild(grib, "TopParent");
-        GameObject cornerParent = GameChild(grib, "CornerParent");
-        GameObject particleParent = GameChild(grib, "ParticleParent");
-        GameObject guideParent = GameChild(grib, "GuideParent");
-        GameRoot("TopParent1");
+        GameObject cellParent = Child(grib, "CellParent");
+        GameObject iceParent = Child(grib, "IceParent");
+        GameObject barrierParent = Child(grib, "BarrierParent");
+        GameObject beltParent = Child(grib, "BeltParent");
+        GameObject candyParent = Child(grib, "CandyParent");
+        GameObject topParent = Child(grib, "TopParent");
+        GameObject cornerParent = Child(grib, "CornerParent");
+        GameObject particleParent = Child(grib, "ParticleParent");
+        GameObject guideParent = Child(grib, "GuideParent");
+        Root("TopParent1");
 
-        GameRoot("GameControllerStart").AddComponent<GameControllerStart>().lLanguage = Engine.Assets<TMPro.TMP_FontAsset>("LanguageFont", 7);
+        AddGameControllerStart();
 
-        GameObject game = GameRoot("GameLogic");
+        GameObject game = Root("GameLogic");
         GameLogic logic = game.AddComponent<GameLogic>();
         logic.mainCameraS = camera;
 
@@ -237,19 +220,17 @@ public static partial class Scenes
         // The brush's Spine animation "use" keys its event "use", at which it sets off toward its candy.
         SkillLevel skillLevel = game.AddComponent<SkillLevel>();
         skillLevel.skill_brush = Engine.Prefab("skill_brush");
-        Spine.Unity.SkeletonDataAsset brushData = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
-        brushData.AddAnimation("use", 1f, (0.9f, "use"));
-        skillLevel.skill_brush.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = brushData;
+        skillLevel.skill_brush.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = SkeletonData("use", 1f, 0.9f, "use");
         // The panda icon is tapped (GamePanelUI.Update finds it by its collider): below the board.
         pandaSkill panda = game.AddComponent<pandaSkill>();
-        panda.pandaSkilliCon = GameChild(game, "pandaSkilliCon");
+        panda.pandaSkilliCon = Child(game, "pandaSkilliCon");
         panda.pandaSkilliCon.AddComponent<BoxCollider2D>();
         panda.pandaSkilliCon.transform.position = new Vector3(5.6f, -4.8f, 0f);
 
-        GameObject ui = GameRoot("GameSceneUI");
+        GameObject ui = Root("GameSceneUI");
         ui.AddComponent<GameSceneUI>();
 
-        GameObject pass = GameRoot("PassLevel");
+        GameObject pass = Root("PassLevel");
         PassLevel passLevel = pass.AddComponent<PassLevel>();
         passLevel.CandyParent = candyParent;
         passLevel.TopParent = topParent;
@@ -274,7 +255,7 @@ public static partial class Scenes
         passLevel._ltmpMyPos = new System.Collections.Generic.List<Vector3>();
         passLevel._ltmpMyPosTo = new System.Collections.Generic.List<Vector3>();
 
-        GameObject guide = GameRoot("Guide");
+        GameObject guide = Root("Guide");
         Guide g = guide.AddComponent<Guide>();
         g.GuideParent = guideParent;
         GameObject guideUi = Engine.Prefab("GuideUI");
@@ -283,17 +264,17 @@ public static partial class Scenes
         // Set from the guide window when a tutorial opens; until then the prefab's own component.
         g.GuideUIScript = guideUi.GetComponent<GuideUI>();
 
-        GameObject gameUi = GameRoot("GameUI");
+        GameObject gameUi = Root("GameUI");
         GameUI gu = gameUi.AddComponent<GameUI>();
         gameUi.AddComponent<Animator>();
         gu.mainCameraS = camera;
         gu.ListImgText = Engine.Assets<Sprite>("ListImgText", 6);
 
-        GameRoot("SkillBg").AddComponent<SkillBg>();
-        GameRoot("CandyShuffleParent").AddComponent<CandyShuffleParent>();
-        GameRoot("ResolutionPeople").AddComponent<ResolutionPeople>();
-        GameRoot("WinUI_FacebookShare").AddComponent<WinUI_FacebookShare>();
-        GameRoot("BgFrozen").AddComponent<BgFrozen>();
-        GameRoot("ScreenPeople").AddComponent<ScreenPeople>();
+        Root("SkillBg").AddComponent<SkillBg>();
+        Root("CandyShuffleParent").AddComponent<CandyShuffleParent>();
+        Root("ResolutionPeople").AddComponent<ResolutionPeople>();
+        Root("WinUI_FacebookShare").AddComponent<WinUI_FacebookShare>();
+        Root("BgFrozen").AddComponent<BgFrozen>();
+        Root("ScreenPeople").AddComponent<ScreenPeople>();
     }
 }

@@ -16,20 +16,6 @@ public static partial class Scenes
 		Engine.RegisterScene("LevelScene", BuildLevelScene);
 	}
 
-	static GameObject MenuRoot(string name)
-	{
-		return new GameObject(name);
-	}
-
-	static void MenuCamera()
-	{
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		Camera c = cam.AddComponent<Camera>();
-		c.orthographic = true;
-		c.orthographicSize = 6.4f;
-	}
-
 	// Private [SerializeField] fields, as the inspector sets them.
 	static void SetField(object target, string field, object value)
 	{
@@ -38,18 +24,18 @@ public static partial class Scenes
 
 	static GameControllerStart AddGameControllerStart()
 	{
-		GameControllerStart start = MenuRoot("GameControllerStart").AddComponent<GameControllerStart>();
+		GameControllerStart start = Root("GameControllerStart").AddComponent<GameControllerStart>();
 		start.lLanguage = Engine.Assets<TMPro.TMP_FontAsset>("LanguageFont", 7);
 		return start;
 	}
 
 	static void BuildMainScene()
 	{
-		MenuCamera();
+		SceneCamera(6.4f);
 		AddGameControllerStart();
-		MenuRoot("InitGame").AddComponent<InitGame>();
+		Root("InitGame").AddComponent<InitGame>();
 
-		GameController gc = MenuRoot("GameController").AddComponent<GameController>();
+		GameController gc = Root("GameController").AddComponent<GameController>();
 		gc.CandySprite = Engine.Assets<Sprite>("CandySprite", 60);
 		gc.CellSprite = Engine.Assets<Sprite>("CellSprite", 10);
 		gc.TopSprite = Engine.Assets<Sprite>("TopSprite", 30);
@@ -74,14 +60,13 @@ public static partial class Scenes
 		payLoading.AddComponent<PayLoading>();
 		gc.PayLoadingCanvasObj = payLoading;
 
-		MusicController music = MenuRoot("MusicController").AddComponent<MusicController>();
+		MusicController music = Root("MusicController").AddComponent<MusicController>();
 		music.MusicClips = Engine.Assets<AudioClip>("MusicClip", 8);
-		MenuRoot("SoundController").AddComponent<SoundController>();
+		Root("SoundController").AddComponent<SoundController>();
 
-		GameObject loading = MenuRoot("LoadingSceneUI");
-		new GameObject("Loading_img").transform.SetParent(loading.transform, false);
-		GameObject loadingText = new GameObject("LOADINGTEXT");
-		loadingText.transform.SetParent(loading.transform, false);
+		GameObject loading = Root("LoadingSceneUI");
+		Child(loading, "Loading_img");
+		GameObject loadingText = Child(loading, "LOADINGTEXT");
 		LoadingSceneUI loadingUI = loading.AddComponent<LoadingSceneUI>();
 		loadingUI.LOADINGTEXT = loadingText.AddComponent<Text>();
 		loadingUI.isForEver = true;
@@ -89,35 +74,35 @@ public static partial class Scenes
 
 		PanelPrefabs();
 		ShopPrefabs();
-		MenuRoot("GameActivity").AddComponent<GameActivity>();
-		MenuRoot("GamePush").AddComponent<GamePush>();
-		MenuRoot("AdManager").AddComponent<AdManager>();
-		MenuRoot("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
-		MenuRoot("LorroFenAD").AddComponent<LorroFenAD>();
-		MenuRoot("FaceBookApi").AddComponent<FaceBookApi>();
-		MenuRoot("FireBase").AddComponent<FireBase>();
+		Root("GameActivity").AddComponent<GameActivity>();
+		Root("GamePush").AddComponent<GamePush>();
+		Root("AdManager").AddComponent<AdManager>();
+		Root("GoogleAndroidCall").AddComponent<GoogleAndroidCall>();
+		Root("LorroFenAD").AddComponent<LorroFenAD>();
+		Root("FaceBookApi").AddComponent<FaceBookApi>();
+		Root("FireBase").AddComponent<FireBase>();
 		SocialPrefabs();
 
-		MenuRoot("MainScene").AddComponent<MainScene>();
-		GameObject login = MenuRoot("LoginAni");
-		new GameObject("logo").transform.SetParent(login.transform, false);
+		Root("MainScene").AddComponent<MainScene>();
+		GameObject login = Root("LoginAni");
+		Child(login, "logo");
 		LoginAni ani = login.AddComponent<LoginAni>();
 		ani.LSpriteImg = Engine.Assets<Sprite>("LoginImg", 2);
 	}
 
 	static void BuildLoadingScene()
 	{
-		MenuCamera();
-		LoadingScene scene = MenuRoot("LoadingScene").AddComponent<LoadingScene>();
+		SceneCamera(6.4f);
+		LoadingScene scene = Root("LoadingScene").AddComponent<LoadingScene>();
 		scene.LLoadingImg = Engine.Assets<Sprite>("LoadingImg", 5);
 	}
 
 	static void BuildLevelScene()
 	{
-		MenuCamera();
+		SceneCamera(6.4f);
 		AddGameControllerStart();
 
-		LevelSceneUI hud = MenuRoot("LevelSceneUI").AddComponent<LevelSceneUI>();
+		LevelSceneUI hud = Root("LevelSceneUI").AddComponent<LevelSceneUI>();
 		hud.lPowerAndMoney = Engine.Assets<Sprite>("PowerAndMoney", 10);
 		hud.SetBtnSprite = Engine.Assets<Sprite>("SetBtnSprite", 2);
 
@@ -126,17 +111,9 @@ public static partial class Scenes
 		btn.AddComponent<Image>();
 		btn.AddComponent<Button>();
 		MapBtn mapBtn = btn.AddComponent<MapBtn>();
-		GameObject levelText = new GameObject("levelText");
-		levelText.transform.SetParent(btn.transform, false);
-		mapBtn.levelText = levelText.AddComponent<Text>();
-		mapBtn.starLv = new Image[6];
-		for (int i = 0; i < 6; i++)
-		{
-			GameObject star = new GameObject("star" + i);
-			star.transform.SetParent(btn.transform, false);
-			mapBtn.starLv[i] = star.AddComponent<Image>();
-			mapBtn.starLv[i].enabled = false;
-		}
+		mapBtn.levelText = Child(btn, "levelText").AddComponent<Text>();
+		mapBtn.starLv = Components<Image>(btn, "star", 6);
+		foreach (Image star in mapBtn.starLv) star.enabled = false;
 
 		// A map page: background image and its ten buttons.
 		GameObject cell = Engine.Prefab("MapCell");
@@ -146,13 +123,10 @@ public static partial class Scenes
 		mapCell.BtnObj = btn;
 		mapCell.MapBtnParObj = Engine.Prefab("MapBtnPar");
 
-		GameObject map = MenuRoot("MapController");
-		GameObject scrollObj = new GameObject("scroll");
-		scrollObj.transform.SetParent(map.transform, false);
+		GameObject map = Root("MapController");
+		GameObject scrollObj = Child(map, "scroll");
 		ScrollRect scrollRect = scrollObj.AddComponent<ScrollRect>();
-		GameObject content = new GameObject("Content");
-		content.transform.SetParent(scrollObj.transform, false);
-		scrollRect.content = content.AddComponent<RectTransform>();
+		scrollRect.content = Child(scrollObj, "Content").AddComponent<RectTransform>();
 		ScrollLoopController scroll = scrollObj.AddComponent<ScrollLoopController>();
 		SetField(scroll, "scrollRect", scrollRect);
 		SetField(scroll, "cellPrefab", mapCell);
@@ -160,8 +134,7 @@ public static partial class Scenes
 		MapController controller = map.AddComponent<MapController>();
 		controller.scroll = scroll;
 		// The player's marker on the map shows the player's picture (peopleScript).
-		GameObject people = new GameObject("PeopleObjIcon");
-		people.transform.SetParent(map.transform, false);
+		GameObject people = Child(map, "PeopleObjIcon");
 		people.AddComponent<Image>();
 		people.AddComponent<peopleScript>();
 		controller.PeopleObjIcon = people;

@@ -29,7 +29,7 @@ public static partial class Scenes
 		BuyGoldPanel buyGoldPanel = buyGold.AddComponent<BuyGoldPanel>();
 		buyGoldPanel.BtnList = Images(buyGold, "TabBtn", 3);
 		buyGoldPanel.PanelList = Children(buyGold, "TabPanel", 3);
-		buyGoldPanel.Titletext = Texts(buyGold, "TabTitle", 3);
+		buyGoldPanel.Titletext = Components<Text>(buyGold, "TabTitle", 3);
 		buyGoldPanel.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
 		buyGoldPanel.lPowerAndMoney = Engine.Assets<Sprite>("PowerAndMoney", 10);
 		buyGoldPanel.LGold = lgold;
@@ -62,7 +62,7 @@ public static partial class Scenes
 		BuyChinaPanel buyChinaPanel = buyChina.AddComponent<BuyChinaPanel>();
 		buyChinaPanel.BtnList = Images(buyChina, "TabBtn", 3);
 		buyChinaPanel.PanelList = Children(buyChina, "TabPanel", 4);
-		buyChinaPanel.Titletext = Texts(buyChina, "TabTitle", 3);
+		buyChinaPanel.Titletext = Components<Text>(buyChina, "TabTitle", 3);
 		foreach (Text t in buyChinaPanel.Titletext) t.gameObject.AddComponent<Outline>();
 		buyChinaPanel.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
 		buyChinaPanel.DaojuSon = chinaDaoju;
@@ -88,31 +88,10 @@ public static partial class Scenes
 		buyLivesWin.AddComponent<BuyLivesUI>().star = Components<Image>(buyLivesWin, "star", 5);
 	}
 
-	static GameObject[] Children(GameObject parent, string prefix, int count)
-	{
-		GameObject[] list = new GameObject[count];
-		for (int i = 0; i < count; i++)
-		{
-			list[i] = new GameObject(prefix + i);
-			list[i].transform.SetParent(parent.transform, false);
-		}
-		return list;
-	}
-
-	static T[] Components<T>(GameObject parent, string prefix, int count) where T : Component
-	{
-		GameObject[] objs = Children(parent, prefix, count);
-		T[] list = new T[count];
-		for (int i = 0; i < count; i++) list[i] = objs[i].AddComponent<T>();
-		return list;
-	}
-
 	static GameObject[] Images(GameObject parent, string prefix, int count)
 	{
 		GameObject[] objs = Children(parent, prefix, count);
 		foreach (GameObject g in objs) g.AddComponent<Image>();
 		return objs;
 	}
-
-	static Text[] Texts(GameObject parent, string prefix, int count) => Components<Text>(parent, prefix, count);
 }

@@ -13,31 +13,21 @@ public static partial class Scenes
 		// booster buttons.
 		GameObject play = Engine.Prefab("PlayPanel");
 		PlayPanel playPanel = play.AddComponent<PlayPanel>();
-		playPanel.star = PanelImages(play, "star", 3);
+		playPanel.star = Components<Image>(play, "star", 3);
 		playPanel.order_ImgSprite = Engine.Assets<Sprite>("order_ImgSprite", 5);
 		// the three pre-level booster buttons, found by name under SkillFather
-		playPanel.SkillFather = new GameObject("SkillFather");
-		playPanel.SkillFather.transform.SetParent(play.transform, false);
+		playPanel.SkillFather = Child(play, "SkillFather");
 		for (int i = 1; i <= 3; i++)
-		{
-			GameObject skill = new GameObject("S_SkillPlayButton" + i);
-			skill.transform.SetParent(playPanel.SkillFather.transform, false);
-			skill.AddComponent<SkillPlayBtn>().LSkillSprite = Engine.Assets<Sprite>("LSkillSprite", 1);
-		}
+			Child(playPanel.SkillFather, "S_SkillPlayButton" + i).AddComponent<SkillPlayBtn>().LSkillSprite = Engine.Assets<Sprite>("LSkillSprite", 1);
 
 		// WinPanel: the three stars the win animation copies.
 		GameObject win = Engine.Prefab("WinPanel");
 		WinPanel winPanel = win.AddComponent<WinPanel>();
-		winPanel.LGameStar = new GameObject[3];
-		for (int i = 0; i < 3; i++)
-		{
-			winPanel.LGameStar[i] = new GameObject("LGameStar" + i);
-			winPanel.LGameStar[i].transform.SetParent(win.transform, false);
-		}
+		winPanel.LGameStar = Children(win, "LGameStar", 3);
 
 		// LosePanel: the five lives.
 		GameObject lose = Engine.Prefab("LosePanel");
-		lose.AddComponent<LosePanel>().star = PanelImages(lose, "star", 5);
+		lose.AddComponent<LosePanel>().star = Components<Image>(lose, "star", 5);
 
 		// PausePanel: the music and sound switches are scrollbars whose handle image shows on / off.
 		GameObject pause = Engine.Prefab("PausePanel");
@@ -53,38 +43,18 @@ public static partial class Scenes
 		unlookPanel.btnText = unlook.transform.Find("Panel/S_ClaimButton/ClaimBtnText").GetComponent<Text>();
 		unlookPanel.SkillImg = unlook.transform.Find("Panel/SkillImg").gameObject;
 		unlookPanel.SkillBox_ui_box_panelObj = unlook.transform.Find("Panel/prop/ui_box_panel").gameObject;
-		PanelSpine(unlookPanel.SkillBox_ui_box_panelObj, "add", 1f, 0.5f, "use");
-	}
-
-	// Skeleton data of a panel's Spine graphic: one animation and the event it keys.
-	static void PanelSpine(GameObject obj, string animation, float duration, float time, string eventName)
-	{
-		Spine.Unity.SkeletonDataAsset data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
-		data.AddAnimation(animation, duration, (time, eventName));
-		(obj.GetComponent<Spine.Unity.SkeletonGraphic>() ?? obj.AddComponent<Spine.Unity.SkeletonGraphic>()).skeletonDataAsset = data;
+		GameObject box = unlookPanel.SkillBox_ui_box_panelObj;
+		(box.GetComponent<Spine.Unity.SkeletonGraphic>() ?? box.AddComponent<Spine.Unity.SkeletonGraphic>()).skeletonDataAsset = SkeletonData("add", 1f, 0.5f, "use");
 	}
 
 	static Scrollbar PanelScrollbar(GameObject parent, string name)
 	{
-		GameObject bar = new GameObject(name);
-		bar.transform.SetParent(parent.transform, false);
-		GameObject handle = new GameObject("Handle");
-		handle.transform.SetParent(bar.transform, false);
+		GameObject bar = Child(parent, name);
+		GameObject handle = Child(bar, "Handle");
 		handle.AddComponent<Image>();
 		Scrollbar scrollbar = bar.AddComponent<Scrollbar>();
 		scrollbar.handleRect = handle.AddComponent<RectTransform>();
 		return scrollbar;
 	}
 
-	static Image[] PanelImages(GameObject parent, string prefix, int count)
-	{
-		Image[] list = new Image[count];
-		for (int i = 0; i < count; i++)
-		{
-			GameObject g = new GameObject(prefix + i);
-			g.transform.SetParent(parent.transform, false);
-			list[i] = g.AddComponent<Image>();
-		}
-		return list;
-	}
 }
