@@ -8,15 +8,8 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-public class BoardTests : IDisposable
+public class BoardTests
 {
-	// The level choice is a static of the game that outlives Engine.Reset: put back the value a new
-	// process starts with, for the tests that follow.
-	public void Dispose()
-	{
-		DataManager.iSelectNowLv = 1;
-	}
-
 	static void StartLevel(int level)
 	{
 		TestWorld.Start();

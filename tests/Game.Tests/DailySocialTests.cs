@@ -21,14 +21,6 @@ public class DailySocialTests
 		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
 	}
 
-	// The flavour and the language are statics: the next test starts from the global flavour in English.
-	static void EndChina()
-	{
-		InitGame.isChina = false;
-		DataManager.LanguageTp = LanguageType.English;
-		DataManager.Language = LanguageType.English.ToString();
-	}
-
 	static void Restart() => TestWorld.Restart();
 
 	static void ToMap() => TestWorld.ToMap();
@@ -79,38 +71,31 @@ public class DailySocialTests
 	{
 		Fresh(china: true);
 		PlayerPrefs.SetInt("DB_Skill_Count_1", 2);
-		try
-		{
-			ToMap();
-			Engine.Call("LevelSceneUI", "ClickOpenSignChina");
-			Engine.RunFrames(30);
-			Assert.True(Engine.Click("Canvas/SignChinaPanel(Clone)/Panel/Continue"));
-			Engine.RunFrames(60);
-			Assert.Equal(2000, PlayerPrefs.GetInt("DB_CNGBCount", 0));
-			Assert.Equal(1, PlayerPrefs.GetInt("DB_Love1Count", 0));
-			Engine.RunFrames(300);
+		ToMap();
+		Engine.Call("LevelSceneUI", "ClickOpenSignChina");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/SignChinaPanel(Clone)/Panel/Continue"));
+		Engine.RunFrames(60);
+		Assert.Equal(2000, PlayerPrefs.GetInt("DB_CNGBCount", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_Love1Count", 0));
+		Engine.RunFrames(300);
 
-			Engine.Call("LevelSceneUI", "OpenMessageUI");
-			Engine.RunFrames(30);
-			beibaoScript[] slots = UnityEngine.Object.FindObjectsOfType<beibaoScript>().Where(s => s.name.StartsWith("BeiBaoSlot")).ToArray();
-			beibaoScript spoon = slots.First(s => s.IconID == 1);
-			beibaoScript life = slots.First(s => s.IconID == 12);
-			// a booster is only described, it has no use button
-			spoon.ClickRemark();
-			Assert.False(BeiBaoPanel.panel.useBtn.activeSelf);
-			Assert.Equal("勺子", BeiBaoPanel.panel.RemarkName.text);
-			Engine.RunFrames(40);
-			life.ClickRemark();
-			Assert.Equal("体力+1", BeiBaoPanel.panel.RemarkName.text);
-			int lives = PlayerPrefs.GetInt("DB_LoveCount", 0);
-			BeiBaoPanel.panel.UseLove();
-			Assert.Equal(0, PlayerPrefs.GetInt("DB_Love1Count", 0));
-			Assert.Equal(lives + 1, PlayerPrefs.GetInt("DB_LoveCount", 0));
-		}
-		finally
-		{
-			EndChina();
-		}
+		Engine.Call("LevelSceneUI", "OpenMessageUI");
+		Engine.RunFrames(30);
+		beibaoScript[] slots = UnityEngine.Object.FindObjectsOfType<beibaoScript>().Where(s => s.name.StartsWith("BeiBaoSlot")).ToArray();
+		beibaoScript spoon = slots.First(s => s.IconID == 1);
+		beibaoScript life = slots.First(s => s.IconID == 12);
+		// a booster is only described, it has no use button
+		spoon.ClickRemark();
+		Assert.False(BeiBaoPanel.panel.useBtn.activeSelf);
+		Assert.Equal("勺子", BeiBaoPanel.panel.RemarkName.text);
+		Engine.RunFrames(40);
+		life.ClickRemark();
+		Assert.Equal("体力+1", BeiBaoPanel.panel.RemarkName.text);
+		int lives = PlayerPrefs.GetInt("DB_LoveCount", 0);
+		BeiBaoPanel.panel.UseLove();
+		Assert.Equal(0, PlayerPrefs.GetInt("DB_Love1Count", 0));
+		Assert.Equal(lives + 1, PlayerPrefs.GetInt("DB_LoveCount", 0));
 	}
 
 	[Fact]
@@ -307,8 +292,6 @@ public class DailySocialTests
 	public void PauseRetryLeavesTheLevelAndReopensItsPlayPanel()
 	{
 		TestWorld.Start();
-		InitGame.isChina = false;
-		DataManager.LanguageTp = LanguageType.English;
 		Engine.LoadScene("MainScene");
 		Engine.RunFrames(120);
 		Engine.Call("MainScene", "PlayGame");
@@ -337,70 +320,56 @@ public class DailySocialTests
 	{
 		Fresh(china: true);
 		PlayerPrefs.SetInt("db_gold", 10);
-		try
-		{
-			ToMap();
-			UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
-			Engine.RunFrames(10);
-			Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
-			Engine.RunFrames(60);
-			Assert.Equal(25, Gold);
-			Assert.Equal(1, PlayerPrefs.GetInt("DB_RewardChinaVIP_" + Today, 0));
-			UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
-			Engine.RunFrames(10);
-			Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
-			Engine.RunFrames(120);
-			Assert.Equal(25, Gold);
+		ToMap();
+		UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
+		Engine.RunFrames(10);
+		Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+		Engine.RunFrames(60);
+		Assert.Equal(25, Gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_RewardChinaVIP_" + Today, 0));
+		UI.Instance.OpenPanel(UIPanelType.VipRewardChina);
+		Engine.RunFrames(10);
+		Assert.True(Engine.Click("Canvas/VipRewardChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+		Engine.RunFrames(120);
+		Assert.Equal(25, Gold);
 
-			// the 24-hour gift: not before a day has passed since the first login, then once
-			Assert.True(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
-			Engine.Call("LevelSceneUI", "OpenReward24");
-			Engine.RunFrames(30);
-			Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
-			Engine.RunFrames(60);
-			Assert.Equal(0, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
-			Assert.Equal(25, Gold);
-			PlayerPrefs.SetInt("DB_FirstLoginGetNowTime", Util.GetNowTime() - 24 * 3600 - 1);
-			Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
-			Engine.RunFrames(60);
-			Assert.Equal(1, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
-			Assert.Equal(45, Gold);
-			Assert.Equal(2, PlayerPrefs.GetInt("DB_Love5Count", 0));
-			Assert.False(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
-		}
-		finally
-		{
-			EndChina();
-		}
+		// the 24-hour gift: not before a day has passed since the first login, then once
+		Assert.True(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
+		Engine.Call("LevelSceneUI", "OpenReward24");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
+		Engine.RunFrames(60);
+		Assert.Equal(0, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
+		Assert.Equal(25, Gold);
+		PlayerPrefs.SetInt("DB_FirstLoginGetNowTime", Util.GetNowTime() - 24 * 3600 - 1);
+		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
+		Engine.RunFrames(60);
+		Assert.Equal(1, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
+		Assert.Equal(45, Gold);
+		Assert.Equal(2, PlayerPrefs.GetInt("DB_Love5Count", 0));
+		Assert.False(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
 	}
 
 	[Fact]
 	public void ChinaFreeBoostersOnlyInTheirHalfHours()
 	{
 		Fresh(china: true);
-		try
+		ToMap();
+		TimeSpan now = DateTime.Now.TimeOfDay;
+		bool noon = now > new TimeSpan(12, 0, 0) && now < new TimeSpan(12, 30, 0);
+		bool evening = now > new TimeSpan(20, 0, 0) && now < new TimeSpan(20, 30, 0);
+		Assert.Equal(noon || evening, Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
+		int before = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
+		for (int n = 0; n < 2; n++)
 		{
-			ToMap();
-			TimeSpan now = DateTime.Now.TimeOfDay;
-			bool noon = now > new TimeSpan(12, 0, 0) && now < new TimeSpan(12, 30, 0);
-			bool evening = now > new TimeSpan(20, 0, 0) && now < new TimeSpan(20, 30, 0);
-			Assert.Equal(noon || evening, Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
-			int before = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
-			for (int n = 0; n < 2; n++)
-			{
-				Engine.Call("LevelSceneUI", "OpenDingshijiangliChina");
-				Engine.RunFrames(10);
-				Assert.True(Engine.Click("Canvas/FreeDropsChinaPanel(Clone)/Panel/bg/RetrytBtn"));
-				Engine.RunFrames(60);
-			}
-			int after = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
-			// one claim per half hour (the second is refused), none outside them
-			Assert.Equal(noon ? 2 : evening ? 1 : 0, after - before);
-			Assert.False(Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
+			Engine.Call("LevelSceneUI", "OpenDingshijiangliChina");
+			Engine.RunFrames(10);
+			Assert.True(Engine.Click("Canvas/FreeDropsChinaPanel(Clone)/Panel/bg/RetrytBtn"));
+			Engine.RunFrames(60);
 		}
-		finally
-		{
-			EndChina();
-		}
+		int after = Enumerable.Range(9, 5).Sum(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)) + PlayerPrefs.GetInt("DB_Love5Count", 0);
+		// one claim per half hour (the second is refused), none outside them
+		Assert.Equal(noon ? 2 : evening ? 1 : 0, after - before);
+		Assert.False(Engine.FindPath("LevelSceneUI/dingshijiangliBtn").activeSelf);
 	}
 }

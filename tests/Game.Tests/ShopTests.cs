@@ -205,30 +205,23 @@ public class ShopTests
 		BuyChinaPanel panel = Open<BuyChinaPanel>(UIPanelType.BuyChina);
 		Assert.Equal(9, Object.FindObjectsOfType<BuyChinaDaoju>().Length);
 		InitGame.isChina = true;
-		try
-		{
-			User.addGold(150 - User.getGold());
-			int brush = User.getSkill_brush(false);
-			panel.OnS_lbButton();   // CandyDay_LB1: 100 coins
-			Assert.Equal(50, User.getGold());
-			Assert.Equal(brush + 2, User.getSkill_brush(false));
-			panel.OnS_lbButton();   // too few coins: nothing happens
-			Assert.Equal(50, User.getGold());
-			Assert.Equal(brush + 2, User.getSkill_brush(false));
+		User.addGold(150 - User.getGold());
+		int brush = User.getSkill_brush(false);
+		panel.OnS_lbButton();   // CandyDay_LB1: 100 coins
+		Assert.Equal(50, User.getGold());
+		Assert.Equal(brush + 2, User.getSkill_brush(false));
+		panel.OnS_lbButton();   // too few coins: nothing happens
+		Assert.Equal(50, User.getGold());
+		Assert.Equal(brush + 2, User.getSkill_brush(false));
 
-			// A pending China purchase (BUFAPay) is delivered once: the 30-yuan VIP.
-			Data.SaveDBKey("BUFAPay", 110);
-			PayManager.pay.onPaySuccessChinaRewardID("110");
-			Assert.True(Data.bvipcn);
-			Assert.True(Data.GetDBKey("CnVipOverTime", 0) > Util.GetNowTime() + 29 * 24 * 3600);
-			Assert.Equal(1, Data.GetDBKey("PayKeyLogCandyDay_BUYLB10", 0));
-			Assert.Equal(1, Data.GetDBKey("DBbFirstBuy", 0));
-			Assert.Equal(0, Data.GetDBKey("BUFAPay", 0));
-		}
-		finally
-		{
-			InitGame.isChina = false;
-		}
+		// A pending China purchase (BUFAPay) is delivered once: the 30-yuan VIP.
+		Data.SaveDBKey("BUFAPay", 110);
+		PayManager.pay.onPaySuccessChinaRewardID("110");
+		Assert.True(Data.bvipcn);
+		Assert.True(Data.GetDBKey("CnVipOverTime", 0) > Util.GetNowTime() + 29 * 24 * 3600);
+		Assert.Equal(1, Data.GetDBKey("PayKeyLogCandyDay_BUYLB10", 0));
+		Assert.Equal(1, Data.GetDBKey("DBbFirstBuy", 0));
+		Assert.Equal(0, Data.GetDBKey("BUFAPay", 0));
 	}
 
 	[Fact]

@@ -154,27 +154,18 @@ public class StartupTests
 	[Fact]
 	public void ChinaTakesItsOwnLimitsAndLanguage()
 	{
-		try
-		{
-			Fresh(china: true);
-			Launch();
-			Assert.Equal(10, PlayerPrefs.GetInt("db_gold", 0));
-			Assert.Equal("开始游戏", Text("MainScene/Common_Start_S"));
-			Restart();
-			InitGame.isChina = true;
-			ToMap();
-			Assert.Equal("Simplified_Chinese", DataManager.Language);
-			Assert.Equal("30", Text("LevelSceneUI/LoveText"));
-			Singleton<UserManager>.Instance.delPower(1);
-			Assert.Equal(25, Singleton<UserManager>.Instance.getPower());
-			Assert.InRange(PlayerPrefs.GetInt("DB_FullLoveTime", 0) - Util.GetNowTime(), 5 * 300 - 2, 5 * 300);
-		}
-		finally
-		{
-			InitGame.isChina = false;
-			DataManager.LanguageTp = LanguageType.English;
-			DataManager.Language = "English";
-		}
+		Fresh(china: true);
+		Launch();
+		Assert.Equal(10, PlayerPrefs.GetInt("db_gold", 0));
+		Assert.Equal("开始游戏", Text("MainScene/Common_Start_S"));
+		Restart();
+		InitGame.isChina = true;
+		ToMap();
+		Assert.Equal("Simplified_Chinese", DataManager.Language);
+		Assert.Equal("30", Text("LevelSceneUI/LoveText"));
+		Singleton<UserManager>.Instance.delPower(1);
+		Assert.Equal(25, Singleton<UserManager>.Instance.getPower());
+		Assert.InRange(PlayerPrefs.GetInt("DB_FullLoveTime", 0) - Util.GetNowTime(), 5 * 300 - 2, 5 * 300);
 	}
 
 	[Fact]
