@@ -38,11 +38,11 @@ public static class Util
 	}
 
 	/// <summary>
-	/// 当前时间戳(秒)
+	/// 当前时间戳(秒): the project's own DataManager.GetAudioNowTime, the clock the sale windows count down with
 	/// </summary>
 	public static int GetNowTime()
 	{
-		return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+		return DataManager.GetAudioNowTime();
 	}
 
 	/// <summary>
