@@ -48,6 +48,15 @@ public class BaseUIAnimation : MonoBehaviour
 		return baseScale[go];
 	}
 
+	private float BaseAlpha(Image img)
+	{
+		if (!baseAlpha.ContainsKey(img))
+		{
+			baseAlpha[img] = img.color.a;
+		}
+		return baseAlpha[img];
+	}
+
 	private void FadeIn(GameObject go)
 	{
 		Image img = go.GetComponent<Image>();
@@ -55,14 +64,11 @@ public class BaseUIAnimation : MonoBehaviour
 		{
 			return;
 		}
-		if (!baseAlpha.ContainsKey(img))
-		{
-			baseAlpha[img] = img.color.a;
-		}
+		float alpha = BaseAlpha(img);
 		Color color = img.color;
 		color.a = 0f;
 		img.color = color;
-		img.DOFade(baseAlpha[img], 0.2f);
+		img.DOFade(alpha, 0.2f);
 	}
 
 	private void FadeOut(GameObject go)
@@ -72,10 +78,8 @@ public class BaseUIAnimation : MonoBehaviour
 		{
 			return;
 		}
-		if (!baseAlpha.ContainsKey(img))
-		{
-			baseAlpha[img] = img.color.a;
-		}
+		// 记下原来的透明度, FadeIn 时恢复
+		BaseAlpha(img);
 		img.DOFade(0f, 0.2f);
 	}
 
@@ -175,16 +179,7 @@ public class BaseUIAnimation : MonoBehaviour
 			count.AddComponent<Text>().text = "x" + propCounts[i];
 		}
 		PopIn(popup, 0.3f);
-		StartCoroutine(IEDestroy(popup, 1.5f));
-	}
-
-	private IEnumerator IEDestroy(GameObject go, float time)
-	{
-		yield return new WaitForSeconds(time);
-		if (go)
-		{
-			Destroy(go);
-		}
+		Destroy(popup, 1.5f);
 	}
 
 	/// <summary>
