@@ -73,9 +73,7 @@ public class DropController : MonoBehaviour
     //检查　是否没有格子
     public bool isNullGrid(int row, int col)
     {
-        if (row < 0 || col < 0) return true;
-        if (row >= Height() || col >= Width()) return true;
-        return GribSpawner.spawn.CellObjArray[row, col] == null;
+        return !GribSpawner.spawn.isCell(row, col);
     }
 
     string TopKey(int row, int col)

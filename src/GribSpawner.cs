@@ -95,7 +95,8 @@ public class GribSpawner : MonoBehaviour
         }
     }
 
-    bool isCell(int row, int col)
+    // 有格子 (棋盘外的行列没有)
+    public bool isCell(int row, int col)
     {
         if (row < 0 || col < 0) return false;
         if (row >= LevelManager.Instance.GribVisibleSize.height || col >= LevelManager.Instance.GribVisibleSize.width) return false;
