@@ -42,9 +42,7 @@ public class PayManager : MonoBehaviour
         ShowLoading();
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("Pay", productKey);
+            CallActivity("Pay", productKey);
             return;
         }
         //没有商店: 未付款
@@ -60,12 +58,18 @@ public class PayManager : MonoBehaviour
         ShowLoading();
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("PayChina", key, Singleton<DataManager>.Instance.dDataPayGoldChina[key]["rewardid"]);
+            CallActivity("PayChina", key, Singleton<DataManager>.Instance.dDataPayGoldChina[key]["rewardid"]);
             return;
         }
         StartCoroutine(NoStore(key));
+    }
+
+    //安卓端的方法
+    void CallActivity(string method, params object[] args)
+    {
+        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+        jo.Call(method, args);
     }
 
     IEnumerator NoStore(string key)
@@ -396,9 +400,7 @@ public class PayManager : MonoBehaviour
         Debug.Log("showVideo " + placement);
         if (Application.platform == RuntimePlatform.Android && bhasVideo)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("showVideo", placement);
+            CallActivity("showVideo", placement);
             return;
         }
         VideoError(placement);
@@ -498,9 +500,7 @@ public class PayManager : MonoBehaviour
         Debug.Log("ShowChinaAwardAd " + placement);
         if (Application.platform == RuntimePlatform.Android && InitGame.isChina)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("ShowAwardAd", placement);
+            CallActivity("ShowAwardAd", placement);
             return;
         }
         VideoError(placement);
@@ -523,9 +523,7 @@ public class PayManager : MonoBehaviour
             return;
         if (Application.platform == RuntimePlatform.Android && InitGame.isChina)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call(method, placement);
+            CallActivity(method, placement);
         }
     }
     #endregion
