@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-	public static void ShopPrefabs()
+	static void ShopPrefabs()
 	{
 		// Coin pack row of BuyGoldPanel / BuyGoldUI: one icon per iconType, five marks of the "buy 5, get 1" count.
 		GameObject lgold = Engine.Prefab("Lgold");

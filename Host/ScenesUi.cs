@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-	public static void PanelPrefabs()
+	static void PanelPrefabs()
 	{
 		// PlayPanel: the level's three stars, one picture per target kind (order_ImgSprite[0..4]) and the
 		// booster buttons.

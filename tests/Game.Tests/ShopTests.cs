@@ -13,7 +13,6 @@ public class ShopTests
 	{
 		TestWorld.Start();
 		Engine.LoadScene("MainScene");
-		Scenes.ShopPrefabs();
 		Engine.RunFrames(60);
 	}
 
@@ -25,7 +24,6 @@ public class ShopTests
 		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
 		PlayerPrefs.SetInt("DB_iNowPassLevelID", 30);
 		Engine.LoadScene("MainScene");
-		Scenes.ShopPrefabs();
 		Engine.RunFrames(120);
 		Engine.Call("MainScene", "PlayGame");
 		Engine.RunFrames(120);
