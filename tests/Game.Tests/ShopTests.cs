@@ -23,11 +23,7 @@ public class ShopTests
 		PlayerPrefs.SetInt("DB_FirstLogin", 1);
 		PlayerPrefs.SetInt("DB_FirstLogin1", 1);
 		PlayerPrefs.SetInt("DB_iNowPassLevelID", 30);
-		Engine.LoadScene("MainScene");
-		Engine.RunFrames(120);
-		Engine.Call("MainScene", "PlayGame");
-		Engine.RunFrames(120);
-		Assert.Equal("LevelScene", Engine.CurrentScene);
+		TestWorld.ToMap();
 	}
 
 	static T Open<T>(UIPanelType type) where T : BasePanel
