@@ -56,18 +56,14 @@ public class GribSpawner : MonoBehaviour
                 {
                     continue;
                 }
-                GameObject gCell = (GameObject)Instantiate(CellPrefab);
-                gCell.transform.SetParent(CellParent.transform, false);
-                CellObj cellObj = gCell.GetComponent<CellObj>();
+                CellObj cellObj = Spawn<CellObj>(CellPrefab, CellParent);
                 cellObj.InitCell(row, col, subKey, LevelManager.GetSubColorByID(sub), LevelManager.GetSubOriginByID(sub));
                 CellObjArray[row, col] = cellObj;
 
                 string iceKey = LevelManager.GetIceKeyByID(LevelManager.Instance.ice[row, col]);
                 if (iceKey != "X")
                 {
-                    GameObject gIce = (GameObject)Instantiate(IcePrefab);
-                    gIce.transform.SetParent(IceParent.transform, false);
-                    IceCreamObj iceObj = gIce.GetComponent<IceCreamObj>();
+                    IceCreamObj iceObj = Spawn<IceCreamObj>(IcePrefab, IceParent);
                     iceObj.InitIce(row, col, iceKey, LevelManager.GetIceTpyeByID(LevelManager.Instance.ice[row, col]));
                     IceArray[row, col] = iceObj;
                 }
@@ -75,9 +71,7 @@ public class GribSpawner : MonoBehaviour
                 string barrierKey = LevelManager.Instance.barrier[row, col].Split('#')[0];
                 if (barrierKey != "N")
                 {
-                    GameObject gBarrier = (GameObject)Instantiate(BarrierPrefab);
-                    gBarrier.transform.SetParent(BarrierParent.transform, false);
-                    BarrierObj barrierObj = gBarrier.GetComponent<BarrierObj>();
+                    BarrierObj barrierObj = Spawn<BarrierObj>(BarrierPrefab, BarrierParent);
                     barrierObj.InitBarrier(row, col, barrierKey);
                     BarrierArray[row, col] = barrierObj;
                 }
@@ -85,14 +79,20 @@ public class GribSpawner : MonoBehaviour
                 string transferKey = LevelManager.Instance.transfer[row, col].Split('#')[0];
                 if (transferKey != "N")
                 {
-                    GameObject gBelt = (GameObject)Instantiate(BeltPrefab);
-                    gBelt.transform.SetParent(BeltParent.transform, false);
-                    BeltObj beltObj = gBelt.GetComponent<BeltObj>();
+                    BeltObj beltObj = Spawn<BeltObj>(BeltPrefab, BeltParent);
                     beltObj.InitBelt(row, col, transferKey);
                     BeltArray[row, col] = beltObj;
                 }
             }
         }
+    }
+
+    // 生成一个 prefab 放到 parent 下, 返回它的脚本
+    T Spawn<T>(GameObject prefab, GameObject parent) where T : Component
+    {
+        GameObject g = (GameObject)Instantiate(prefab);
+        g.transform.SetParent(parent.transform, false);
+        return g.GetComponent<T>();
     }
 
     // 有格子 (棋盘外的行列没有)
