@@ -202,7 +202,7 @@ public class PayManager : MonoBehaviour
         {
             //超值礼包: 转盘选中的道具 x2; 地图按 PayKeyLogCandyDay_499_02 判断已买
             dm.SaveDBKey("PayKeyLogCandyDay_499_02", 1);
-            if (SuperSaleUI.action && SuperSaleUI.action.gameObject.activeInHierarchy)
+            if (IsOpen(SuperSaleUI.action))
             {
                 SuperSaleUI.action.BuyStart();
             }
@@ -210,7 +210,7 @@ public class PayManager : MonoBehaviour
             {
                 int skill = Random.Range(3, 6);
                 Give(skill, 2, ids, counts);
-                if (SuperSalePanel.panel && SuperSalePanel.panel.gameObject.activeInHierarchy)
+                if (IsOpen(SuperSalePanel.panel))
                     SuperSalePanel.panel.DownStart();
             }
         }
@@ -475,7 +475,7 @@ public class PayManager : MonoBehaviour
         {
             LoseBuyStepPanel.panel.VideoBuyFree();
         }
-        else if (LoseBuyStepUI.action && LoseBuyStepUI.action.gameObject.activeInHierarchy)
+        else if (IsOpen(LoseBuyStepUI.action))
         {
             LoseBuyStepUI.action.BuyMovesByMovieCallback();
         }
