@@ -69,7 +69,7 @@ namespace DG.Tweening
 		internal int loops = 1;
 		internal LoopType loopType;
 		internal Ease ease;
-		internal TweenCallback onStart, onUpdate, onComplete, onStepComplete;
+		internal TweenCallback onComplete, onStepComplete;
 		internal Sequence parent;
 		internal bool killed, paused, started, completed;
 		float elapsedDelay;
@@ -109,9 +109,6 @@ namespace DG.Tweening
 			{
 				started = true;
 				Startup();
-				DOTween.Call(onStart);
-				if (killed)
-					return;
 			}
 			bool finite = loops >= 0;
 			float total = duration * loops;
@@ -150,14 +147,12 @@ namespace DG.Tweening
 				if (finite && completedLoops >= loops)
 				{
 					completed = true;
-					DOTween.Call(onUpdate);
 					DOTween.Call(onComplete);
 					return;
 				}
 				NewLoop();
 			}
 			Apply(duration <= 0f ? 1f : local / duration, completedLoops);
-			DOTween.Call(onUpdate);
 		}
 
 		internal void Rewind()
@@ -274,8 +269,6 @@ namespace DG.Tweening
 		{
 			public float position;
 			public Tween tween;
-			public TweenCallback callback;
-			public bool fired;
 		}
 
 		readonly List<Item> items = new List<Item>();
@@ -304,24 +297,6 @@ namespace DG.Tweening
 			return this;
 		}
 
-		internal Sequence InsertCallback(float atPosition, TweenCallback callback)
-		{
-			if (started)
-				return this;
-			lastInsertTime = atPosition;
-			if (atPosition > duration)
-				duration = atPosition;
-			items.Add(new Item { position = atPosition, callback = callback });
-			return this;
-		}
-
-		internal Sequence AppendInterval(float interval)
-		{
-			if (!started)
-				duration += interval;
-			return this;
-		}
-
 		internal float Duration { get { return duration; } }
 		internal float LastInsertTime { get { return lastInsertTime; } }
 
@@ -342,11 +317,7 @@ namespace DG.Tweening
 		internal override void NewLoop()
 		{
 			foreach (Item item in items)
-			{
-				item.fired = false;
-				if (item.tween != null)
-					item.tween.Rewind();
-			}
+				item.tween.Rewind();
 		}
 
 		internal override void Apply(float u, int loop)
@@ -357,15 +328,7 @@ namespace DG.Tweening
 				Item item = items[i];
 				if (time < item.position)
 					continue;
-				if (item.callback != null)
-				{
-					if (!item.fired)
-					{
-						item.fired = true;
-						DOTween.Call(item.callback);
-					}
-				}
-				else if (!item.tween.completed && !item.tween.killed)
+				if (!item.tween.completed && !item.tween.killed)
 				{
 					if (item.tween.TargetGone)
 						item.tween.killed = true; // skipped silently; the sequence goes on
@@ -410,18 +373,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		public static T OnStart<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t != null) t.onStart = action;
-			return t;
-		}
-
-		public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t != null) t.onUpdate = action;
-			return t;
-		}
-
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
 		{
 			if (t != null) t.onComplete = action;
@@ -450,30 +401,6 @@ namespace DG.Tweening
 		public static Sequence Join(this Sequence s, Tween t)
 		{
 			return s.Insert(s.LastInsertTime, t);
-		}
-
-		public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-		{
-			return s.Insert(atPosition, t);
-		}
-
-		public static Sequence AppendInterval(this Sequence s, float interval)
-		{
-			return s.AppendInterval(interval);
-		}
-
-		public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
-		{
-			return s.InsertCallback(s.Duration, callback);
-		}
-	}
-
-	public static class TweenExtensions
-	{
-		public static void Kill(this Tween t, bool complete = false)
-		{
-			if (t != null && t.parent == null)
-				t.DoKill(complete);
 		}
 	}
 

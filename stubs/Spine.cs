@@ -47,26 +47,12 @@ namespace Spine
 
 	public class AtlasPage
 	{
-		public string name;
 	}
 
 	public class ExposedList<T> : IEnumerable<T>
 	{
 		public T[] Items = new T[4];
 		public int Count;
-
-		public void Add(T item)
-		{
-			if (Count == Items.Length)
-				Array.Resize(ref Items, Items.Length * 2);
-			Items[Count++] = item;
-		}
-
-		public void Clear()
-		{
-			Array.Clear(Items, 0, Count);
-			Count = 0;
-		}
 
 		public IEnumerator<T> GetEnumerator()
 		{
@@ -104,7 +90,6 @@ namespace Spine
 		public delegate void EventDelegate(AnimationState state, int trackIndex, Spine.Event e);
 		public delegate void CompleteDelegate(AnimationState state, int trackIndex, int loopCount);
 
-		public event StartEndDelegate Start;
 		public event StartEndDelegate End;
 		public event EventDelegate Event;
 		public event CompleteDelegate Complete;
@@ -142,8 +127,6 @@ namespace Spine
 			tracks[trackIndex] = entry;
 			if (old != null)
 				FireEnd(trackIndex);
-			if (Start != null)
-				Start(this, trackIndex);
 			return entry;
 		}
 

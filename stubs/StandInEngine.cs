@@ -43,8 +43,6 @@ namespace StandIn
 		/// <summary>Ends the run: OnApplicationQuit on every script, then PlayerPrefs.Save().</summary>
 		public static void Quit() => World.Quit();
 
-		/// <summary>Sends OnApplicationPause(paused) to every active script.</summary>
-		public static void Pause(bool paused) => World.Pause(paused);
 
 		/// <summary>A blank placeholder prefab asset, registered under its name: Resources.Load of an absent prefab
 		/// path whose last part (or whole path) is that name gives this prefab (the newest of that name).</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime: the object registry, the player loop (Awake, OnEnable, Start,
-// FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy, coroutines, Invoke), destruction at the end of the frame,
+// FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy, coroutines), destruction at the end of the frame,
 // Instantiate (hierarchy copy with references re-pointed), scene loading, placeholders and the filling
 // of serialized fields. Internal: the game sees it through UnityEngine's classes, Host/tests through StandIn.Engine.
 using System;
@@ -18,7 +18,6 @@ namespace StandIn
 		internal static readonly List<Component> components = new List<Component>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, double due)> pendingDestroy = new List<(Object, double)>();
-		static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static readonly List<string> errors = new List<string>();
 		static string pendingScene;
@@ -29,7 +28,6 @@ namespace StandIn
 		static readonly List<Component> held = new List<Component>();
 		static readonly HashSet<GameObject> autoFilledPrefabs = new HashSet<GameObject>(ReferenceEqualityComparer.Instance);
 
-		class InvokeEntry { public MonoBehaviour owner; public string method; public double due; public float repeat; }
 
 		// ------------------------------------------------------------ registry
 		internal static void Register(GameObject go) => objects.Add(go);
@@ -307,11 +305,6 @@ namespace StandIn
 			return list;
 		}
 
-		internal static Component GetComponentInParent(GameObject go, Type type)
-		{
-			for (var t = go.tf; t != null; t = t.parentTf) { var c = Existing(t.gameObject, type); if (c != null) return c; }
-			return null;
-		}
 
 		// ------------------------------------------------------------ hierarchy
 		internal static void SetParent(Transform t, Transform parent, bool worldPositionStays)
@@ -407,9 +400,6 @@ namespace StandIn
 			return null;
 		}
 
-		internal static GameObject FindWithTag(string tag) => FindAllWithTag(tag).FirstOrDefault();
-		internal static GameObject[] FindAllWithTag(string tag) =>
-			Roots().SelectMany(r => Subtree(r, false)).Where(g => g.CompareTag(tag)).ToArray();
 
 		internal static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
 		internal static List<Object> FindObjectsOfType(Type type)
@@ -425,20 +415,6 @@ namespace StandIn
 			return list;
 		}
 
-		internal static void SendMessage(GameObject go, string method, object value, bool hasValue, SendMessageOptions options)
-		{
-			bool any = false;
-			foreach (var c in go.components.ToArray())
-			{
-				if (!(c is MonoBehaviour) || c.destroyed) continue;
-				var m = FindMethod(c.GetType(), method, 1);
-				if (m != null) { any = true; InvokeSafe(c, m, new[] { value }); continue; }
-				m = FindMethod(c.GetType(), method, 0);
-				if (m != null) { any = true; InvokeSafe(c, m, new object[0]); }
-			}
-			if (!any && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + method + " has no receiver!");
-		}
 
 		internal static void DontDestroyOnLoad(Object target)
 		{
@@ -468,7 +444,7 @@ namespace StandIn
 			else if (obj is Component c)
 			{
 				Disable(c);
-				if (c is MonoBehaviour mb) { StopAllCoroutines(mb); CancelInvoke(mb, null); }
+				if (c is MonoBehaviour mb) StopAllCoroutines(mb);
 				if (c.awoken && c is MonoBehaviour) Send(c, "OnDestroy");
 				c.go.components.Remove(c);
 				c.destroyed = true;
@@ -482,7 +458,7 @@ namespace StandIn
 			foreach (var c in go.components.ToArray())
 			{
 				Disable(c);
-				if (c is MonoBehaviour mb) { StopAllCoroutines(mb); CancelInvoke(mb, null); }
+				if (c is MonoBehaviour mb) StopAllCoroutines(mb);
 			}
 			foreach (var c in go.components.ToArray())
 				if (c.awoken && c is MonoBehaviour && !c.destroyed) Send(c, "OnDestroy");
@@ -702,7 +678,7 @@ namespace StandIn
 			return g;
 		}
 
-		// ------------------------------------------------------------ coroutines and invokes
+		// ------------------------------------------------------------ coroutines
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
 		{
 			if (routine == null) throw new NullReferenceException("routine is null");
@@ -791,10 +767,6 @@ namespace StandIn
 		{
 			if (routine != null && routine.owner == mb) routine.done = true;
 		}
-		internal static void StopCoroutine(MonoBehaviour mb, IEnumerator routine)
-		{
-			foreach (var co in coroutines) if (co.owner == mb && co.root == routine) co.done = true;
-		}
 		internal static void StopCoroutine(MonoBehaviour mb, string methodName)
 		{
 			foreach (var co in coroutines) if (co.owner == mb && co.methodName == methodName) co.done = true;
@@ -804,25 +776,6 @@ namespace StandIn
 			foreach (var co in coroutines) if (ReferenceEquals(co.owner, mb)) co.done = true;
 		}
 
-		internal static void Invoke(MonoBehaviour mb, string method, float time, float repeat) =>
-			invokes.Add(new InvokeEntry { owner = mb, method = method, due = Time.timeValue + time, repeat = repeat });
-		internal static void CancelInvoke(MonoBehaviour mb, string method) =>
-			invokes.RemoveAll(i => ReferenceEquals(i.owner, mb) && (method == null || i.method == method));
-		internal static bool IsInvoking(MonoBehaviour mb, string method) => invokes.Any(i => ReferenceEquals(i.owner, mb) && i.method == method);
-
-		static void RunInvokes()
-		{
-			foreach (var inv in invokes.ToArray())
-			{
-				if (!invokes.Contains(inv) || inv.due > Time.timeValue + 1e-5) continue;
-				if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
-				if (inv.repeat > 0) inv.due += inv.repeat; else invokes.Remove(inv);
-				if (!inv.owner.go.activeInHierarchy || !inv.owner.enabled) continue;
-				var m = FindMethod(inv.owner.GetType(), inv.method, 0);
-				if (m == null) { Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called."); continue; }
-				InvokeSafe(inv.owner, m, new object[0]);
-			}
-		}
 
 		// ------------------------------------------------------------ frame
 		static bool Runnable(Component c) =>
@@ -845,7 +798,6 @@ namespace StandIn
 						if (c.started && Runnable(c)) Send(c, "FixedUpdate");
 				foreach (var c in list)
 					if (c.started && Runnable(c)) Send(c, "Update");
-				RunInvokes();
 				StepDue(false);
 				foreach (var c in list)
 					if (c.started && Runnable(c)) Send(c, "LateUpdate");
@@ -891,16 +843,11 @@ namespace StandIn
 			PlayerPrefs.Save();
 		}
 
-		internal static void Pause(bool paused)
-		{
-			foreach (var c in components.ToArray())
-				if (c is MonoBehaviour && c.awoken && !c.destroyed && c.go.activeInHierarchy) Send(c, "OnApplicationPause", paused);
-		}
 
 		internal static void Reset()
 		{
 			foreach (var g in objects.ToArray()) if (!g.destroyed && g.tf.parentTf == null) DestroyTreeQuiet(g);
-			objects.Clear(); components.Clear(); coroutines.Clear(); pendingDestroy.Clear(); invokes.Clear(); held.Clear();
+			objects.Clear(); components.Clear(); coroutines.Clear(); pendingDestroy.Clear(); held.Clear();
 			autoFilledPrefabs.Clear();
 			holdDepth = 0; pendingScene = null; quitRequested = false; currentScene = ""; inFrame = false;
 			errors.Clear();

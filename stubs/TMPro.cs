@@ -13,11 +13,7 @@ namespace TMPro
 		BottomLeft = 1025, Bottom = 1026, BottomRight = 1028,
 	}
 
-	public class TMP_Asset : ScriptableObject
-	{
-	}
-
-	public class TMP_FontAsset : TMP_Asset
+	public class TMP_FontAsset : ScriptableObject
 	{
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's math types (Vector2/3/4, Quaternion, Color, Color32, Rect, Mathf, Random):
+// Stand-in for UnityEngine's math types (Vector2/3, Quaternion, Color, Color32, Rect, Mathf, Random):
 // plain value types with the members the game's scripts use. Random is seeded deterministically.
 using System;
 
@@ -10,15 +10,10 @@ namespace UnityEngine
 		public float y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public void Set(float newX, float newY) { x = newX; y = newY; }
-		public static Vector2 zero => new Vector2(0, 0);
-		public static Vector2 one => new Vector2(1, 1);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
 		public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 		public static bool operator ==(Vector2 lhs, Vector2 rhs) => (lhs - rhs).magnitude < 1e-5f;
 		public static bool operator !=(Vector2 lhs, Vector2 rhs) => !(lhs == rhs);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
@@ -37,28 +32,12 @@ namespace UnityEngine
 		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
-		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 down => new Vector3(0, -1, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
-		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 forward => new Vector3(0, 0, 1);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 d = target - current; float m = d.magnitude;
-			return m <= maxDistanceDelta || m == 0 ? target : current + d / m * maxDistanceDelta;
-		}
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-		public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 		public static bool operator ==(Vector3 lhs, Vector3 rhs) => (lhs - rhs).magnitude < 1e-5f;
 		public static bool operator !=(Vector3 lhs, Vector3 rhs) => !(lhs == rhs);
@@ -67,12 +46,6 @@ namespace UnityEngine
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
-	public struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Vector4 zero => new Vector4(0, 0, 0, 0);
-	}
 
 	public struct Quaternion
 	{
@@ -150,16 +123,8 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white => new Color(1, 1, 1, 1);
-		public static Color black => new Color(0, 0, 0, 1);
 		public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
-		public static Color grey => gray;
-		public static Color red => new Color(1, 0, 0, 1);
-		public static Color green => new Color(0, 1, 0, 1);
-		public static Color blue => new Color(0, 0, 1, 1);
-		public static Color yellow => new Color(1, 0.9215686f, 0.01568628f, 1);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
 		public static bool operator !=(Color x, Color y) => !(x == y);
 		public override bool Equals(object o) => o is Color c && c == this;
@@ -184,43 +149,18 @@ namespace UnityEngine
 		public float width { get; set; }
 		public float height { get; set; }
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public Vector2 position => new Vector2(x, y);
-		public Vector2 size => new Vector2(width, height);
-		public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 	}
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
-		public const float Infinity = float.PositiveInfinity;
-		public const float Epsilon = float.Epsilon;
 		public static int Abs(int value) => Math.Abs(value);
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
-		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
-		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-		public static int FloorToInt(float f) => (int)Math.Floor(f);
-		public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
-		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
-		public static float Floor(float f) => (float)Math.Floor(f);
-		public static float Ceil(float f) => (float)Math.Ceiling(f);
-		public static float Sqrt(float f) => (float)Math.Sqrt(f);
-		public static float Sin(float f) => (float)Math.Sin(f);
-		public static float Cos(float f) => (float)Math.Cos(f);
-		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Max(float a, float b) => a > b ? a : b;
-		public static float Min(float a, float b) => a < b ? a : b;
 		public static int Max(int a, int b) => a > b ? a : b;
 		public static int Min(int a, int b) => a < b ? a : b;
-		public static float Sign(float f) => f >= 0 ? 1f : -1f;
-		public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1.1754944E-38f * 8);
-		public static float MoveTowards(float current, float target, float maxDelta) =>
-			Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
 	}
 
 	/// <summary>Deterministic: the same seed at every start (and after StandIn.Engine.Reset).</summary>
@@ -229,11 +169,9 @@ namespace UnityEngine
 		internal const int DefaultSeed = 20260101;
 		static System.Random rng = new System.Random(DefaultSeed);
 		internal static void Reset() { rng = new System.Random(DefaultSeed); }
-		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int minInclusive, int maxExclusive) =>
 			maxExclusive <= minInclusive ? minInclusive : rng.Next(minInclusive, maxExclusive);
 		public static float Range(float minInclusive, float maxInclusive) =>
 			minInclusive + (float)rng.NextDouble() * (maxInclusive - minInclusive);
-		public static float value => (float)rng.NextDouble();
 	}
 }

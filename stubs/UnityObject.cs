@@ -33,7 +33,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object exists) => !IsNull(exists);
 		public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && destroyed);
 		public override int GetHashCode() => id;
-		public int GetInstanceID() => id;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		internal virtual Object CloneAsset()
@@ -45,25 +44,16 @@ namespace UnityEngine
 		}
 
 		public static Object Instantiate(Object original) => World.Instantiate(original, null, false, null, null);
-		public static Object Instantiate(Object original, Transform parent) => World.Instantiate(original, parent, false, null, null);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => World.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => World.Instantiate(original, null, true, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => World.Instantiate(original, parent, true, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)World.Instantiate(original, null, false, null, null);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)World.Instantiate(original, parent, false, null, null);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)World.Instantiate(original, parent, worldPositionStays, null, null);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)World.Instantiate(original, null, true, position, rotation);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)World.Instantiate(original, parent, true, position, rotation);
 
 		public static void Destroy(Object obj) => World.Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t) => World.Destroy(obj, t);
-		public static void DestroyImmediate(Object obj) => World.DestroyNow(obj);
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => World.DestroyNow(obj);
 		[Obsolete("use Object.Destroy instead.")] public static void DestroyObject(Object obj) => World.Destroy(obj, 0f);
 		[Obsolete("use Object.Destroy instead.")] public static void DestroyObject(Object obj, float t) => World.Destroy(obj, t);
 		public static void DontDestroyOnLoad(Object target) => World.DontDestroyOnLoad(target);
 		public static T FindObjectOfType<T>() where T : Object => (T)World.FindObjectOfType(typeof(T));
-		public static Object FindObjectOfType(Type type) => World.FindObjectOfType(type);
 		public static T[] FindObjectsOfType<T>() where T : Object => World.FindObjectsOfType(typeof(T)).ConvertAll(o => (T)o).ToArray();
 	}
 
@@ -80,10 +70,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false, false) { }
-		public GameObject(string name, params Type[] components) : this(name, false, false)
-		{
-			foreach (var t in components) AddComponent(t);
-		}
 		internal GameObject(string name, bool asset, bool placeholder)
 		{
 			this.name = name;
@@ -128,7 +114,6 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component => (T)World.AddComponent(this, typeof(T));
-		public Component AddComponent(Type componentType) => World.AddComponent(this, componentType);
 		public T GetComponent<T>() => (T)(object)World.GetComponent(this, typeof(T));
 		public Component GetComponent(Type type) => World.GetComponent(this, type);
 		public Component GetComponent(string type) => World.GetComponentByName(this, type);
@@ -137,24 +122,10 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)World.GetComponentInChildren(this, typeof(T), includeInactive);
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => World.GetComponentsInChildren(this, typeof(T), includeInactive).ConvertAll(c => (T)(object)c).ToArray();
-		public T GetComponentInParent<T>() => (T)(object)World.GetComponentInParent(this, typeof(T));
-
-		public void SendMessage(string methodName) => World.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value) => World.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => World.SendMessage(this, methodName, value, true, options);
-		public void SendMessage(string methodName, SendMessageOptions options) => World.SendMessage(this, methodName, null, false, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var g in World.Subtree(this, true)) World.SendMessage(g, methodName, value, value != null, options);
-		}
 
 		public static GameObject Find(string name) => World.FindActive(name);
-		public static GameObject FindWithTag(string tag) => World.FindWithTag(tag);
-		public static GameObject FindGameObjectWithTag(string tag) => World.FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => World.FindAllWithTag(tag);
 	}
 
-	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
 	public class Component : Object
 	{
@@ -163,21 +134,9 @@ namespace UnityEngine
 
 		public GameObject gameObject => go;
 		public Transform transform => go?.tf;
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string tag) => go.CompareTag(tag);
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
-		public Component GetComponent(string type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
-		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public void SendMessage(string methodName) => go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -188,24 +147,15 @@ namespace UnityEngine
 			get => enabledValue;
 			set { if (enabledValue == value) return; enabledValue = value; World.EnabledChanged(this); }
 		}
-		public bool isActiveAndEnabled => enabledValue && go != null && go.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) => World.StartCoroutine(this, routine, null);
 		public Coroutine StartCoroutine(string methodName) => World.StartCoroutine(this, methodName, null);
-		public Coroutine StartCoroutine(string methodName, object value) => World.StartCoroutine(this, methodName, value);
-		public void StopCoroutine(IEnumerator routine) => World.StopCoroutine(this, routine);
 		public void StopCoroutine(Coroutine routine) => World.StopCoroutine(this, routine);
 		public void StopCoroutine(string methodName) => World.StopCoroutine(this, methodName);
 		public void StopAllCoroutines() => World.StopAllCoroutines(this);
-		public void Invoke(string methodName, float time) => World.Invoke(this, methodName, time, -1f);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => World.Invoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => World.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => World.CancelInvoke(this, methodName);
-		public bool IsInvoking(string methodName) => World.IsInvoking(this, methodName);
-		public static void print(object message) => Debug.Log(message);
 	}
 
 	public class Transform : Component, IEnumerable
@@ -220,7 +170,6 @@ namespace UnityEngine
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform parent, bool worldPositionStays) => World.SetParent(this, parent, worldPositionStays);
 		public Transform root { get { var t = this; while (t.parentTf != null) t = t.parentTf; return t; } }
-		public int childCount => children.Count;
 		[Obsolete("use Transform.childCount instead.")] public int GetChildCount() => children.Count;
 		public Transform GetChild(int index)
 		{
@@ -232,19 +181,6 @@ namespace UnityEngine
 		public Transform FindChild(string n) => World.FindChild(this, n);
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 		public int GetSiblingIndex() => parentTf == null ? World.RootIndex(this) : parentTf.children.IndexOf(this);
-		public void SetSiblingIndex(int index)
-		{
-			if (parentTf == null) return;
-			var list = parentTf.children;
-			list.Remove(this);
-			if (index < 0) index = 0;
-			if (index > list.Count) index = list.Count;
-			list.Insert(index, this);
-		}
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-		public bool IsChildOf(Transform parent) { for (var t = this; t != null; t = t.parentTf) if (t == parent) return true; return false; }
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null, true); }
 
 		public Vector3 localPosition { get => localPos; set => localPos = value; }
 		public Quaternion localRotation { get => localRot; set => localRot = value; }
@@ -276,29 +212,14 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => parentTf == null ? localScl : Vector3.Scale(parentTf.lossyScale, localScl);
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 forward => rotation * Vector3.forward;
 
-		public void Translate(Vector3 translation) => position = position + translation;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 eulers) => localRot = localRot * Quaternion.Euler(eulers);
-		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 	}
 
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
 		public Vector2 anchoredPosition { get => new Vector2(localPos.x, localPos.y); set => localPos = new Vector3(value.x, value.y, localPos.z); }
-		public Vector3 anchoredPosition3D { get => localPos; set => localPos = value; }
-		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 offsetMin { get; set; }
-		public Vector2 offsetMax { get; set; }
-		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-		public void SetSizeWithCurrentAnchors(Axis axis, float size) => sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size);
-		public enum Axis { Horizontal = 0, Vertical = 1 }
 	}
 
 	// ---- assets ----
@@ -311,13 +232,7 @@ namespace UnityEngine
 		public virtual int width { get; set; } = 64;
 		public virtual int height { get; set; } = 64;
 	}
-	public sealed class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public bool LoadImage(byte[] data) => data != null && data.Length > 0;
-		public void Apply() { }
-	}
+	public sealed class Texture2D : Texture { }
 	public sealed class Sprite : Object
 	{
 		public Texture2D texture { get; internal set; }
@@ -326,7 +241,7 @@ namespace UnityEngine
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
 			new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
 	}
-	public sealed class AudioClip : Object { public float length => 1f; }
+	public sealed class AudioClip : Object { }
 	public class Font : Object { public Material material { get; set; } }
 	public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 	public class Material : Object
@@ -334,20 +249,13 @@ namespace UnityEngine
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public Material() { }
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { if (source != null) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; } }
 		public Shader shader { get; set; }
 		public Texture mainTexture { get; set; }
-		public Color color { get; set; } = Color.white;
 		public void SetFloat(int nameID, float value) => floats["#" + nameID] = value;
-		public void SetFloat(string name, float value) => floats[name] = value;
-		public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0f;
-		public void SetColor(string name, Color value) { if (name == "_Color") color = value; }
 	}
 	public class TextAsset : Object
 	{
 		internal byte[] data = new byte[0];
-		public TextAsset() { }
-		public TextAsset(string text) { data = System.Text.Encoding.UTF8.GetBytes(text ?? ""); }
 		public string text
 		{
 			get
@@ -356,37 +264,20 @@ namespace UnityEngine
 				return System.Text.Encoding.UTF8.GetString(data, skip, data.Length - skip);
 			}
 		}
-		public byte[] bytes => data;
 		public override string ToString() => text;
 	}
 	public class RuntimeAnimatorController : Object { }
 	public class AssetBundle : Object
 	{
 		public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(null);
-		public Object LoadAsset(string name, Type type) => null;
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 
 	// ---- attributes ----
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-	public abstract class PropertyAttribute : Attribute { public int order { get; set; } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public RequireComponent(Type requiredComponent) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } public AddComponentMenu(string menuName, int order) { } }
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } public int order { get; set; } }
-	[AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-	[AttributeUsage(AttributeTargets.Method)] public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
+	public abstract class PropertyAttribute : Attribute { }
 	public interface ISerializationCallbackReceiver { void OnBeforeSerialize(); void OnAfterDeserialize(); }
 
 	public class UnityException : Exception { public UnityException(string message) : base(message) { } }
@@ -399,7 +290,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -407,31 +297,7 @@ namespace UnityEngine
 		public bool MoveNext() => keepWaiting;
 		public virtual void Reset() { }
 	}
-	public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly double until;
-		public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-		public override bool keepWaiting => Time.realtimeSinceStartup < until - 1e-5;
-	}
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting => !predicate();
-	}
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting => predicate();
-	}
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone => true;
-		public float progress => 1f;
-		public bool allowSceneActivation { get; set; } = true;
-	}
-	public class AssetBundleRequest : AsyncOperation
+	public class AssetBundleRequest : YieldInstruction
 	{
 		internal AssetBundleRequest(Object asset) { this.asset = asset; }
 		public Object asset { get; }

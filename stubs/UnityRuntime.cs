@@ -14,38 +14,28 @@ namespace UnityEngine
 	public static class Time
 	{
 		public const float FrameSeconds = 1f / 60f;
-		internal static double timeValue, unscaledValue;
+		internal static double timeValue;
 		internal static int frameCountValue;
 		static float delta;
 		public static float time => (float)timeValue;
 		public static float deltaTime => delta;
-		public static float unscaledDeltaTime => FrameSeconds;
-		public static float unscaledTime => (float)unscaledValue;
-		public static float realtimeSinceStartup => (float)unscaledValue;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get; set; } = 1f;
-		public static int frameCount => frameCountValue;
-		public static float timeSinceLevelLoad => (float)timeValue;
 		internal static void BeginFrame()
 		{
 			frameCountValue++;
 			delta = FrameSeconds * timeScale;
 			timeValue += delta;
-			unscaledValue += FrameSeconds;
 		}
-		internal static void Reset() { timeValue = unscaledValue = 0; frameCountValue = 0; delta = 0; timeScale = 1f; }
+		internal static void Reset() { timeValue = 0; frameCountValue = 0; delta = 0; timeScale = 1f; }
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
 	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-	public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
 	public static class Application
 	{
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static bool isEditor => false;
-		public static bool isMobilePlatform => false;
-		public static bool isPlaying => true;
 		static string Dir(string sub)
 		{
 			var p = Path.Combine(AppContext.BaseDirectory, sub);
@@ -56,15 +46,9 @@ namespace UnityEngine
 		public static string persistentDataPath => Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") is string s && s.Length > 0 ? Directory.CreateDirectory(s).FullName : Dir("PersistentData");
 		public static string streamingAssetsPath => Dir("StreamingAssets");
 		public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
-		public static string temporaryCachePath => Path.GetTempPath();
 		public static string version => "1.0";
-		public static string identifier => "standin.game";
-		public static string productName => "Game";
-		public static SystemLanguage systemLanguage => SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = 60;
-		public static bool runInBackground { get; set; }
 		public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
-		public static string loadedLevelName => World.currentScene;
 		public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 		public static void Quit() { World.quitRequested = true; Debug.Log("Application.Quit"); }
 		[Obsolete("Use SceneManager.LoadScene")] public static void LoadLevel(string name) => World.RequestScene(name);
@@ -77,13 +61,6 @@ namespace UnityEngine
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
 		Menu = 319, Mouse0 = 323, Mouse1 = 324,
-	}
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public struct Touch
-	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
 	public static class Input
@@ -104,29 +81,14 @@ namespace UnityEngine
 		public static Vector3 mousePosition => pos;
 		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && held && !prevHeld;
-		public static bool GetMouseButtonUp(int button) => button == 0 && !held && prevHeld;
 		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => false;
-		public static int touchCount => 0;
-		public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
-		public static Touch[] touches => new Touch[0];
-		public static bool multiTouchEnabled { get; set; }
-		public static bool anyKeyDown => keys.Count > 0 || GetMouseButtonDown(0);
 	}
 
 	public sealed class Screen
 	{
 		public static int width => 720;
 		public static int height => 1280;
-		public static float dpi => 320f;
-		public static int sleepTimeout { get; set; }
-		public static bool fullScreen { get; set; }
-		public static void SetResolution(int width, int height, bool fullscreen) { }
 	}
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
-
-	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
 
 	/// <summary>Writes to stderr so that stdout stays Host's. STANDIN_QUIET=1 drops plain Log lines.</summary>
 	public static class Debug
@@ -137,17 +99,10 @@ namespace UnityEngine
 			try { Console.Error.WriteLine("[" + kind + "] " + (message == null ? "Null" : message.ToString())); } catch (Exception) { }
 		}
 		public static void Log(object message) { if (!quiet) Write("Log", message); }
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
 		public static void LogWarning(object message) { if (!quiet) Write("Warning", message); }
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Write("Error", message);
-		public static void LogError(object message, Object context) => LogError(message);
-		public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
 		public static void LogException(Exception exception) => Write("Exception", exception);
 		public static void Break() { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static bool isDebugBuild => false;
 	}
 
 	/// <summary>Kept in the file named by PLAYERPREFS_FILE (default playerprefs.txt in the current folder):
@@ -213,14 +168,9 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => V[key] = value;
 		public static void SetFloat(string key, float value) => V[key] = value;
 		public static void SetString(string key, string value) => V[key] = value ?? "";
-		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) => V.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key) => GetFloat(key, 0f);
 		public static float GetFloat(string key, float defaultValue) => V.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) => V.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static bool HasKey(string key) => V.ContainsKey(key);
-		public static void DeleteKey(string key) => V.Remove(key);
 		public static void DeleteAll() => V.Clear();
 	}
 
@@ -239,8 +189,6 @@ namespace UnityEngine
 		}
 		internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
-		public static Object Load(string path) => Load(path, typeof(Object));
-		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
@@ -264,9 +212,6 @@ namespace UnityEngine
 			cache[key] = o;
 			return o;
 		}
-		public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-		public static void UnloadUnusedAssets() { }
-		public static void UnloadAsset(Object assetToUnload) { }
 	}
 
 	// ---- components ----
@@ -274,30 +219,18 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
 		public Material material { get; set; } = new Material();
 		public Material sharedMaterial { get; set; }
-		public bool isVisible => enabled && gameObject.activeInHierarchy;
 	}
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite { get; set; }
 		public Color color { get; set; } = Color.white;
-		public bool flipX { get; set; }
-		public bool flipY { get; set; }
 	}
-	public class MeshRenderer : Renderer { }
 	public class ParticleSystemRenderer : Renderer { }
 	public class ParticleSystem : Component
 	{
-		bool playing;
-		public void Play() => playing = true;
-		public void Play(bool withChildren) => playing = true;
-		public void Stop() => playing = false;
-		public void Stop(bool withChildren) => playing = false;
-		public void Clear() { }
-		public void Pause() => playing = false;
-		public bool isPlaying => playing;
+		public void Play() { }
 		public EmissionModule emission => new EmissionModule(this);
 		internal bool emissionEnabled = true;
 		public struct EmissionModule
@@ -312,43 +245,19 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public float speed { get; set; } = 1f;
 		public void SetTrigger(string name) => parameters[name] = true;
-		public void ResetTrigger(string name) => parameters.Remove(name);
 		public void SetBool(string name, bool value) => parameters[name] = value;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 		public void SetInteger(string name, int value) => parameters[name] = value;
-		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
-		public void SetFloat(string name, float value) => parameters[name] = value;
-		public void Play(string stateName) { }
-		public void Play(string stateName, int layer) { }
-		public void Play(string stateName, int layer, float normalizedTime) { }
-	}
-	public class Animation : Behaviour
-	{
-		public bool Play() => true;
-		public bool Play(string animation) => true;
-		public void Stop() { }
-		public bool isPlaying => false;
 	}
 
 	public class AudioSource : Behaviour
 	{
-		bool playing;
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public bool mute { get; set; }
-		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
-		public bool playOnAwake { get; set; } = true;
-		public bool isPlaying => playing;
-		public void Play() => playing = clip != null;
-		public void Stop() => playing = false;
-		public void Pause() => playing = false;
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+		public void Play() { }
+		public void Stop() { }
 	}
-	public class AudioListener : Behaviour { public static float volume { get; set; } = 1f; public static bool pause { get; set; } }
 
 	public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
 	public class Canvas : Behaviour
@@ -357,19 +266,13 @@ namespace UnityEngine
 		public bool overrideSorting { get; set; }
 		public Camera worldCamera { get; set; }
 		public RenderMode renderMode { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public float planeDistance { get; set; } = 100f;
 	}
 	public class CanvasGroup : Behaviour
 	{
 		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
-		public bool ignoreParentGroups { get; set; }
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public class TextMesh : Component
 	{
 		public string text { get; set; } = "";
@@ -377,26 +280,13 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 		public Color color { get; set; } = Color.white;
 		public TextAnchor anchor { get; set; }
-		public FontStyle fontStyle { get; set; }
-		public float characterSize { get; set; } = 1f;
 	}
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 	/// <summary>Orthographic: screen 720x1280 maps to a world box of height 2*orthographicSize around the camera.</summary>
 	public class Camera : Behaviour
 	{
 		public float orthographicSize { get; set; } = 5f;
 		public bool orthographic { get; set; } = true;
-		public float depth { get; set; }
-		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = Color.black;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.SolidColor;
-		public float aspect => (float)Screen.width / Screen.height;
-		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
 
 		public static Camera main
 		{
@@ -407,7 +297,6 @@ namespace UnityEngine
 				return null;
 			}
 		}
-		public static Camera[] allCameras => World.components.OfType<Camera>().Where(c => !c.destroyed && c.isActiveAndEnabled).ToArray();
 
 		float Unit => Screen.height / (2f * orthographicSize);
 		public Vector3 ScreenToWorldPoint(Vector3 position)
@@ -429,13 +318,11 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public Vector2 offset { get; set; }
-		public bool isTrigger { get; set; }
 		internal virtual bool Contains(Vector2 p) => false;
 		internal virtual Vector2 Center
 		{
 			get { var s = transform.lossyScale; var w = transform.position; return new Vector2(w.x + offset.x * s.x, w.y + offset.y * s.y); }
 		}
-		public bool OverlapPoint(Vector2 point) => Contains(point);
 	}
 	public class BoxCollider2D : Collider2D
 	{
@@ -446,21 +333,6 @@ namespace UnityEngine
 			float hw = Math.Abs(size.x * s.x) / 2, hh = Math.Abs(size.y * s.y) / 2;
 			return p.x >= c.x - hw && p.x <= c.x + hw && p.y >= c.y - hh && p.y <= c.y + hh;
 		}
-	}
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius { get; set; } = 0.5f;
-		internal override bool Contains(Vector2 p)
-		{
-			var s = transform.lossyScale; float r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
-			return (p - Center).magnitude <= r;
-		}
-	}
-	public class Rigidbody2D : Component
-	{
-		public Vector2 velocity { get; set; }
-		public float gravityScale { get; set; } = 1f;
-		public bool isKinematic { get; set; }
 	}
 
 	public class Physics2D
@@ -477,25 +349,14 @@ namespace UnityEngine
 	/// <summary>No network here: every request is done at once with an error.</summary>
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		public WWW(string url) { this.url = url; Debug.Log("WWW " + url + ": no network"); }
-		public WWW(string url, WWWForm form) : this(url) { }
-		public WWW(string url, byte[] postData) : this(url) { }
-		public string url { get; }
+		public WWW(string url) { Debug.Log("WWW " + url + ": no network"); }
 		public override bool keepWaiting => false;
-		public bool isDone => true;
-		public float progress => 1f;
 		public string error => "Cannot resolve destination host (no network in this build)";
 		public string text => "";
 		public byte[] bytes => new byte[0];
 		public Texture2D texture => new Texture2D();
 		public AssetBundle assetBundle => null;
 		public void Dispose() { }
-		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-	}
-	public class WWWForm
-	{
-		public void AddField(string fieldName, string value) { }
-		public void AddField(string fieldName, int i) { }
 	}
 
 	/// <summary>No Java here: calls do nothing and answer the default value.</summary>
@@ -504,26 +365,11 @@ namespace UnityEngine
 		public AndroidJavaObject(string className, params object[] args) { }
 		public void Call(string methodName, params object[] args) { }
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) => default;
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) => default;
-		public void CallStatic(string methodName, params object[] args) { }
 		public FieldType GetStatic<FieldType>(string fieldName) => default;
-		public FieldType Get<FieldType>(string fieldName) => default;
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{
 		public AndroidJavaClass(string className) : base(className) { }
-	}
-	public class AndroidJavaProxy
-	{
-		public AndroidJavaProxy(string javaInterface) { }
-	}
-
-	public static class SystemInfo
-	{
-		public static string deviceUniqueIdentifier => "standin-device";
-		public static string deviceModel => "StandIn";
-		public static string operatingSystem => "Linux";
-		public static int systemMemorySize => 4096;
 	}
 }

@@ -2,7 +2,7 @@
 // (position, x/y/z, time or speed, delay, islocal, easetype - taken as linear - and oncomplete,
 // oncompletetarget, oncompleteparams; keys in any letter case, as iTween reads them). Advanced each
 // frame by the shared hidden tween runner while the object is active; the oncomplete message is sent
-// to the target GameObject with SendMessage. A newer MoveTo on the same object replaces a running one
+// to the target GameObject's scripts, as SendMessage does. A newer MoveTo on the same object replaces a running one
 // (an identical one is dropped instead); a tween whose object was destroyed stops silently.
 using System;
 using System.Collections;
@@ -76,14 +76,8 @@ public class iTween : MonoBehaviour
 				GameObject receiver = args["oncompletetarget"] as GameObject;
 				if (receiver == null)
 					receiver = target;
-				try
-				{
-					receiver.SendMessage(message, args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-				}
-				catch (Exception ex)
-				{
-					Debug.LogError("iTween: error inside oncomplete " + message + ": " + ex);
-				}
+				foreach (MonoBehaviour c in receiver.GetComponents<MonoBehaviour>())
+					StandIn.World.Send(c, message, args["oncompleteparams"]);
 			}
 			return false;
 		}
