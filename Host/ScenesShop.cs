@@ -11,7 +11,7 @@ public static partial class Scenes
 {
 	static void ShopPrefabs()
 	{
-		// Coin pack row of BuyGoldPanel / BuyGoldUI: one icon per iconType, five marks of the "buy 5, get 1" count.
+		// Coin pack row of BuyGoldPanel: one icon per iconType, five marks of the "buy 5, get 1" count.
 		GameObject lgold = Engine.Prefab("Lgold");
 		BuyGoldeUI_Lgold lgoldRow = lgold.AddComponent<BuyGoldeUI_Lgold>();
 		lgoldRow.liCon = Engine.Assets<Sprite>("GoldPackIcon", 6);
@@ -35,10 +35,6 @@ public static partial class Scenes
 		buyGoldPanel.LGold = lgold;
 		buyGoldPanel.DaojuSon = googleDaoju;
 
-		BuyGoldUI buyGoldUI = Engine.Prefab("BuyGoldUI").AddComponent<BuyGoldUI>();
-		buyGoldUI.LGold = lgold;
-		buyGoldUI.lPowerAndMoney = Engine.Assets<Sprite>("PowerAndMoney", 10);
-
 		// Activity coin page: LSaleGold rows (icon per iconType; bonus icons: lives, minutes, brush, dropper).
 		GameObject saleGold = Engine.Prefab("LSalegold");
 		LSaleGold saleGoldRow = saleGold.AddComponent<LSaleGold>();
@@ -57,7 +53,7 @@ public static partial class Scenes
 		saleIconRow.Lbg = Engine.Assets<Sprite>("SaleItemBg", 4);
 		Engine.Prefab("BuySaleUI").AddComponent<BuySaleUI>().SalePay_Icon = saleIcon;
 
-		// China shop, three copies: tabs 0-2, tab 2 holding two pages (before / after the first purchase).
+		// China shop: tabs 0-2, tab 2 holding two pages (before / after the first purchase).
 		GameObject buyChina = Engine.Prefab("BuyChinaPanel");
 		BuyChinaPanel buyChinaPanel = buyChina.AddComponent<BuyChinaPanel>();
 		buyChinaPanel.BtnList = Images(buyChina, "TabBtn", 3);
@@ -67,25 +63,9 @@ public static partial class Scenes
 		buyChinaPanel.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
 		buyChinaPanel.DaojuSon = chinaDaoju;
 
-		GameObject buy = Engine.Prefab("BuyPanel");
-		BuyPanel buyPanel = buy.AddComponent<BuyPanel>();
-		buyPanel.BtnList = Images(buy, "TabBtn", 3);
-		buyPanel.PanelList = Children(buy, "TabPanel", 4);
-		buyPanel.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
-		buyPanel.DaojuSon = chinaDaoju;
-
-		GameObject buyChinaWin = Engine.Prefab("BuyChinaUI");
-		BuyChinaUI buyChinaUI = buyChinaWin.AddComponent<BuyChinaUI>();
-		buyChinaUI.BtnList = Images(buyChinaWin, "TabBtn", 3);
-		buyChinaUI.PanelList = Children(buyChinaWin, "TabPanel", 4);
-		buyChinaUI.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
-		buyChinaUI.DaojuSon = chinaDaoju;
-
 		// Lives: five hearts.
 		GameObject buyLives = Engine.Prefab("BuyLivesPanel");
 		buyLives.AddComponent<BuyLivesPanel>().star = Components<Image>(buyLives, "star", 5);
-		GameObject buyLivesWin = Engine.Prefab("BuyLivesUI");
-		buyLivesWin.AddComponent<BuyLivesUI>().star = Components<Image>(buyLivesWin, "star", 5);
 	}
 
 	static GameObject[] Images(GameObject parent, string prefix, int count)

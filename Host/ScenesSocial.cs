@@ -1,10 +1,8 @@
 // Prefabs of the daily and social screens whose list rows carry a script of another name than the row
-// (the China sign-in days, the challenge rows and their two frames, the inbox rows, the backpack slots), and the pause and
-// settings windows whose music and sound scrollbars have a handle: the panel and window prefabs are given as the
-// inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
+// (the China sign-in days, the challenge rows, the inbox rows, the backpack slots): the panel
+// and window prefabs are given as the inspector had them. Called by the MainScene builder (prefabs outlast scene loads).
 using StandIn;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -20,23 +18,14 @@ public static partial class Scenes
 		GameObject row = Engine.Prefab("ChallengeObj");
 		row.AddComponent<ChallengeObj>().BgImg = Engine.Assets<Sprite>("ChallengeBg", 2);
 		Engine.Prefab("ChallengePanel").AddComponent<ChallengePanel>().ChallengeObj = row;
-		Engine.Prefab("ChallengeUI").AddComponent<ChallengeUI>().ChallengeObj = row;
 
 		GameObject msg = Engine.Prefab("MessageRow");
 		msg.AddComponent<LMsg>();
 		Engine.Prefab("MessagePanel").AddComponent<MessagePanel>().lMsg = msg;
-		Engine.Prefab("MessageUI").AddComponent<MessageUI>().lMsg = msg;
 
 		GameObject slot = Engine.Prefab("BeiBaoSlot");
 		slot.AddComponent<beibaoScript>();
 		Engine.Prefab("BeiBaoPanel").AddComponent<BeiBaoPanel>().DaojuObj = slot;
 		Engine.Prefab("BeiBaoUI").AddComponent<BeiBaoUI>().DaojuObj = slot;
-
-		PauseUI pauseUI = Engine.Prefab("PauseUI").AddComponent<PauseUI>();
-		pauseUI.MusicScrollbar = PanelScrollbar(pauseUI.gameObject, "MusicScrollbar");
-		pauseUI.SoundScrollbar = PanelScrollbar(pauseUI.gameObject, "SoundScrollbar");
-		SettingUI settingUI = Engine.Prefab("SettingUI").AddComponent<SettingUI>();
-		settingUI.MusicScrollbar = PanelScrollbar(settingUI.gameObject, "MusicScrollbar");
-		settingUI.SoundScrollbar = PanelScrollbar(settingUI.gameObject, "SoundScrollbar");
 	}
 }

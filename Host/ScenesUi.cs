@@ -1,5 +1,5 @@
 // Prefabs of the game-flow panels (what the game's prefabs held and the stand-in can't fill by itself):
-// the Play, Win, Lose and Pause panels with the arrays and rows their scripts index. UI finds them by name through
+// the Play, Lose and Pause panels with the arrays and rows their scripts index. UI finds them by name through
 // Resources.Load; prefab assets outlive scene loads. Other panels need no more than the placeholder.
 using StandIn;
 using UnityEngine;
@@ -19,11 +19,6 @@ public static partial class Scenes
 		playPanel.SkillFather = Child(play, "SkillFather");
 		for (int i = 1; i <= 3; i++)
 			Child(playPanel.SkillFather, "S_SkillPlayButton" + i).AddComponent<SkillPlayBtn>().LSkillSprite = Engine.Assets<Sprite>("LSkillSprite", 1);
-
-		// WinPanel: the three stars the win animation copies.
-		GameObject win = Engine.Prefab("WinPanel");
-		WinPanel winPanel = win.AddComponent<WinPanel>();
-		winPanel.LGameStar = Children(win, "LGameStar", 3);
 
 		// LosePanel: the five lives.
 		GameObject lose = Engine.Prefab("LosePanel");

@@ -48,15 +48,7 @@ public class DailySocialTests
 		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoBooL" + Today, 0));
 		Engine.RunFrames(240);
 
-		// a second sign-in the same day, in the window version, gives nothing
-		Singleton<UIManager>.Instance.OpenUI(EnumUIType.SignUI);
-		Engine.RunFrames(30);
-		SignUI.action.ClickSign(2);
-		Engine.RunFrames(30);
-		Assert.Equal(120, Gold);
-		Assert.Equal(1, PlayerPrefs.GetInt("DB_GGQianDaoCount", 0));
-
-		// nor after a restart of the program: the day's flag is in the PlayerPrefs file
+		// a second sign-in the same day, after a restart of the program, gives nothing: the day's flag is in the PlayerPrefs file
 		Restart();
 		ToMap();
 		Engine.Call("LevelSceneUI", "OpenSignBtnUI");
@@ -144,6 +136,16 @@ public class DailySocialTests
 		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
 		Assert.Equal(15, Gold);
 
+		// with too few coins the reroll opens the coin shop instead
+		Singleton<UserManager>.Instance.delGold(10);
+		Engine.Call(row, "Btn2");
+		Engine.RunFrames(10);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Assert.NotNull(Engine.FindPath("Canvas/BuyGoldPanel(Clone)"));
+		UI.Instance.ClosePanel();
+		Engine.RunFrames(10);
+		Singleton<UserManager>.Instance.addGold(10);
+
 		// the reroll costs 10 gold and draws another kind of task
 		Engine.Call(row, "Btn2");
 		Assert.Equal(5, Gold);
@@ -167,23 +169,6 @@ public class DailySocialTests
 	}
 
 	[Fact]
-	public void ChallengeRerollWithoutCoinsOpensTheShop()
-	{
-		Fresh();
-		PlayerPrefs.SetInt("DB_iNowPassLevelID", 30);
-		PlayerPrefs.SetInt("db_gold", 5);
-		ToMap();
-		Singleton<UIManager>.Instance.OpenUI(EnumUIType.ChallengeUI);
-		Engine.RunFrames(10);
-		ChallengeObj row = UnityEngine.Object.FindObjectsOfType<ChallengeObj>().First(o => o.gameObject.activeInHierarchy && o.name.EndsWith("(Clone)"));
-		row.Btn2();
-		Engine.RunFrames(10);
-		Assert.Equal(5, Gold);
-		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
-		Assert.NotNull(Engine.FindPath("Canvas/BuyGoldPanel(Clone)"));
-	}
-
-	[Fact]
 	public void MusicAndSoundOffAreKeptAcrossARestart()
 	{
 		Fresh();
@@ -203,13 +188,18 @@ public class DailySocialTests
 		Assert.False(Singleton<DataManager>.Instance.MusicSwitch);
 		Assert.False(Singleton<DataManager>.Instance.SoundSwitch);
 		Assert.True(Engine.FindPath("MusicController/audiosource").GetComponent<AudioSource>().mute);
+		Assert.True(SoundController.Sound.audiosource.mute);
 
-		// the settings window turns music back on
-		Singleton<UIManager>.Instance.OpenUI(EnumUIType.SettingUI);
-		Engine.RunFrames(10);
-		SettingUI.action.setMusicBtn();
-		Assert.True(Singleton<DataManager>.Instance.MusicSwitch);
-		Assert.Equal(0, PlayerPrefs.GetInt("MusicSwitch", 1));
+		// while off a sound plays nothing; turned back on in the settings, it plays again
+		SoundController.Sound.playNow("button");
+		Assert.NotEqual("button", SoundController.Sound.audiosource.clip?.name);
+		Engine.Call("MainScene", "OpenSetting");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/SettingPanel(Clone)/Panel/bg/Scrollbar_Sound/S_Sound_Button"));
+		Engine.RunFrames(30);
+		Assert.Equal(0, PlayerPrefs.GetInt("SoundSwitch", 1));
+		SoundController.Sound.playNow("button");
+		Assert.Equal("button", SoundController.Sound.audiosource.clip.name);
 	}
 
 	[Fact]

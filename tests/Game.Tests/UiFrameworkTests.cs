@@ -69,9 +69,9 @@ public class UiFrameworkTests
 	{
 		Level();
 		// as MapController does: open the last, pass the rest
-		UI.Instance.OpenPanel(UIPanelType.ReadBuy, new List<UIPanelType> { UIPanelType.Exit, UIPanelType.FreeDrops });
+		UI.Instance.OpenPanel(UIPanelType.GoogleVideo, new List<UIPanelType> { UIPanelType.Exit, UIPanelType.FreeDrops });
 		Engine.RunFrames(5);
-		Assert.True(Engine.Click("Canvas/ReadBuyPanel(Clone)/Panel/bg/close"));
+		Assert.True(Engine.Click("Canvas/GoogleVideoPanel(Clone)/bg/S_CloseButton"));
 		Engine.RunFrames(15);
 		Assert.True(FreeDropsPanel.panel);
 		Assert.True(Engine.Click("Canvas/FreeDropsPanel(Clone)/bg/Retryt_Button"));
@@ -113,33 +113,6 @@ public class UiFrameworkTests
 		Assert.Equal(0, UI.Instance.GetUICount());
 		Engine.RunFrames(60);
 		Assert.Equal(EnumSceneType.GameScene, Singleton<DataManager>.Instance.ChangeSceneType);
-	}
-
-	[Fact]
-	public void WindowsOpenInTurnAndClose()
-	{
-		Level();
-		Singleton<UIManager>.Instance.OpenUI(EnumUIType.BuyGoldUI, EnumUIType.BuyLivesUI);
-		Engine.RunFrames(5);
-		Assert.True(BuyGoldUI.action);
-		Assert.False(BuyLivesUI.action);
-		BuyGoldUI.action.CloseUI(false);
-		Engine.RunFrames(5);
-		Assert.False(BuyGoldUI.action);
-		Assert.True(BuyLivesUI.action);   // the window to return to
-		BuyLivesUI.action.CloseUI();
-		Engine.RunFrames(2);
-		Assert.False(BuyLivesUI.action);
-
-		// the special "jump" entries are not windows
-		Singleton<UIManager>.Instance.OpenUI(new EnumUIType[2]);
-		Singleton<UIManager>.Instance.OpenUI(EnumUIType.SettingUI, EnumUIType.BuyGoldUI);
-		Engine.RunFrames(5);
-		Assert.True(SettingUI.action);
-		Singleton<UIManager>.Instance.CloseUIAll();
-		Engine.RunFrames(5);
-		Assert.False(SettingUI.action);
-		Assert.False(BuyGoldUI.action);
 	}
 
 	[Fact]
