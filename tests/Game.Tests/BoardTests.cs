@@ -279,28 +279,27 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void MatchingTargetCandiesCountsTheTargetDown()
-	{
-		StartLevel(2);
-		int before = Target("B");
-		var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
-		Play(r, c, dr, dc);
-		Assert.True(Target("B") <= before - 3, "target B " + before + " -> " + Target("B"));
-	}
-
-	[Fact]
 	public void MeetingTheTargetsWinsAndSavesStarsScoreAndTheNextLevel()
 	{
 		StartLevel(2);
+		int before = Target("B");
 		for (int i = 0; i < 10 && !PassLevel.isWinFlag; i++)
 		{
 			var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
 			Swap(r, c, dr, dc);
 			RunUntil(() => Ready() || PassLevel.isWinFlag, 900);
+			// a line of three target candies counts the target down by three
+			if (i == 0)
+			{
+				Assert.True(Target("B") <= before - 3, "target B " + before + " -> " + Target("B"));
+			}
 		}
 		Assert.True(PassLevel.isWinFlag, "not won; target B " + Target("B") + "\n" + Errors());
+		// the win layer comes in with the score on it
+		Assert.True(RunUntil(() => PassLevel.action.ScoreText.text != "", 3600), "no win layer\n" + Errors());
+		Assert.Equal(LevelManager.Instance.GetScore().ToString(), PassLevel.action.ScoreText.text);
 		Assert.True(RunUntil(() => PlayerPrefs.GetInt("DB_LevelStar_2", 0) > 0, 3600), "stars never saved\n" + Errors());
-		Assert.True(PlayerPrefs.GetInt("DB_LevelScore_2", 0) > 0);
+		Assert.Equal(LevelManager.Instance.GetScore(), PlayerPrefs.GetInt("DB_LevelScore_2", 0));
 		Assert.True(Singleton<UserManager>.Instance.iNowPassLevelID >= 2);
 	}
 
@@ -339,16 +338,40 @@ public class BoardTests
 		Assert.Equal(4, DataManager.iSelectNowLv);
 	}
 
+	static LoseBuyStepPanel BuyMoves() => UnityEngine.Object.FindObjectOfType<LoseBuyStepPanel>();
+
 	[Fact]
-	public void RunningOutOfMovesOpensLoseBuyStep()
+	public void RunningOutOfMovesOffersFiveMoreForCoins()
 	{
 		StartLevel(2);
 		LevelManager.iNowMove = 1;
 		var (r, c, dr, dc) = PaintLine(0, 1, 3, 1);
 		Swap(r, c, dr, dc);
-		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<LoseBuyStepPanel>() != null, 1200), "no LoseBuyStep\n" + Errors());
+		Assert.True(RunUntil(() => BuyMoves() != null, 1200), "no LoseBuyStep\n" + Errors());
 		Assert.Equal(0, LevelManager.iNowMove);
 		Assert.False(PassLevel.isWinFlag);
+
+		// the level's first purchase costs 30 coins; the panel closes and play goes on
+		Engine.RunFrames(30);
+		UserManager user = Singleton<UserManager>.Instance;
+		user.addGold(40 - user.getGold());
+		BuyMoves().OnBuy_Button();
+		Engine.RunFrames(60);   // the panel's close animation, then its exit
+		Assert.True(RunUntil(() => Ready(), 900), "board never settled\n" + Errors());
+		Assert.Equal(5, LevelManager.iNowMove);
+		Assert.Equal(10, user.getGold());
+
+		// out again with too few coins: the coin shop opens instead
+		LevelManager.iNowMove = 0;
+		GamePanelUI.action.SetMovesView(0);
+		Assert.True(RunUntil(() => BuyMoves() != null, 1200), "no LoseBuyStep\n" + Errors());
+		Engine.RunFrames(30);
+		Singleton<DataManager>.Instance.SaveDBKey("DB_BuyMoenyLast", 0);   // the button's 2-second double-tap guard
+		BuyMoves().OnBuy_Button();
+		Engine.RunFrames(10);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<BuyGoldPanel>());
+		Assert.Equal(0, LevelManager.iNowMove);
+		Assert.Equal(10, user.getGold());
 	}
 
 	[Fact]

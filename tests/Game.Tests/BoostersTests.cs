@@ -1,5 +1,5 @@
 // In-level boosters, pre-level boosters, the panda meter, targets flying to their animals, and the
-// end of a level (win layer, buy-moves, lose), played in GameScene as Host builds it.
+// lost end of a level, played in GameScene as Host builds it.
 using System;
 using System.Collections.Generic;
 using StandIn;
@@ -208,39 +208,6 @@ public class BoostersTests
 	}
 
 	[Fact]
-	public void TheLastTargetWinsAndRunsTheWinLayer()
-	{
-		StartLevel(2);
-		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
-		// The animal takes up its dish half a second after it has walked in.
-		Until(() => cow.SpriteTmpBox.GetComponent<Box>() != null, 120);
-		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = cow.sBoxKey, value = 1 };
-		cow.SetBubbleNumber(1);
-		Candies(c => c.candy.Key == cow.sBoxKey)[0].Destroy();
-		// MoveWin brings in the win layer and writes the score on it.
-		Until(() => PassLevel.action.ScoreText.text != "", 3000);
-		Assert.True(PassLevel.isWinFlag);
-		Assert.Equal(Singleton<LevelManager>.Instance.GetScore().ToString(), PassLevel.action.ScoreText.text);
-		Assert.Equal(Singleton<LevelManager>.Instance.GetScore(), Singleton<DataManager>.Instance.GetDBKey("DB_LevelScore_2", 0));
-	}
-
-	[Fact]
-	public void MovesOutOpensBuyMovesWhereGoldBuysFiveMore()
-	{
-		StartLevel(2);
-		Singleton<UserManager>.Instance.addGold(100);
-		int gold = Singleton<UserManager>.Instance.getGold();
-		LevelManager.iNowMove = 0;
-		GamePanelUI.action.SetMovesView(0);
-		Until(() => LoseBuyStepPanel.panel != null, 600);
-		LoseBuyStepPanel.panel.OnBuy_Button();
-		Until(() => UI.Instance.GetUICount() == 0, 300);
-		Assert.Equal(5, LevelManager.iNowMove);
-		Assert.True(Singleton<UserManager>.Instance.getGold() < gold);
-		Until(Idle, 600);
-	}
-
-	[Fact]
 	public void ClosingBuyMovesLosesTheLevel()
 	{
 		StartLevel(2);
@@ -251,6 +218,7 @@ public class BoostersTests
 		LoseBuyStepPanel.panel.OnS_CloseButton();
 		Engine.RunFrames(60);
 		Assert.NotNull(LosePanel.panel);
-		Assert.True(Singleton<UserManager>.Instance.getPower() <= lives);
+		// the level's life was spent at its start: losing takes no other
+		Assert.Equal(lives, Singleton<UserManager>.Instance.getPower());
 	}
 }

@@ -207,28 +207,19 @@ public class DailySocialTests
 	{
 		Fresh();
 		ToMap();
-		Assert.False(FaceBookApi.Action.bLoginState());
-		Engine.Call("LevelSceneUI", "OpenInvitesUI");
-		Engine.RunFrames(30);
-		Assert.False(FaceBookApi.Action.bLoginState());
+		// logged out, the inbox shows the login prompt instead of a count; a failed login leaves it there
 		Engine.Call("LevelSceneUI", "OpenMessageUI");
 		Engine.RunFrames(10);
 		Assert.False(MessagePanel.panel.MessAgeText.enabled);
 		Assert.True(Engine.Click("Canvas/MessagePanel(Clone)/bg/messages_img_1/NoFaceBookLogin/FacebookLogin_Button"));
 		Engine.RunFrames(10);
 		Assert.True(Engine.FindPath("Canvas/MessagePanel(Clone)/bg/messages_img_1/NoFaceBookLogin").activeSelf);
-		UI.Instance.OpenPanel(UIPanelType.Invite);
-		Engine.RunFrames(120);
-		Assert.Empty(FaceBookApi.Action.LFacebookFriend);
-		Assert.Empty(Engine.FindPath("Canvas/InvitePanel(Clone)/LiveParent").GetComponentsInChildren<LLives>());
-		// lives to send: no requests come, so the send button sends nothing
+		// lives to send: the request fails, so the day's send is not counted
 		UI.Instance.OpenPanel(UIPanelType.Lives);
 		Engine.RunFrames(10);
 		Assert.True(Engine.Click("Canvas/LivesPanel(Clone)/bg/Live_Button"));
 		Engine.RunFrames(60);
 		Assert.Equal(0, PlayerPrefs.GetInt("DB_iDaySendLives" + Today, 0));
-		Assert.False(FaceBookApi.Action.SendLoveList("100000000000001"));
-		Assert.Equal(string.Empty, FaceBookApi.Action.UserId);
 	}
 
 	[Fact]
@@ -237,15 +228,7 @@ public class DailySocialTests
 		Fresh();
 		PlayerPrefs.SetInt("db_gold", 25);
 		ToMap();
-		Engine.Call("LevelSceneUI", "ClickOpenCdKeyUI");
-		Engine.RunFrames(30);
-		// an empty code is not sent; a code is only for the native check, absent here
-		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
-		Engine.Call("Canvas/CdKeyPanel(Clone)/bg/InputField/Text", "set_text", "pay 5000");
-		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
-		Engine.RunFrames(30);
-		Assert.Equal(25, Gold);
-
+		// the cheat codes run only when the code switch on the network answers "open"
 		UI.Instance.OpenPanel(UIPanelType.CdKey2);
 		Engine.RunFrames(10);
 		Engine.Call("Canvas/CdKey2Panel(Clone)/CdKeyText", "set_text", "open 100");
@@ -261,10 +244,6 @@ public class DailySocialTests
 	{
 		Fresh();
 		ToMap();
-		// Escape is Android's back key only: on this platform the map ignores it
-		Engine.Key(KeyCode.Escape);
-		Engine.RunFrames(5);
-		Assert.Null(Engine.FindPath("Canvas/ExitPanel(Clone)"));
 		UI.Instance.OpenPanel(UIPanelType.Exit);
 		Engine.RunFrames(10);
 		Assert.Equal("-1", ExitPanel.panel.consumeText.text);

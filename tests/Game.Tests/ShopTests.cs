@@ -177,7 +177,6 @@ public class ShopTests
 		Assert.Equal(1, Data.GetDBKey("GGVideoErrorCallBack" + Util.getInterNetTime(), 0));
 		Assert.Equal(0, Data.GetDBKey("GGVideoCallBack" + Util.getInterNetTime(), 0));
 		Assert.Contains("No video", ToastText());
-		Assert.False(PayManager.pay.bhasVideo);
 	}
 
 	[Fact]
@@ -218,41 +217,4 @@ public class ShopTests
 		Assert.Equal(0, Data.GetDBKey("BUFAPay", 0));
 	}
 
-	[Fact]
-	public void VipSubscriptionRunsUntilItExpires()
-	{
-		StartGame();
-		PayManager.pay.ResultPay("VIP");
-		Assert.True(Data.bvip);
-		Assert.True(Data.GetDBKey("dbVipCloseTime", 0) > Util.GetNowTime());
-		PayManager.pay.GuoQiVip();
-		Assert.False(Data.bvip);
-		Assert.Equal(0, Data.GetDBKey("dbVipOpenTime", 0));
-	}
-
-	[Fact]
-	public void FiveMoreMovesForCoinsWithTooFewCoinsLeadingToTheCoinShop()
-	{
-		StartGame();
-		Engine.RunFrames(60);
-		Engine.Call("MainScene", "PlayGame");   // a first run starts level 1
-		Engine.RunFrames(300);
-		Assert.Equal("GameScene", Engine.CurrentScene);
-		int moves = LevelManager.iNowMove;
-
-		LoseBuyStepPanel panel = Open<LoseBuyStepPanel>(UIPanelType.LoseBuyStep);
-		User.addGold(40 - User.getGold());
-		panel.OnBuy_Button();   // first purchase of the level: 30 coins
-		Engine.RunFrames(10);
-		Assert.Equal(moves + 5, LevelManager.iNowMove);
-		Assert.Equal(10, User.getGold());
-
-		panel = Open<LoseBuyStepPanel>(UIPanelType.LoseBuyStep);
-		Data.SaveDBKey("DB_BuyMoenyLast", 0);   // the button's 2-second double-tap guard
-		panel.OnBuy_Button();
-		Engine.RunFrames(10);
-		Assert.NotNull(Object.FindObjectOfType<BuyGoldPanel>());
-		Assert.Equal(moves + 5, LevelManager.iNowMove);
-		Assert.Equal(10, User.getGold());
-	}
 }

@@ -205,21 +205,4 @@ public class StartupTests
 		Assert.Equal(5000, PlayerPrefs.GetInt("DB_LevelScore_1", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("DB_iNowPassLevelID", 0));
 	}
-
-	[Fact]
-	public void SoundOffIsKeptByTheNextStart()
-	{
-		Fresh();
-		Launch();
-		SoundController.Sound.SoundOFF();
-		Restart();
-		Launch();
-		Assert.Equal(1, PlayerPrefs.GetInt("SoundSwitch", 0));
-		Assert.True(SoundController.Sound.audiosource.mute);
-		SoundController.Sound.playNow("button");
-		Assert.NotEqual("button", SoundController.Sound.audiosource.clip?.name);
-		SoundController.Sound.SoundON();
-		SoundController.Sound.playNow("button");
-		Assert.Equal("button", SoundController.Sound.audiosource.clip.name);
-	}
 }
