@@ -25,7 +25,6 @@ public class TopObj : MonoBehaviour
     public bool isRemove;
     public bool LockTop;
     public bool isRemoveSZ, isRemoveSZ2, isRemoveSZ3, isRemoveSZ4, isRemoveSZ5, xzlock;
-    public float speed = 8;
 
     public void InitTop(int row, int col, string key, string index, string transfer)
     {

@@ -120,7 +120,6 @@ namespace UnityEngine
 		public T[] GetComponents<T>() => World.GetComponents(this, typeof(T)).ConvertAll(c => (T)(object)c).ToArray();
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)World.GetComponentInChildren(this, typeof(T), includeInactive);
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => World.GetComponentsInChildren(this, typeof(T), includeInactive).ConvertAll(c => (T)(object)c).ToArray();
 
 		public static GameObject Find(string name) => World.FindActive(name);
