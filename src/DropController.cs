@@ -79,7 +79,10 @@ public class DropController : MonoBehaviour
     string TopKey(int row, int col)
     {
         TopObj topObj = TopSpawner.spawn.TopObjArray[row, col];
-        if (topObj == null) return string.Empty;
+        if (topObj == null)
+        {
+            return string.Empty;
+        }
         return topObj.top.Key;
     }
 
@@ -87,17 +90,32 @@ public class DropController : MonoBehaviour
     bool isFixed(int row, int col)
     {
         CandyObj obj = CandySpawner.spawn.CandyObjArray[row, col];
-        if (obj == null) return false;
-        if (DataManager.Instance.dDataGameObj[obj.candy.Key]["move"] != "Y") return true;
+        if (obj == null)
+        {
+            return false;
+        }
+        if (DataManager.Instance.dDataGameObj[obj.candy.Key]["move"] != "Y")
+        {
+            return true;
+        }
         return TopSpawner.spawn.CheckLock(row, col);
     }
 
     bool CanFall(int row, int col)
     {
         CandyObj obj = CandySpawner.spawn.CandyObjArray[row, col];
-        if (obj == null) return false;
-        if (obj.candy.State != CandyState.NONE) return false;
-        if (obj.isUseQP || obj.isFly) return false;
+        if (obj == null)
+        {
+            return false;
+        }
+        if (obj.candy.State != CandyState.NONE)
+        {
+            return false;
+        }
+        if (obj.isUseQP || obj.isFly)
+        {
+            return false;
+        }
         return !isFixed(row, col);
     }
 
@@ -118,8 +136,14 @@ public class DropController : MonoBehaviour
         int spawnIndex = 0;
         for (int row = 0; row < Height(); row++)
         {
-            if (isNullGrid(row, col)) continue;
-            if (CandySpawner.spawn.CandyObjArray[row, col] != null) continue;
+            if (isNullGrid(row, col))
+            {
+                continue;
+            }
+            if (CandySpawner.spawn.CandyObjArray[row, col] != null)
+            {
+                continue;
+            }
 
             // 传送门 出口 只从入口取
             if (TopKey(row, col) == "O")
@@ -132,7 +156,10 @@ public class DropController : MonoBehaviour
             int src = -1;
             for (int r = row + 1; r < Height(); r++)
             {
-                if (isNullGrid(r, col)) continue;
+                if (isNullGrid(r, col))
+                {
+                    continue;
+                }
                 if (CandySpawner.spawn.CandyObjArray[r, col] == null)
                 {
                     // 空的出口 会从入口补
@@ -176,8 +203,14 @@ public class DropController : MonoBehaviour
             for (int c = 0; c < Width(); c++)
             {
                 TopObj inTop = TopSpawner.spawn.TopObjArray[r, c];
-                if (inTop == null || inTop.top.Key != "I" || inTop.top.Index != outTop.top.Index) continue;
-                if (!CanFall(r, c)) return;
+                if (inTop == null || inTop.top.Key != "I" || inTop.top.Index != outTop.top.Index)
+                {
+                    continue;
+                }
+                if (!CanFall(r, c))
+                {
+                    return;
+                }
                 CandyObj obj = CandySpawner.spawn.CandyObjArray[r, c];
                 obj.candy.binclinedDrop = false;
                 EffectSpawner.spawn.PlayDoorEffect(r, c, 1);
@@ -191,13 +224,22 @@ public class DropController : MonoBehaviour
     // 上方被挡住 (固定物 锁 或 入口) 补不到的空格
     bool isBlockedAbove(int row, int col)
     {
-        if (TopKey(row, col) == "O") return false;
+        if (TopKey(row, col) == "O")
+        {
+            return false;
+        }
         for (int r = row + 1; r < Height(); r++)
         {
-            if (isNullGrid(r, col)) continue;
+            if (isNullGrid(r, col))
+            {
+                continue;
+            }
             if (CandySpawner.spawn.CandyObjArray[r, col] == null)
             {
-                if (TopKey(r, col) == "O") return false;
+                if (TopKey(r, col) == "O")
+                {
+                    return false;
+                }
                 continue;
             }
             return isFixed(r, col) || TopKey(r, col) == "I";
@@ -219,15 +261,30 @@ public class DropController : MonoBehaviour
         {
             for (int col = 0; col < Width(); col++)
             {
-                if (isNullGrid(row, col)) continue;
-                if (CandySpawner.spawn.CandyObjArray[row, col] != null) continue;
-                if (!isBlockedAbove(row, col)) continue;
+                if (isNullGrid(row, col))
+                {
+                    continue;
+                }
+                if (CandySpawner.spawn.CandyObjArray[row, col] != null)
+                {
+                    continue;
+                }
+                if (!isBlockedAbove(row, col))
+                {
+                    continue;
+                }
                 int[] sides = { col - 1, col + 1 };
                 for (int i = 0; i < sides.Length; i++)
                 {
                     int c = sides[i];
-                    if (isNullGrid(row + 1, c)) continue;
-                    if (!CanFall(row + 1, c) || TopKey(row + 1, c) == "I") continue;
+                    if (isNullGrid(row + 1, c))
+                    {
+                        continue;
+                    }
+                    if (!CanFall(row + 1, c) || TopKey(row + 1, c) == "I")
+                    {
+                        continue;
+                    }
                     CandyObj obj = CandySpawner.spawn.CandyObjArray[row + 1, c];
                     obj.candy.binclinedDrop = true;
                     obj.DropTo4(row, col, MoveType.DOWN);
@@ -280,8 +337,15 @@ public class DropController : MonoBehaviour
     bool HaveBelt()
     {
         for (int row = 0; row < Height(); row++)
+        {
             for (int col = 0; col < Width(); col++)
-                if (GribSpawner.spawn.BeltArray[row, col] != null) return true;
+            {
+                if (GribSpawner.spawn.BeltArray[row, col] != null)
+                {
+                    return true;
+                }
+            }
+        }
         return false;
     }
 
@@ -289,15 +353,27 @@ public class DropController : MonoBehaviour
     Vector2 BeltSource(int row, int col)
     {
         string key = GribSpawner.spawn.BeltArray[row, col].belt.Key;
-        if (key == "LHLR" || key == "CUR" || key == "CUR2") return new Vector2(row, col - 1);
-        if (key == "LHRL" || key == "CDL" || key == "CDL2") return new Vector2(row, col + 1);
-        if (key == "LVUD" || key == "CDR" || key == "CDR2") return new Vector2(row + 1, col);
+        if (key == "LHLR" || key == "CUR" || key == "CUR2")
+        {
+            return new Vector2(row, col - 1);
+        }
+        if (key == "LHRL" || key == "CDL" || key == "CDL2")
+        {
+            return new Vector2(row, col + 1);
+        }
+        if (key == "LVUD" || key == "CDR" || key == "CDR2")
+        {
+            return new Vector2(row + 1, col);
+        }
         return new Vector2(row - 1, col);
     }
 
     bool isBelt(Vector2 pos)
     {
-        if (isNullGrid((int)pos.x, (int)pos.y)) return false;
+        if (isNullGrid((int)pos.x, (int)pos.y))
+        {
+            return false;
+        }
         return GribSpawner.spawn.BeltArray[(int)pos.x, (int)pos.y] != null;
     }
 
@@ -311,20 +387,32 @@ public class DropController : MonoBehaviour
         {
             for (int col = 0; col < Width(); col++)
             {
-                if (!isBelt(new Vector2(row, col))) continue;
+                if (!isBelt(new Vector2(row, col)))
+                {
+                    continue;
+                }
                 Vector2 pos = new Vector2(row, col);
                 cells.Add(pos);
                 source[pos] = BeltSource(row, col);
-                if (isBelt(source[pos])) next[source[pos]] = pos;
+                if (isBelt(source[pos]))
+                {
+                    next[source[pos]] = pos;
+                }
             }
         }
         // 头格 从 链尾 接
         for (int i = 0; i < cells.Count; i++)
         {
-            if (isBelt(source[cells[i]])) continue;
+            if (isBelt(source[cells[i]]))
+            {
+                continue;
+            }
             Vector2 tail = cells[i];
             int guard = cells.Count;
-            while (next.ContainsKey(tail) && guard-- > 0) tail = next[tail];
+            while (next.ContainsKey(tail) && guard-- > 0)
+            {
+                tail = next[tail];
+            }
             source[cells[i]] = tail;
         }
         Dictionary<Vector2, CandyObj> oldCandy = new Dictionary<Vector2, CandyObj>();
@@ -345,16 +433,28 @@ public class DropController : MonoBehaviour
             int col = (int)cells[i].y;
             CandySpawner.spawn.CandyObjArray[row, col] = null;
             GribSpawner.spawn.BarrierArray[row, col] = null;
-            if (oldTop[cells[i]] != null) TopSpawner.spawn.TopObjArray[row, col] = null;
+            if (oldTop[cells[i]] != null)
+            {
+                TopSpawner.spawn.TopObjArray[row, col] = null;
+            }
         }
         for (int i = 0; i < cells.Count; i++)
         {
             int row = (int)cells[i].x;
             int col = (int)cells[i].y;
             Vector2 from = source[cells[i]];
-            if (oldCandy[from] != null) oldCandy[from].DropTo3(row, col);
-            if (oldBarrier[from] != null) oldBarrier[from].DropTo2(row, col);
-            if (oldTop[from] != null) oldTop[from].MoveTo(row, col, 0.4f);
+            if (oldCandy[from] != null)
+            {
+                oldCandy[from].DropTo3(row, col);
+            }
+            if (oldBarrier[from] != null)
+            {
+                oldBarrier[from].DropTo2(row, col);
+            }
+            if (oldTop[from] != null)
+            {
+                oldTop[from].MoveTo(row, col, 0.4f);
+            }
             GribSpawner.spawn.BeltArray[row, col].PlayMove();
         }
         yield return new WaitForSeconds(0.5f);

@@ -127,11 +127,34 @@ public class TopObj : MonoBehaviour
         {
             return;
         }
-        if (side == 1 && top1 && !isRemoveSZ2) { isRemoveSZ2 = true; top1 = false; Report(); }
-        else if (side == 2 && top2 && !isRemoveSZ3) { isRemoveSZ3 = true; top2 = false; Report(); }
-        else if (side == 3 && top3 && !isRemoveSZ4) { isRemoveSZ4 = true; top3 = false; Report(); }
-        else if (side == 4 && top4 && !isRemoveSZ5) { isRemoveSZ5 = true; top4 = false; Report(); }
-        else return;
+        if (side == 1 && top1 && !isRemoveSZ2)
+        {
+            isRemoveSZ2 = true;
+            top1 = false;
+            Report();
+        }
+        else if (side == 2 && top2 && !isRemoveSZ3)
+        {
+            isRemoveSZ3 = true;
+            top2 = false;
+            Report();
+        }
+        else if (side == 3 && top3 && !isRemoveSZ4)
+        {
+            isRemoveSZ4 = true;
+            top3 = false;
+            Report();
+        }
+        else if (side == 4 && top4 && !isRemoveSZ5)
+        {
+            isRemoveSZ5 = true;
+            top4 = false;
+            Report();
+        }
+        else
+        {
+            return;
+        }
         if (!top1 && !top2 && !top3 && !top4)
         {
             RemoveTop();
