@@ -105,6 +105,16 @@ public static partial class Scenes
 		LevelSceneUI hud = Root("LevelSceneUI").AddComponent<LevelSceneUI>();
 		hud.lPowerAndMoney = Engine.Assets<Sprite>("PowerAndMoney", 10);
 		hud.SetBtnSprite = Engine.Assets<Sprite>("SetBtnSprite", 2);
+		// The top bar's tap targets (LevelSceneUI.Update): lives on the left, the China shop on the China coin
+		// in the middle (hidden with it outside China), coins on the right.
+		hud.addChinaGB = Child(hud.gameObject, "addChinaGB");
+		string[] taps = { "Left", "Center", "Right" };
+		for (int i = 0; i < taps.Length; i++)
+		{
+			GameObject tap = Child(i == 1 ? hud.addChinaGB : hud.gameObject, taps[i]);
+			tap.transform.position = new Vector3(2.4f * (i - 1), 5.9f, 0);
+			tap.AddComponent<BoxCollider2D>().size = new Vector2(2f, 0.8f);
+		}
 
 		// A map button: MapBtn with its level number and six star images (0-2 earned, 3-5 frames).
 		GameObject btn = Engine.Prefab("MapBtn");
@@ -127,12 +137,14 @@ public static partial class Scenes
 		GameObject scrollObj = Child(map, "scroll");
 		ScrollRect scrollRect = scrollObj.AddComponent<ScrollRect>();
 		scrollRect.content = Child(scrollObj, "Content").AddComponent<RectTransform>();
+		scrollRect.horizontal = false;
 		ScrollLoopController scroll = scrollObj.AddComponent<ScrollLoopController>();
 		SetField(scroll, "scrollRect", scrollRect);
 		SetField(scroll, "cellPrefab", mapCell);
 		scroll.CellSize = new Vector2(720, 1280);
 		MapController controller = map.AddComponent<MapController>();
 		controller.scroll = scroll;
+		controller.MapScrollView = scrollRect.content.gameObject;
 		// The player's marker on the map shows the player's picture (peopleScript).
 		GameObject people = Child(map, "PeopleObjIcon");
 		people.AddComponent<Image>();

@@ -150,6 +150,36 @@ public class ShopTests
 		Assert.Equal(spoon + 3, User.getSkill_spoon(false));
 	}
 
+	static void Tap(float x, float y)
+	{
+		Engine.Mouse(x, y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(x, y, false);
+		Engine.RunFrames(30);
+	}
+
+	[Fact]
+	public void TheMapHudsTapsOpenTheCoinLivesAndChinaShops()
+	{
+		StartMap();
+		UI.Instance.ClearUI();
+		Tap(600, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyGoldPanel>());
+		UI.Instance.ClearUI();
+		Tap(120, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyLivesPanel>());
+		UI.Instance.ClearUI();
+		Tap(360, 1230);   // the China coin is hidden outside China
+		Assert.Null(Object.FindObjectOfType<BuyChinaPanel>());
+
+		TestWorld.Restart();
+		InitGame.isChina = true;
+		TestWorld.ToMap();
+		UI.Instance.ClearUI();
+		Tap(360, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyChinaPanel>());
+	}
+
 	[Fact]
 	public void LivesRefillForCoins()
 	{

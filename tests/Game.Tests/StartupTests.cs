@@ -119,6 +119,19 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void AMapPastLevelTwentyLoadsAndOpensItsArrivalPanels()
+	{
+		Fresh(china: true);
+		Returning();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 21);
+		ToMap();
+		Engine.RunFrames(300);
+		Assert.False(Engine.FindPath("LoadingSceneUI/Loading_img").activeSelf);
+		Assert.Equal(MapController.controller.LoadMapCount, MapController.controller.mapLoadEndCount);
+		Assert.NotNull(Engine.FindPath("Canvas/SignChinaPanel(Clone)"));
+	}
+
+	[Fact]
 	public void LivesRefillByTheTimerAndTheHudCountsDown()
 	{
 		Fresh();
