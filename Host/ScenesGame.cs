@@ -246,6 +246,9 @@ public static partial class Scenes
         GameObject ico = Engine.Prefab("CandyIco");
         ico.AddComponent<CandyIco>();
         passLevel.GCandyIco = ico;
+        // China's star-line box: opens ("add") and pays its row at the event "use".
+        passLevel.OpenBox = Engine.Prefab("OpenBox");
+        passLevel.OpenBox.AddComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = SkeletonData("add", 1f, 0.5f, "use");
         // The win layer's stars and its two buttons show only when the win animation brings them in.
         passLevel.Star = Engine.Placeholders("Star", 3, pass.transform);
         foreach (GameObject star in passLevel.Star) star.SetActive(false);

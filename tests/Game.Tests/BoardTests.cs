@@ -305,6 +305,33 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void AChinaWinThatCompletesAStarRowOpensItsBoxWhichPaysOnce()
+	{
+		TestWorld.Start();
+		InitGame.isChina = true;
+		int[] stars = { 3, 3, 3, 1 };   // 10 stars: the first row of the star line (10) is complete
+		for (int i = 0; i < stars.Length; i++) PlayerPrefs.SetInt("DB_LevelStar_" + (i + 1), stars[i]);
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 4);
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		int spoon = Singleton<UserManager>.Instance.getSkill_spoon(false);
+		DataManager.iSelectNowLv = 2;
+		Engine.LoadScene("GameScene");
+		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		for (int i = 0; i < 10 && !PassLevel.isWinFlag; i++)
+		{
+			var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
+			Swap(r, c, dr, dc);
+			RunUntil(() => Ready() || PassLevel.isWinFlag, 900);
+		}
+		Assert.True(PassLevel.isWinFlag, "not won\n" + Errors());
+		Assert.True(RunUntil(() => PlayerPrefs.GetInt("ChinaBoxID", 0) == 2, 3600), "the box never paid\n" + Errors());
+		Engine.RunFrames(600);
+		Assert.Equal(2, PlayerPrefs.GetInt("ChinaBoxID", 0));
+		Assert.Equal(spoon + 1, Singleton<UserManager>.Instance.getSkill_spoon(false));
+	}
+
+	[Fact]
 	public void WinningLevelThreeUnlocksTheSpoonWhenItsBoxOpensAndGoesOnToTheMap()
 	{
 		TestWorld.Start();
