@@ -1,6 +1,6 @@
 // The start: does the Unity editor's part. Registers the scene builders, loads MainScene, then reads
 // commands from standard input, one a line, until `quit` or the end of input:
-//   frames [N] | click PATH | call PATH METHOD [ARG] | down X Y | move X Y | up X Y | key NAME | dump [PATH] | quit
+//   frames [N] | click PATH | call PATH METHOD [ARG] | type PATH TEXT | down X Y | move X Y | up X Y | key NAME | dump [PATH] | quit
 // PATH is a hierarchy path "Root/Child/Leaf"; a word holding spaces can be written in double quotes.
 using System;
 using System.Collections.Generic;
@@ -52,6 +52,12 @@ public static class Program
 				var r = Engine.Call(w[1], w[2], w.Count > 3 ? w[3] : null);
 				if (r == null) Console.WriteLine("error: call: no public method " + w[2] + (w.Count > 3 ? "(" + w[3] + ")" : "()") + " on " + w[1]);
 				else Console.WriteLine(r.Length > 0 ? "called " + w[2] + ": " + r : "called " + w[2]);
+				break;
+			case "type":
+				if (w.Count < 3) { Console.WriteLine("error: type: PATH TEXT missing"); return; }
+				string text = string.Join(" ", w.GetRange(2, w.Count - 2));
+				if (Engine.Type(w[1], text)) Console.WriteLine("typed " + text);
+				else Console.WriteLine("error: type: no active InputField at " + w[1]);
 				break;
 			case "down":
 			case "move":

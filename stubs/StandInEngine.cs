@@ -138,6 +138,15 @@ namespace StandIn
 			return true;
 		}
 
+		/// <summary>Sets the text of the enabled, interactable InputField on the active object at path, as typing does.</summary>
+		public static bool Type(string path, string text)
+		{
+			var g = FindPath(path);
+			if (g == null || !g.activeInHierarchy || !(World.Existing(g, typeof(UnityEngine.UI.InputField)) is UnityEngine.UI.InputField f) || !f.enabled || !f.interactable) return false;
+			f.text = text;
+			return true;
+		}
+
 		/// <summary>Invokes the public method on the first component (game scripts before stand-in components) of the object at path that has one taking no
 		/// argument (arg null) or one int/bool/float/enum/string argument parsed from arg. Returns the result as text
 		/// ("" for void); null when there is no such object or method. Exceptions of the method propagate.</summary>

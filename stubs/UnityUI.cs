@@ -233,7 +233,8 @@ namespace UnityEngine.UI
 		public class SubmitEvent : UnityEvent<string> { }
 		public class OnChangeEvent : UnityEvent<string> { }
 		string t = "";
-		public string text { get => t; set { var n = value ?? ""; if (n == t) return; t = n; onValueChanged.Invoke(n); } }
+		// The field shows its text in textComponent, by default its child "Text".
+		public string text { get => t; set { var n = value ?? ""; if (n == t) return; t = n; var shown = textComponent ?? transform.Find("Text")?.GetComponent<Text>(); if (shown != null) shown.text = n; onValueChanged.Invoke(n); } }
 		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 		public int characterLimit { get; set; }

@@ -251,14 +251,16 @@ public class DailySocialTests
 		Engine.RunFrames(30);
 		// an empty code is not sent; a code is only for the native check, absent here
 		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
-		Engine.Call("Canvas/CdKeyPanel(Clone)/bg/InputField/Text", "set_text", "pay 5000");
+		Assert.True(Engine.Type("Canvas/CdKeyPanel(Clone)/bg/InputField", "pay 5000"));
+		Assert.Equal("pay 5000", CdKeyPanel.panel.detail.Text_Text.text);   // the code the button reads
 		Assert.True(Engine.Click("Canvas/CdKeyPanel(Clone)/bg/Image/CdKeyButton"));
 		Engine.RunFrames(30);
 		Assert.Equal(25, Gold);
 
 		UI.Instance.OpenPanel(UIPanelType.CdKey2);
 		Engine.RunFrames(10);
-		Engine.Call("Canvas/CdKey2Panel(Clone)/CdKeyText", "set_text", "open 100");
+		Assert.True(Engine.Type("Canvas/CdKey2Panel(Clone)/Panel/bg/InputField", "open 100"));
+		Assert.Equal("open 100", CdKey2Panel.panel.CdKeyText.text);
 		Assert.True(Engine.Click("Canvas/CdKey2Panel(Clone)/Panel/bg/Image/S_CdKeyButton"));
 		Engine.RunFrames(60);
 		Assert.Equal("LevelScene", Engine.CurrentScene);
