@@ -77,7 +77,12 @@ namespace StandIn
 		internal static string PathOf(GameObject g)
 		{
 			var parts = new List<string>();
-			for (var t = g.transform; t != null; t = t.parentTf) parts.Add(t.gameObject.name);
+			for (var t = g.transform; t != null; t = t.parentTf)
+			{
+				// a same-named sibling after the first gets "#N", N counted from 1 (FindPath reads it back)
+				int k = (t.parentTf == null ? World.Roots().Select(r => r.tf) : t.parentTf.children).Where(s => !s.destroyed && s.gameObject.name == t.gameObject.name).ToList().IndexOf(t);
+				parts.Add(k > 0 ? t.gameObject.name + "#" + (k + 1) : t.gameObject.name);
+			}
 			parts.Reverse();
 			return string.Join("/", parts);
 		}

@@ -375,25 +375,21 @@ namespace StandIn
 		{
 			if (string.IsNullOrEmpty(path)) return null;
 			var parts = path.Trim('/').Split('/');
-			foreach (var r in Roots())
-			{
-				if (r.name != parts[0] || (activeOnly && !r.activeInHierarchy)) continue;
-				var found = FindBelow(r.tf, parts, 1, activeOnly);
-				if (found != null) return found.gameObject;
-			}
-			return null;
+			return FindBelow(Roots().Select(r => r.tf), parts, 0, activeOnly)?.gameObject;
 		}
 
-		// Tries every child of that name in turn, as same-named siblings are common (rows, pages).
-		static Transform FindBelow(Transform cur, string[] parts, int i, bool activeOnly)
+		// Tries every sibling of that name in turn, as same-named siblings are common (rows, pages);
+		// "name#N" is the Nth sibling of that name, counted from 1 (as Engine.Dump writes it).
+		static Transform FindBelow(IEnumerable<Transform> siblings, string[] parts, int i, bool activeOnly)
 		{
-			if (i == parts.Length) return cur;
-			foreach (var c in cur.children)
-				if (!c.destroyed && c.gameObject.name == parts[i] && (!activeOnly || c.gameObject.activeInHierarchy))
-				{
-					var found = FindBelow(c, parts, i + 1, activeOnly);
-					if (found != null) return found;
-				}
+			int h = parts[i].LastIndexOf('#'), n = 0, k = 0;
+			string name = h > 0 && int.TryParse(parts[i].Substring(h + 1), out n) && n > 0 ? parts[i].Substring(0, h) : parts[i];
+			foreach (var c in siblings)
+			{
+				if (c.destroyed || c.gameObject.name != name || (n > 0 && ++k != n) || (activeOnly && !c.gameObject.activeInHierarchy)) continue;
+				var found = i + 1 == parts.Length ? c : FindBelow(c.children, parts, i + 1, activeOnly);
+				if (found != null) return found;
+			}
 			return null;
 		}
 

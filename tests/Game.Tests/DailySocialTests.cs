@@ -167,6 +167,32 @@ public class DailySocialTests
 	}
 
 	[Fact]
+	public void TheSecondAndThirdChallengeRowsAreReachedByTheirIndex()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 25);
+		PlayerPrefs.SetInt("DB_ChallengeOpen", 1);
+		PlayerPrefs.SetInt("DB_ChallengeID1", 1);
+		PlayerPrefs.SetInt("DB_ChallengeID2", 2);
+		PlayerPrefs.SetInt("DB_ChallengeID3", 3);
+		PlayerPrefs.SetInt("2Challengekillhuang", 30);   // both done
+		PlayerPrefs.SetInt("3Challengekilllv", 30);
+		ToMap();
+		Engine.Call("LevelSceneUI", "OpenChallenge");
+		Engine.RunFrames(10);
+		string rows = "Canvas/ChallengePanel(Clone)/ChallengeFather/ChallengeObj(Clone)";
+		Assert.Contains("\n" + rows + "#3/imglineText \"30 / 30\"\n", Engine.Dump("Canvas"));
+		Assert.Equal("", Engine.Call(rows + "#2", "Btn1"));
+		int gold = Gold;
+		Assert.True(gold > 0);
+		Assert.Equal("", Engine.Call(rows + "#3", "Btn1"));
+		Assert.True(Gold > gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Assert.NotEqual(2, PlayerPrefs.GetInt("DB_ChallengeID2", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("3Challengekilllv", -1));
+	}
+
+	[Fact]
 	public void ChallengeRerollWithoutCoinsOpensTheShop()
 	{
 		Fresh();
