@@ -88,7 +88,8 @@ namespace StandIn
 		}
 
 		/// <summary>One line per active object under path (all scene roots when null): its path, then its text
-		/// in quotes, [Button] for an enabled Button, and "@x,y" the screen point of each enabled collider.</summary>
+		/// in quotes, [Button] for an enabled Button, [sprite NAME] for the sprite an enabled Image or SpriteRenderer
+		/// shows, and "@x,y" the screen point of each enabled collider.</summary>
 		public static string Dump(string path = null)
 		{
 			IEnumerable<GameObject> roots;
@@ -111,6 +112,8 @@ namespace StandIn
 						string text = TextOf(c);
 						if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 						else if (c is UnityEngine.UI.Button b && b.enabled) sb.Append(" [Button]");
+						else if ((c is UnityEngine.UI.Image im && im.enabled ? im.sprite : c is SpriteRenderer sr && sr.enabled ? sr.sprite : null) is Sprite sp && sp != null)
+							sb.Append(" [sprite ").Append(sp.name).Append(']');
 						else if (c is Collider2D col && col.enabled && cam != null)
 						{
 							var p = cam.WorldToScreenPoint(col.Center);

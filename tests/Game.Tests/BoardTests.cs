@@ -191,6 +191,36 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void ADumpShowsEachCandysColourAndTheMovesLeftAsDigits()
+	{
+		StartLevel(2);
+		var (r0, c0, dr0, dc0) = PaintLine(0, 1, 3, 2);
+		Play(r0, c0, dr0, dc0);
+		string dump = Engine.Dump();
+		int moves = LevelManager.iNowMove;
+		Assert.Contains("/iMove_Num1 [sprite MoveNum" + moves / 10 + "]\n", dump);
+		Assert.Contains("/iMove_Num2 [sprite MoveNum" + moves % 10 + "]\n", dump);
+		Assert.DoesNotContain("/iMove_Num3 [sprite", dump);
+		// a candy's line holds its screen point; its picture's line names one sprite a colour
+		var lines = dump.Split('\n');
+		var byType = new Dictionary<int, string>();
+		for (int r = 0; r < H; r++)
+			for (int c = 0; c < W; c++)
+			{
+				if (At(r, c) == null || At(r, c).candy.skillType != SkillType.NONE || At(r, c).candy.CandyType > 6) continue;
+				Vector3 p = Screen(r, c);
+				string at = FormattableString.Invariant($" @{Math.Round(p.x)},{Math.Round(p.y)}");
+				string candy = lines.First(l => l.StartsWith("Grib/CandyParent/") && l.EndsWith(at));
+				string render = lines.First(l => l.StartsWith(candy.Substring(0, candy.Length - at.Length) + "/render [sprite "));
+				string sprite = render.Substring(render.IndexOf("[sprite "));
+				if (byType.TryGetValue(At(r, c).candy.CandyType, out string seen)) Assert.Equal(seen, sprite);
+				else byType[At(r, c).candy.CandyType] = sprite;
+			}
+		Assert.True(byType.Count > 2);
+		Assert.Equal(byType.Count, byType.Values.Distinct().Count());
+	}
+
+	[Fact]
 	public void SwapWithoutMatchIsUndone()
 	{
 		StartLevel(2);
