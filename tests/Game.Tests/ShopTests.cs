@@ -67,6 +67,20 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void HostsCallRefusesThePayManagersStoreAndVideoAnswers()
+	{
+		StartGame();
+		PayManager.pay.Pay("CandyDay_499_01");
+		Engine.RunFrames(60);
+		int gold = User.getGold();
+		Program.Run(new System.Collections.Generic.List<string> { "call", "PayManager", "ResultPay", "CandyDay_499_01" });
+		Program.Run(new System.Collections.Generic.List<string> { "call", "PayManager", "VideoCallBack", "FreeCoins" });
+		Assert.Equal(gold, User.getGold());
+		Assert.Equal(0, Data.GetDBKey("db_PayLog", 0));
+		Assert.False(User.getLoveInfinite() > 0);
+	}
+
+	[Fact]
 	public void PayAloneEndsUnpaidWithNothingGranted()
 	{
 		StartGame();
