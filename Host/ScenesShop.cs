@@ -81,6 +81,10 @@ public static partial class Scenes
 		buyChinaUI.btnSprite = Engine.Assets<Sprite>("TabSprite", 2);
 		buyChinaUI.DaojuSon = chinaDaoju;
 
+		// China sale: Pay_Btn, which waits a day after the first login on the free offer, is the panel's pay button.
+		GameObject saleChina = Engine.Prefab("SaleChinaPanel");
+		saleChina.AddComponent<SaleChinaPanel>().Pay_Btn = saleChina.transform.Find("Panel/pay").gameObject;
+
 		// Lives: five hearts.
 		GameObject buyLives = Engine.Prefab("BuyLivesPanel");
 		buyLives.AddComponent<BuyLivesPanel>().star = Components<Image>(buyLives, "star", 5);

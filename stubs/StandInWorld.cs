@@ -591,7 +591,7 @@ namespace StandIn
 			var t = v.GetType();
 			if (t.IsValueType || v is string) return v;
 			if (v is Object) return Repoint(v, map);
-			if (v is UnityEngine.Events.UnityEventBase ev) return ev.Clone();
+			if (v is UnityEngine.Events.UnityEventBase ev) return ev.Clone(o => (Object)Repoint(o, map));
 			if (v is Array arr)
 			{
 				var a = (Array)arr.Clone();

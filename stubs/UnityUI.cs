@@ -11,7 +11,11 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
-		internal abstract UnityEventBase Clone();
+		internal abstract UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint);
+
+		// In a copy, a listener bound to an object of the copied hierarchy calls that object's copy.
+		internal static T Repoint<T>(T call, Func<UnityEngine.Object, UnityEngine.Object> repoint) where T : Delegate =>
+			call.Target is UnityEngine.Object o && repoint(o) is UnityEngine.Object n && !ReferenceEquals(n, o) ? (T)Delegate.CreateDelegate(typeof(T), n, call.Method) : call;
 	}
 
 	public class UnityEvent : UnityEventBase
@@ -22,10 +26,10 @@ namespace UnityEngine.Events
 		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
 		internal int ListenerCount => calls.Count;
-		internal override UnityEventBase Clone()
+		internal override UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint)
 		{
 			var e = (UnityEvent)Activator.CreateInstance(GetType(), true);
-			e.calls.AddRange(calls);
+			foreach (var c in calls) e.calls.Add(Repoint(c, repoint));
 			return e;
 		}
 	}
@@ -37,10 +41,10 @@ namespace UnityEngine.Events
 		public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
 		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
-		internal override UnityEventBase Clone()
+		internal override UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint)
 		{
 			var e = (UnityEvent<T0>)Activator.CreateInstance(GetType(), true);
-			e.calls.AddRange(calls);
+			foreach (var c in calls) e.calls.Add(Repoint(c, repoint));
 			return e;
 		}
 	}

@@ -365,11 +365,13 @@ public class DailySocialTests
 		Assert.True(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
 		Engine.Call("LevelSceneUI", "OpenReward24");
 		Engine.RunFrames(30);
-		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
-		Engine.RunFrames(60);
+		Assert.False(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
 		Assert.Equal(0, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
 		Assert.Equal(25, Gold);
 		PlayerPrefs.SetInt("DB_FirstLoginGetNowTime", Util.GetNowTime() - 24 * 3600 - 1);
+		UI.Instance.ClosePanel();
+		Engine.Call("LevelSceneUI", "OpenReward24");
+		Engine.RunFrames(30);
 		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
 		Engine.RunFrames(60);
 		Assert.Equal(1, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));

@@ -104,6 +104,22 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void AMapButtonOpensItsLevelsPlayPanelUpToTheNextLevel()
+	{
+		Fresh();
+		Returning();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 4);
+		ToMap();
+		Assert.True(Engine.Click("MapController/scroll/Content/MapBtnPar(Clone)/6"));
+		Engine.RunFrames(30);
+		Assert.Null(Engine.FindPath("Canvas/PlayPanel(Clone)"));
+		Assert.True(Engine.Click("MapController/scroll/Content/MapBtnPar(Clone)/3"));
+		Engine.RunFrames(30);
+		Assert.Equal("Level 3", Text("Canvas/PlayPanel(Clone)/Level_Interface_LevelS"));
+		Assert.Equal(3, DataManager.iSelectNowLv);
+	}
+
+	[Fact]
 	public void AWinUnlocksTheNextLevelOnTheMap()
 	{
 		Fresh();
