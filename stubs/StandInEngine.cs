@@ -75,13 +75,19 @@ namespace StandIn
 		internal static string PathOf(GameObject g)
 		{
 			var parts = new List<string>();
-			for (var t = g.transform; t != null; t = t.parentTf) parts.Add(t.gameObject.name);
+			for (var t = g.transform; t != null; t = t.parentTf)
+			{
+				// a same-named sibling after the first gets "#N", N counted from 1 (FindPath reads it back)
+				int k = (t.parentTf == null ? World.Roots().Select(r => r.tf) : t.parentTf.children).Where(s => !s.destroyed && s.gameObject.name == t.gameObject.name).ToList().IndexOf(t);
+				parts.Add(k > 0 ? t.gameObject.name + "#" + (k + 1) : t.gameObject.name);
+			}
 			parts.Reverse();
 			return string.Join("/", parts);
 		}
 
 		/// <summary>One line per active object under path (all scene roots when null): its path, then its text
-		/// in quotes, [Button] for an enabled Button, and "@x,y" the screen point of each enabled collider.</summary>
+		/// in quotes, [Button] for an enabled Button, [sprite NAME] for the sprite an enabled Image or SpriteRenderer
+		/// shows, and "@x,y" the screen point of each enabled collider.</summary>
 		public static string Dump(string path = null)
 		{
 			IEnumerable<GameObject> roots;
@@ -104,6 +110,8 @@ namespace StandIn
 						string text = TextOf(c);
 						if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 						else if (c is UnityEngine.UI.Button b && b.enabled) sb.Append(" [Button]");
+						else if ((c is UnityEngine.UI.Image im && im.enabled ? im.sprite : c is SpriteRenderer sr && sr.enabled ? sr.sprite : null) is Sprite sp && sp != null)
+							sb.Append(" [sprite ").Append(sp.name).Append(']');
 						else if (c is Collider2D col && col.enabled && cam != null)
 						{
 							var p = cam.WorldToScreenPoint(col.Center);
@@ -133,6 +141,15 @@ namespace StandIn
 			if (b == null || !b.enabled || !b.interactable) return false;
 			try { b.onClick.Invoke(); }
 			catch (Exception e) { World.ReportException(e); }
+			return true;
+		}
+
+		/// <summary>Sets the text of the enabled, interactable InputField on the active object at path, as typing does.</summary>
+		public static bool Type(string path, string text)
+		{
+			var g = FindPath(path);
+			if (g == null || !g.activeInHierarchy || !(World.Existing(g, typeof(UnityEngine.UI.InputField)) is UnityEngine.UI.InputField f) || !f.enabled || !f.interactable) return false;
+			f.text = text;
 			return true;
 		}
 

@@ -179,7 +179,6 @@ namespace UnityEngine
 		[Obsolete("FindChild has been deprecated. Use Find instead (UnityUpgradable) -> Find([mscorlib] System.String)", false)]
 		public Transform FindChild(string n) => World.FindChild(this, n);
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-		public int GetSiblingIndex() => parentTf == null ? World.RootIndex(this) : parentTf.children.IndexOf(this);
 
 		public Vector3 localPosition { get => localPos; set => localPos = value; }
 		public Quaternion localRotation { get => localRot; set => localRot = value; }

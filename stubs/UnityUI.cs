@@ -10,7 +10,11 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
-		internal abstract UnityEventBase Clone();
+		internal abstract UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint);
+
+		// In a copy, a listener bound to an object of the copied hierarchy calls that object's copy.
+		internal static T Repoint<T>(T call, Func<UnityEngine.Object, UnityEngine.Object> repoint) where T : Delegate =>
+			call.Target is UnityEngine.Object o && repoint(o) is UnityEngine.Object n && !ReferenceEquals(n, o) ? (T)Delegate.CreateDelegate(typeof(T), n, call.Method) : call;
 	}
 
 	public class UnityEvent : UnityEventBase
@@ -18,10 +22,10 @@ namespace UnityEngine.Events
 		readonly List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { if (call != null) calls.Add(call); }
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
-		internal override UnityEventBase Clone()
+		internal override UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint)
 		{
 			var e = (UnityEvent)Activator.CreateInstance(GetType(), true);
-			e.calls.AddRange(calls);
+			foreach (var c in calls) e.calls.Add(Repoint(c, repoint));
 			return e;
 		}
 	}
@@ -127,7 +131,9 @@ namespace UnityEngine.UI
 
 	public class InputField : Selectable
 	{
-		public string text { get; set; } = "";
+		string t = "";
+		// The field shows its text in textComponent, by default its child "Text".
+		public string text { get => t; set { t = value ?? ""; var shown = textComponent ?? transform.Find("Text")?.GetComponent<Text>(); if (shown != null) shown.text = t; } }
 		public Text textComponent { get; set; }
 	}
 

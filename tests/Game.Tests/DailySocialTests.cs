@@ -169,6 +169,32 @@ public class DailySocialTests
 	}
 
 	[Fact]
+	public void TheSecondAndThirdChallengeRowsAreReachedByTheirIndex()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 25);
+		PlayerPrefs.SetInt("DB_ChallengeOpen", 1);
+		PlayerPrefs.SetInt("DB_ChallengeID1", 1);
+		PlayerPrefs.SetInt("DB_ChallengeID2", 2);
+		PlayerPrefs.SetInt("DB_ChallengeID3", 3);
+		PlayerPrefs.SetInt("2Challengekillhuang", 30);   // both done
+		PlayerPrefs.SetInt("3Challengekilllv", 30);
+		ToMap();
+		Engine.Call("LevelSceneUI", "OpenChallenge");
+		Engine.RunFrames(10);
+		string rows = "Canvas/ChallengePanel(Clone)/ChallengeFather/ChallengeObj(Clone)";
+		Assert.Contains("\n" + rows + "#3/imglineText \"30 / 30\"\n", Engine.Dump("Canvas"));
+		Assert.Equal("", Engine.Call(rows + "#2", "Btn1"));
+		int gold = Gold;
+		Assert.True(gold > 0);
+		Assert.Equal("", Engine.Call(rows + "#3", "Btn1"));
+		Assert.True(Gold > gold);
+		Assert.Equal(1, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		Assert.NotEqual(2, PlayerPrefs.GetInt("DB_ChallengeID2", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("3Challengekilllv", -1));
+	}
+
+	[Fact]
 	public void MusicAndSoundOffAreKeptAcrossARestart()
 	{
 		Fresh();
@@ -231,7 +257,8 @@ public class DailySocialTests
 		// the cheat codes run only when the code switch on the network answers "open"
 		UI.Instance.OpenPanel(UIPanelType.CdKey2);
 		Engine.RunFrames(10);
-		Engine.Call("Canvas/CdKey2Panel(Clone)/CdKeyText", "set_text", "open 100");
+		Assert.True(Engine.Type("Canvas/CdKey2Panel(Clone)/Panel/bg/InputField", "open 100"));
+		Assert.Equal("open 100", CdKey2Panel.panel.CdKeyText.text);
 		Assert.True(Engine.Click("Canvas/CdKey2Panel(Clone)/Panel/bg/Image/S_CdKeyButton"));
 		Engine.RunFrames(60);
 		Assert.Equal("LevelScene", Engine.CurrentScene);
@@ -306,11 +333,13 @@ public class DailySocialTests
 		Assert.True(Engine.FindPath("LevelSceneUI/H24Btn").activeSelf);
 		Engine.Call("LevelSceneUI", "OpenReward24");
 		Engine.RunFrames(30);
-		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
-		Engine.RunFrames(60);
+		Assert.False(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
 		Assert.Equal(0, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));
 		Assert.Equal(25, Gold);
 		PlayerPrefs.SetInt("DB_FirstLoginGetNowTime", Util.GetNowTime() - 24 * 3600 - 1);
+		UI.Instance.ClosePanel();
+		Engine.Call("LevelSceneUI", "OpenReward24");
+		Engine.RunFrames(30);
 		Assert.True(Engine.Click("Canvas/SaleChinaPanel(Clone)/Panel/pay"));
 		Engine.RunFrames(60);
 		Assert.Equal(1, PlayerPrefs.GetInt("CandyDay_BUYLB11", 0));

@@ -67,6 +67,20 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void HostsCallRefusesThePayManagersStoreAndVideoAnswers()
+	{
+		StartGame();
+		PayManager.pay.Pay("CandyDay_499_01");
+		Engine.RunFrames(60);
+		int gold = User.getGold();
+		Program.Run(new System.Collections.Generic.List<string> { "call", "PayManager", "ResultPay", "CandyDay_499_01" });
+		Program.Run(new System.Collections.Generic.List<string> { "call", "PayManager", "VideoCallBack", "FreeCoins" });
+		Assert.Equal(gold, User.getGold());
+		Assert.Equal(0, Data.GetDBKey("db_PayLog", 0));
+		Assert.False(User.getLoveInfinite() > 0);
+	}
+
+	[Fact]
 	public void PayAloneEndsUnpaidWithNothingGranted()
 	{
 		StartGame();
@@ -148,6 +162,36 @@ public class ShopTests
 		panel.OnBuyButton();
 		Assert.Equal(40, User.getGold());
 		Assert.Equal(spoon + 3, User.getSkill_spoon(false));
+	}
+
+	static void Tap(float x, float y)
+	{
+		Engine.Mouse(x, y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(x, y, false);
+		Engine.RunFrames(30);
+	}
+
+	[Fact]
+	public void TheMapHudsTapsOpenTheCoinLivesAndChinaShops()
+	{
+		StartMap();
+		UI.Instance.ClearUI();
+		Tap(600, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyGoldPanel>());
+		UI.Instance.ClearUI();
+		Tap(120, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyLivesPanel>());
+		UI.Instance.ClearUI();
+		Tap(360, 1230);   // the China coin is hidden outside China
+		Assert.Null(Object.FindObjectOfType<BuyChinaPanel>());
+
+		TestWorld.Restart();
+		InitGame.isChina = true;
+		TestWorld.ToMap();
+		UI.Instance.ClearUI();
+		Tap(360, 1230);
+		Assert.NotNull(Object.FindObjectOfType<BuyChinaPanel>());
 	}
 
 	[Fact]
