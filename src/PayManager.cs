@@ -200,8 +200,7 @@ public class PayManager : MonoBehaviour
         }
         if (productKey == "CandyDay_499_022")
         {
-            //超值礼包: 转盘选中的道具 x2; 地图按 PayKeyLogCandyDay_499_02 判断已买
-            dm.SaveDBKey("PayKeyLogCandyDay_499_02", 1);
+            //超值礼包: 转盘选中的道具 x2
             if (IsOpen(SuperSaleUI.action))
             {
                 SuperSaleUI.action.BuyStart();

@@ -33,6 +33,7 @@ public class SuperSalePanel : SuperSalePanelBase
     {        
         yield return new WaitForSeconds(time);     
         PayManager.pay.Pay("CandyDay_499_022");     //IAP购买       
+		Singleton<DataManager> .Instance.SaveDBKey ("PayKeyLogCandyDay_499_02",1);
     }
 
     public void BuyStart(){
