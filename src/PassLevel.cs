@@ -1745,7 +1745,7 @@ public class PassLevel : MonoBehaviour
                 if (dBKey == 0)
                 {
                     num += 2000;
-                    Singleton<UserManager>.Instance.AddcnGb(num);
+                    Singleton<UserManager>.Instance.AddcnGb(2000);
                     Singleton<DataManager>.Instance.SaveDBKey("DB_RewardGBForWin" + Singleton<LevelManager>.Instance.iLevelIndex + "Start_" + i, 1);
                 }
             }

@@ -207,21 +207,38 @@ public class BoostersTests
 		Assert.False(PassLevel.isWinFlag);
 	}
 
-	[Fact]
-	public void TheLastTargetWinsAndRunsTheWinLayer()
+	// The first animal's last target candy goes; MoveWin brings in the win layer and writes the score on it.
+	static void WinByTheLastTarget()
 	{
-		StartLevel(2);
 		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
 		// The animal takes up its dish half a second after it has walked in.
 		Until(() => cow.SpriteTmpBox.GetComponent<Box>() != null, 120);
 		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = cow.sBoxKey, value = 1 };
 		cow.SetBubbleNumber(1);
 		Candies(c => c.candy.Key == cow.sBoxKey)[0].Destroy();
-		// MoveWin brings in the win layer and writes the score on it.
 		Until(() => PassLevel.action.ScoreText.text != "", 3000);
+	}
+
+	[Fact]
+	public void TheLastTargetWinsAndRunsTheWinLayer()
+	{
+		StartLevel(2);
+		WinByTheLastTarget();
 		Assert.True(PassLevel.isWinFlag);
 		Assert.Equal(Singleton<LevelManager>.Instance.GetScore().ToString(), PassLevel.action.ScoreText.text);
 		Assert.Equal(Singleton<LevelManager>.Instance.GetScore(), Singleton<DataManager>.Instance.GetDBKey("DB_LevelScore_2", 0));
+	}
+
+	[Fact]
+	public void ChinaWinPaysTwoThousandCnGbForEachNewStar()
+	{
+		StartLevel(2, () => InitGame.isChina = true);
+		Singleton<DataManager>.Instance.SaveDBKey("DB_RewardGBForWin2Start_1", 1);   // the first star was paid before
+		int gb = Singleton<UserManager>.Instance.GetcnGb();
+		Singleton<LevelManager>.Instance.AddScore(Singleton<LevelManager>.Instance.levelMasteryScore3 + 1);
+		WinByTheLastTarget();
+		Assert.Equal("x4000", PassLevel.action.ChinaAddText.text);
+		Assert.Equal(gb + 4000, Singleton<UserManager>.Instance.GetcnGb());
 	}
 
 	[Fact]
