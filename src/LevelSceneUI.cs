@@ -745,6 +745,7 @@ public class LevelSceneUI : MonoBehaviour
 			TopBtn1.transform.localPosition += new Vector3(20f, 0f, 0f);
 		}
 		LoadCnGb();
+		loadActivity();
 	}
 
 	public void ResChallenge()
