@@ -336,11 +336,18 @@ public class UserManager : Singleton<UserManager>
 	public int getSkill_playTime(int index) { return GetSkillTime(PlayType(index)); }
 
 	/// <summary>
-	/// 金币购买道具
+	/// 金币购买道具; China's play items (play1-3) are bought with cnGb
 	/// </summary>
 	public void buySkill(int gold, int count, Put_SkillType type)
 	{
-		delGold(gold);
+		if (InitGame.isChina && type >= Put_SkillType.play1)
+		{
+			UsecnGb(gold);
+		}
+		else
+		{
+			delGold(gold);
+		}
 		AddSkill(type, count);
 	}
 

@@ -151,6 +151,22 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void ChinaPlayBoosterIsBoughtWithCnGb()
+	{
+		StartMap();
+		InitGame.isChina = true;
+		Data.OpenBuySkillSwitchIconType = Put_SkillType.play1;
+		BuySkillPanel panel = Open<BuySkillPanel>(UIPanelType.BuySkill);
+		User.AddcnGb(60000 - User.GetcnGb());
+		User.addGold(100 - User.getGold());
+		int play = User.getSkill_play(1, false);
+		panel.OnBuyButton();   // 50000 cnGb
+		Assert.Equal(10000, User.GetcnGb());
+		Assert.Equal(100, User.getGold());
+		Assert.Equal(play + 3, User.getSkill_play(1, false));
+	}
+
+	[Fact]
 	public void LivesRefillForCoins()
 	{
 		StartMap();
