@@ -16,4 +16,8 @@ public class RateUsPanel : RateUsPanelBase {
 	}
 	public void DataInit(){
 	}
+	public override void OnRetrytButton () {
+		Application.OpenURL (Singleton<DataManager>.Instance.b_isIOS ? DataManager.IosAppLink : DataManager.GoogleAppLink);
+		OnS_CloseButton ();
+	}
 }
