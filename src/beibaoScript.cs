@@ -1,8 +1,9 @@
 /*
  * Drives one inventory slot. SetIcon fills it with either a booster that has a count or, for ids
  * of 100 and up, a timed item whose remaining time is shown as HH:MM and refreshed every minute.
- * ClickRemark opens the localized name and description in BeiBaoPanel. Res spends one item to add
- * power, and clears the slot and refreshes the panel when the count reaches zero.
+ * ClickRemark opens the localized name and description in the window that holds the slot (BeiBaoUI
+ * or BeiBaoPanel). Res spends one item to add power, and clears the slot and refreshes that window
+ * when the count reaches zero.
  */
 using UnityEngine;
 using System.Collections;
@@ -22,7 +23,11 @@ public class beibaoScript : MonoBehaviour {
         { return; }
         string sName = Singleton<DataManager>.Instance.dDataLanguage["BeibaiName" + IconID][DataManager.Language];
         string sRemark = Singleton<DataManager>.Instance.dDataLanguage["BeibaiRemark"+IconID][DataManager.Language];
-        BeiBaoPanel.panel.ShowRemark(this, sName,sRemark,IconID);
+        BeiBaoUI ui = GetComponentInParent<BeiBaoUI>();
+        if (ui)
+        { ui.ShowRemark(this, sName, sRemark, IconID); }
+        else
+        { BeiBaoPanel.panel.ShowRemark(this, sName,sRemark,IconID); }
         
     }
     public void Res(int int_Count)
@@ -49,7 +54,11 @@ public class beibaoScript : MonoBehaviour {
             NullObj.SetActive(true);
             IconID = 0;
             iCount_ = 0;
-            BeiBaoPanel.panel.Res();
+            BeiBaoUI ui = GetComponentInParent<BeiBaoUI>();
+            if (ui)
+            { ui.Res(); }
+            else
+            { BeiBaoPanel.panel.Res(); }
             
         }
         

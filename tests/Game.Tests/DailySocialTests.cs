@@ -99,6 +99,24 @@ public class DailySocialTests
 	}
 
 	[Fact]
+	public void TheBackpackWindowDescribesAndUsesItsOwnRows()
+	{
+		Fresh(china: true);
+		PlayerPrefs.SetInt("DB_Love1Count", 1);
+		ToMap();
+		Engine.Call("LevelSceneUI", "ClickOpenBeibaoUI");
+		Engine.RunFrames(30);
+		beibaoScript life = BeiBaoUI.action.GetComponentsInChildren<beibaoScript>().First(s => s.IconID == 12);
+		life.ClickRemark();
+		Assert.Equal("体力+1", BeiBaoUI.action.RemarkName.text);
+		Assert.True(BeiBaoUI.action.useBtn.activeSelf);
+		int lives = PlayerPrefs.GetInt("DB_LoveCount", 0);
+		BeiBaoUI.action.UseLove();
+		Assert.Equal(0, PlayerPrefs.GetInt("DB_Love1Count", 0));
+		Assert.Equal(lives + 1, PlayerPrefs.GetInt("DB_LoveCount", 0));
+	}
+
+	[Fact]
 	public void LotteryGivesOneWeightedPrizeADayAndTheVideoSpinIsUnavailable()
 	{
 		Fresh();
