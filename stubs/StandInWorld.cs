@@ -282,6 +282,12 @@ namespace StandIn
 			return list;
 		}
 
+		internal static Component GetComponentInParent(GameObject go, Type type)
+		{
+			for (var t = go.tf; t != null; t = t.parentTf) { var c = Existing(t.gameObject, type); if (c != null) return c; }
+			return null;
+		}
+
 		internal static Component GetComponentInChildren(GameObject go, Type type, bool includeInactive)
 		{
 			foreach (var g in Subtree(go, true))

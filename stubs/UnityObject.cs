@@ -136,6 +136,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+		public T GetComponentInParent<T>() => (T)(object)World.GetComponentInParent(go, typeof(T));
 	}
 
 	public class Behaviour : Component
