@@ -1,5 +1,6 @@
 // Start-up to the menu and the map: first-login grants, Start to level 1 or the map, the map's passed
-// levels and stars, the lives timer on the map HUD, a second start of the program, the China flavour.
+// levels and stars, the lives timer on the map HUD, a second start of the program, the China flavour,
+// the menu's language buttons.
 // Each runs the game from MainScene through Host's scene builders.
 using System;
 using System.Linq;
@@ -69,6 +70,25 @@ public class StartupTests
 		Engine.RunFrames(30);
 		Assert.Equal(1, Singleton<LevelManager>.Instance.iLevelIndex);
 		Assert.Equal(4, Singleton<UserManager>.Instance.getPower());
+	}
+
+	[Fact]
+	public void EachLanguageButtonShowsLevelOneInItsLanguage()
+	{
+		foreach (var (button, column, level, moves) in new[] {
+			("PlayKoreanGame", "Korean", "레벨 1", "이동"), ("PlayRussianGame", "Russian", "Уровень 1", "Ходы"),
+			("PlayJapaneseGame", "Japanese", "レベル 1", "手数"), ("PlayablGame", "abl", "ด่าน 1", "ตาเดิน") })
+		{
+			Fresh();
+			Launch();
+			Engine.Call("MainScene", button);
+			Engine.RunFrames(300);
+			Assert.Equal(1, Singleton<LevelManager>.Instance.iLevelIndex);
+			Assert.Equal(level, Text("Canvas/GamePanelUI(Clone)/lvtext"));
+			Assert.Equal(moves, Text("Canvas/GamePanelUI(Clone)/Game_Interface_Moves_"));
+			Assert.Equal(Singleton<DataManager>.Instance.dDataLanguage["guide_lv1_1"][column], Text("Guide/GuideUI(Clone)/GuideText"));
+			Assert.Empty(Engine.Errors);
+		}
 	}
 
 	[Fact]
