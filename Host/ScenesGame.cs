@@ -239,7 +239,10 @@ public static partial class Scenes
         GameObject wolf = Engine.Prefab("WolfUI");
         GameObject[] lWolf = new GameObject[4];
         for (int i = 0; i < lWolf.Length; i++) lWolf[i] = wolf.transform.Find("Wolf" + i).gameObject;
-        wolf.AddComponent<WolfUI>().lWolf = lWolf;
+        WolfUI wolfUi = wolf.AddComponent<WolfUI>();
+        wolfUi.lWolf = lWolf;
+        // Its own reference (Start sets it again): no second WolfUI under it.
+        wolfUi.lWolfUI = wolfUi;
         passLevel.wolfUI = wolf;
         // Set on wolf levels from the prefab; until then the prefab's own (never live) component.
         passLevel.wolfui = wolf.GetComponent<WolfUI>();

@@ -436,6 +436,21 @@ public class BoardTests
 		Assert.Null(At(4, 0));
 	}
 
+	[Fact]
+	public void AboveLevelFortyAPlayerBackAfterThreeDaysGetsTheEasierFile()
+	{
+		TestWorld.Start();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 40);
+		PlayerPrefs.SetString("DB_PlayGame", DateTime.Now.AddDays(-3).ToString("yyyyMMdd"));
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		DataManager.iSelectNowLv = 41;
+		Engine.LoadScene("GameScene");
+		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		Assert.Equal("lv41_1", LevelManager.Instance.LevelName);
+		Assert.Equal(41, LevelManager.Instance.iLevelIndex);
+	}
+
 	static string GuideText() => Engine.FindPath("Guide/GuideUI(Clone)/GuideText")?.GetComponent<UnityEngine.UI.Text>().text;
 
 	[Fact]

@@ -208,6 +208,27 @@ public class BoostersTests
 	}
 
 	[Fact]
+	public void TheWolfsHealthBarGoesDownAsItsTargetsAreCleared()
+	{
+		StartLevel(26);
+		WolfUI bar = PassLevel.action.wolfui;
+		Assert.Same(WolfUI.action, bar);
+		Assert.Equal("100%", bar.txtwolfBlood.text);
+		// Each cleared A hurts the wolf; the bar runs down to its share of health left, twice.
+		int health = 100;
+		for (int i = 0; i < 2; i++)
+		{
+			Candies(c => c.candy.Key == "A")[0].Destroy();
+			Until(() => !bar.isUpdateSwtich && bar.txtwolfBlood.text != health + "%" && Idle(), 600);
+			int now = int.Parse(bar.txtwolfBlood.text.TrimEnd('%'));
+			Assert.True(now < health, bar.txtwolfBlood.text);
+			Assert.InRange(bar.wolfBlood.fillAmount, now / 100f - 0.011f, now / 100f + 0.011f);
+			health = now;
+		}
+		Assert.False(PassLevel.isWinFlag);
+	}
+
+	[Fact]
 	public void TheLastTargetWinsAndRunsTheWinLayer()
 	{
 		StartLevel(2);
