@@ -451,6 +451,43 @@ public class BoardTests
 		Assert.Equal(41, LevelManager.Instance.iLevelIndex);
 	}
 
+	[Fact]
+	public void PandaFillsFromTheLevelsScoreAndItsTapGivesOneFreeSwap()
+	{
+		StartLevel(3);
+		// Good moves (a line of five, then the colour bomb it makes) fill the panda to the level's iPandaScore.
+		for (int i = 0; i < 4 && !pandaSkill.action.skillReady; i++)
+		{
+			var bombs = Specials(SkillType.C_SKILL);
+			if (bombs.Count > 0)
+			{
+				int br = (int)bombs[0].candy.Position.x, bc = (int)bombs[0].candy.Position.y;
+				Play(br, bc, br + 1 < H ? 1 : -1, 0);
+			}
+			else
+			{
+				var (r, c, dr, dc) = PaintLine(0, 1, 5, 4);
+				Play(r, c, dr, dc);
+			}
+		}
+		Assert.True(pandaSkill.action.skillReady, "score " + LevelManager.Instance.GetScore() + " of " + LevelManager.Instance.iPandaScore);
+		Assert.True(pandaSkill.action.pandaSkilliCon.activeInHierarchy);
+		Vector3 p = Camera.main.WorldToScreenPoint(pandaSkill.action.pandaSkilliCon.transform.position);
+		Engine.Mouse(p.x, p.y, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(p.x, p.y, false);
+		Engine.RunFrames(1);
+		Assert.True(DataManager.isPanda);
+		// A swap that matches nothing stays, and costs no move.
+		var (sr, sc, sdr, sdc) = FindSwap(1, true) ?? FindSwap(2, true).Value;
+		CandyObj a = At(sr, sc), b = At(sr + sdr, sc + sdc);
+		int moves = LevelManager.iNowMove;
+		Play(sr, sc, sdr, sdc);
+		Assert.Same(a, At(sr + sdr, sc + sdc));
+		Assert.Same(b, At(sr, sc));
+		Assert.Equal(moves, LevelManager.iNowMove);
+	}
+
 	static string GuideText() => Engine.FindPath("Guide/GuideUI(Clone)/GuideText")?.GetComponent<UnityEngine.UI.Text>().text;
 
 	[Fact]

@@ -1,4 +1,4 @@
-// In-level boosters, pre-level boosters, the panda meter, targets flying to their animals, and the
+// In-level boosters, pre-level boosters, targets flying to their animals and bosses, and the
 // end of a level (win layer, buy-moves, lose), played in GameScene as Host builds it.
 using System;
 using System.Collections.Generic;
@@ -147,34 +147,6 @@ public class BoostersTests
 		Assert.Equal(Singleton<LevelManager>.Instance.iConfigMove + 5, moves);
 		Assert.NotEmpty(Candies(c => c.candy.skillType == SkillType.H_SKILL || c.candy.skillType == SkillType.V_SKILL));
 		Assert.NotEmpty(Candies(c => c.candy.skillType == SkillType.C_SKILL));
-	}
-
-	[Fact]
-	public void PandaFillsAndGivesOneFreeSwap()
-	{
-		StartLevel(2);
-		Singleton<LevelManager>.Instance.iPandaScore = 100;
-		Singleton<LevelManager>.Instance.AddScore(100);
-		Engine.RunFrames(1);
-		Assert.True(pandaSkill.action.skillReady);
-		Assert.True(pandaSkill.action.pandaSkilliCon.activeInHierarchy);
-		Tap(pandaSkill.action.pandaSkilliCon.transform.position);
-		Assert.True(DataManager.isPanda);
-		int moves = LevelManager.iNowMove;
-		CandyObj a = CandySpawner.spawn.CandyObjArray[0, 0];
-		CandyObj b = CandySpawner.spawn.CandyObjArray[0, 1];
-		Vector3 pa = Camera.main.WorldToScreenPoint(a.transform.position);
-		Engine.Mouse(pa.x, pa.y, true);
-		Engine.RunFrames(1);
-		Engine.Mouse(pa.x + 50, pa.y, true);
-		Engine.RunFrames(1);
-		Engine.Mouse(pa.x + 50, pa.y, false);
-		Engine.RunFrames(1);
-		Until(Idle, 600);
-		// Swapped without a match and without spending a move.
-		Assert.Equal(new Vector2(0, 1), a.candy.Position);
-		Assert.Equal(new Vector2(0, 0), b.candy.Position);
-		Assert.Equal(moves, LevelManager.iNowMove);
 	}
 
 	[Fact]
