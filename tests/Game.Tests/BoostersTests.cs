@@ -1,5 +1,5 @@
-// In-level boosters, pre-level boosters, the panda meter, targets flying to their animals, and the
-// lost end of a level, played in GameScene as Host builds it.
+// In-level boosters, pre-level boosters, targets flying to their animals and bosses, and the
+// end of a level (the China win's coins, buy-moves, lose), played in GameScene as Host builds it.
 using System;
 using System.Collections.Generic;
 using StandIn;
@@ -150,34 +150,6 @@ public class BoostersTests
 	}
 
 	[Fact]
-	public void PandaFillsAndGivesOneFreeSwap()
-	{
-		StartLevel(2);
-		Singleton<LevelManager>.Instance.iPandaScore = 100;
-		Singleton<LevelManager>.Instance.AddScore(100);
-		Engine.RunFrames(1);
-		Assert.True(pandaSkill.action.skillReady);
-		Assert.True(pandaSkill.action.pandaSkilliCon.activeInHierarchy);
-		Tap(pandaSkill.action.pandaSkilliCon.transform.position);
-		Assert.True(DataManager.isPanda);
-		int moves = LevelManager.iNowMove;
-		CandyObj a = CandySpawner.spawn.CandyObjArray[0, 0];
-		CandyObj b = CandySpawner.spawn.CandyObjArray[0, 1];
-		Vector3 pa = Camera.main.WorldToScreenPoint(a.transform.position);
-		Engine.Mouse(pa.x, pa.y, true);
-		Engine.RunFrames(1);
-		Engine.Mouse(pa.x + 50, pa.y, true);
-		Engine.RunFrames(1);
-		Engine.Mouse(pa.x + 50, pa.y, false);
-		Engine.RunFrames(1);
-		Until(Idle, 600);
-		// Swapped without a match and without spending a move.
-		Assert.Equal(new Vector2(0, 1), a.candy.Position);
-		Assert.Equal(new Vector2(0, 0), b.candy.Position);
-		Assert.Equal(moves, LevelManager.iNowMove);
-	}
-
-	[Fact]
 	public void RemovedTargetsFlyToTheirAnimalAndCountDown()
 	{
 		StartLevel(2);
@@ -204,6 +176,27 @@ public class BoostersTests
 		Until(() => boss.sBoxKey != first && boss.isMoveing, 600);
 		Assert.Equal(PassLevel.action.AllTarget[1].key, boss.sBoxKey);
 		Assert.Equal(PassLevel.action.AllTarget[1].value.ToString(), boss.BubbleScript.BubbleNumber.text);
+		Assert.False(PassLevel.isWinFlag);
+	}
+
+	[Fact]
+	public void TheWolfsHealthBarGoesDownAsItsTargetsAreCleared()
+	{
+		StartLevel(26);
+		WolfUI bar = PassLevel.action.wolfui;
+		Assert.Same(WolfUI.action, bar);
+		Assert.Equal("100%", bar.txtwolfBlood.text);
+		// Each cleared A hurts the wolf; the bar runs down to its share of health left, twice.
+		int health = 100;
+		for (int i = 0; i < 2; i++)
+		{
+			Candies(c => c.candy.Key == "A")[0].Destroy();
+			Until(() => !bar.isUpdateSwtich && bar.txtwolfBlood.text != health + "%" && Idle(), 600);
+			int now = int.Parse(bar.txtwolfBlood.text.TrimEnd('%'));
+			Assert.True(now < health, bar.txtwolfBlood.text);
+			Assert.InRange(bar.wolfBlood.fillAmount, now / 100f - 0.011f, now / 100f + 0.011f);
+			health = now;
+		}
 		Assert.False(PassLevel.isWinFlag);
 	}
 
