@@ -48,9 +48,10 @@ public static class Program
 				break;
 			case "call":
 				if (w.Count < 3) { Console.WriteLine("error: call: PATH METHOD missing"); return; }
-				if (Engine.FindPath(w[1]) == null) { Console.WriteLine("error: call: no object at " + w[1]); return; }
+				var target = Engine.FindPath(w[1]);
+				if (target == null) { Console.WriteLine("error: call: no object at " + w[1]); return; }
 				// The store's and the ad network's answers to PayManager are no button.
-				if (Engine.FindPath(w[1]).GetComponent<PayManager>() != null) { Console.WriteLine("error: call: PayManager takes only the store's and the ad network's answers"); return; }
+				if (target.GetComponent<PayManager>() != null) { Console.WriteLine("error: call: PayManager takes only the store's and the ad network's answers"); return; }
 				var r = Engine.Call(w[1], w[2], w.Count > 3 ? w[3] : null);
 				if (r == null) Console.WriteLine("error: call: no public method " + w[2] + (w.Count > 3 ? "(" + w[3] + ")" : "()") + " on " + w[1]);
 				else Console.WriteLine(r.Length > 0 ? "called " + w[2] + ": " + r : "called " + w[2]);

@@ -245,7 +245,7 @@ public static partial class Scenes
         wolfUi.lWolfUI = wolfUi;
         passLevel.wolfUI = wolf;
         // Set on wolf levels from the prefab; until then the prefab's own (never live) component.
-        passLevel.wolfui = wolf.GetComponent<WolfUI>();
+        passLevel.wolfui = wolfUi;
         GameObject ico = Engine.Prefab("CandyIco");
         ico.AddComponent<CandyIco>();
         passLevel.GCandyIco = ico;

@@ -119,9 +119,9 @@ public static partial class Scenes
 		// A map button: MapBtn with its level number and six star images (0-2 earned, 3-5 frames); the Button selects the level.
 		GameObject btn = Engine.Prefab("MapBtn");
 		btn.AddComponent<Image>();
-		btn.AddComponent<Button>();
+		Button button = btn.AddComponent<Button>();
 		MapBtn mapBtn = btn.AddComponent<MapBtn>();
-		btn.GetComponent<Button>().onClick.AddListener(mapBtn.SelectLevel);
+		button.onClick.AddListener(mapBtn.SelectLevel);
 		mapBtn.levelText = Child(btn, "levelText").AddComponent<Text>();
 		mapBtn.starLv = Components<Image>(btn, "star", 6);
 		foreach (Image star in mapBtn.starLv) star.enabled = false;

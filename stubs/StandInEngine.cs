@@ -43,7 +43,6 @@ namespace StandIn
 		/// <summary>Ends the run: OnApplicationQuit on every script, then PlayerPrefs.Save().</summary>
 		public static void Quit() => World.Quit();
 
-
 		/// <summary>A blank placeholder prefab asset, registered under its name: Resources.Load of an absent prefab
 		/// path whose last part (or whole path) is that name gives this prefab (the newest of that name).</summary>
 		public static GameObject Prefab(string name)
@@ -110,8 +109,7 @@ namespace StandIn
 						string text = TextOf(c);
 						if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 						else if (c is UnityEngine.UI.Button b && b.enabled) sb.Append(" [Button]");
-						else if ((c is UnityEngine.UI.Image im && im.enabled ? im.sprite : c is SpriteRenderer sr && sr.enabled ? sr.sprite : null) is Sprite sp && sp != null)
-							sb.Append(" [sprite ").Append(sp.name).Append(']');
+						else if (SpriteOf(c) is Sprite sp && sp != null) sb.Append(" [sprite ").Append(sp.name).Append(']');
 						else if (c is Collider2D col && col.enabled && cam != null)
 						{
 							var p = cam.WorldToScreenPoint(col.Center);
@@ -130,6 +128,12 @@ namespace StandIn
 			var p = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance);
 			if (p == null || p.PropertyType != typeof(string) || p.GetIndexParameters().Length != 0) return null;
 			return (string)p.GetValue(c) ?? "";
+		}
+
+		// The sprite an enabled Image or SpriteRenderer shows; null when none.
+		static Sprite SpriteOf(Component c)
+		{
+			return c is UnityEngine.UI.Image im && im.enabled ? im.sprite : c is SpriteRenderer sr && sr.enabled ? sr.sprite : null;
 		}
 
 		/// <summary>Invokes onClick of the enabled, interactable Button on the active object at path.</summary>

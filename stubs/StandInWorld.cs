@@ -28,13 +28,11 @@ namespace StandIn
 		static readonly List<Component> held = new List<Component>();
 		static readonly HashSet<GameObject> autoFilledPrefabs = new HashSet<GameObject>(ReferenceEqualityComparer.Instance);
 
-
 		// ------------------------------------------------------------ registry
 		internal static void Register(GameObject go) => objects.Add(go);
 
 		internal static IEnumerable<GameObject> Roots(bool includeAssets = false) =>
 			objects.Where(g => !g.destroyed && g.tf.parentTf == null && (includeAssets || !g.assetRoot)).ToList();
-
 
 		internal static List<GameObject> Subtree(GameObject go, bool includeInactive)
 		{
@@ -310,7 +308,6 @@ namespace StandIn
 			return list;
 		}
 
-
 		// ------------------------------------------------------------ hierarchy
 		internal static void SetParent(Transform t, Transform parent, bool worldPositionStays)
 		{
@@ -401,7 +398,6 @@ namespace StandIn
 			return null;
 		}
 
-
 		internal static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
 		internal static List<Object> FindObjectsOfType(Type type)
 		{
@@ -415,7 +411,6 @@ namespace StandIn
 				}
 			return list;
 		}
-
 
 		internal static void DontDestroyOnLoad(Object target)
 		{
@@ -572,7 +567,7 @@ namespace StandIn
 			var t = v.GetType();
 			if (t.IsValueType || v is string) return v;
 			if (v is Object) return Repoint(v, map);
-			if (v is UnityEngine.Events.UnityEventBase ev) return ev.Clone(o => (Object)Repoint(o, map));
+			if (v is UnityEngine.Events.UnityEvent ev) return ev.Clone(o => (Object)Repoint(o, map));
 			if (v is Array arr)
 			{
 				var a = (Array)arr.Clone();
@@ -777,7 +772,6 @@ namespace StandIn
 			foreach (var co in coroutines) if (ReferenceEquals(co.owner, mb)) co.done = true;
 		}
 
-
 		// ------------------------------------------------------------ frame
 		static bool Runnable(Component c) =>
 			!c.destroyed && c.awoken && c is MonoBehaviour mb && mb.enabled && c.go.activeInHierarchy;
@@ -843,7 +837,6 @@ namespace StandIn
 				if (c is MonoBehaviour && c.awoken && !c.destroyed) Send(c, "OnApplicationQuit");
 			PlayerPrefs.Save();
 		}
-
 
 		internal static void Reset()
 		{

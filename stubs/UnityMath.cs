@@ -46,7 +46,6 @@ namespace UnityEngine
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
-
 	public struct Quaternion
 	{
 		public float x, y, z, w;

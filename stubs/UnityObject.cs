@@ -125,7 +125,6 @@ namespace UnityEngine
 		public static GameObject Find(string name) => World.FindActive(name);
 	}
 
-
 	public class Component : Object
 	{
 		[NoCopy] internal GameObject go;

@@ -8,24 +8,18 @@ namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 
-	public abstract class UnityEventBase
-	{
-		internal abstract UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint);
-
-		// In a copy, a listener bound to an object of the copied hierarchy calls that object's copy.
-		internal static T Repoint<T>(T call, Func<UnityEngine.Object, UnityEngine.Object> repoint) where T : Delegate =>
-			call.Target is UnityEngine.Object o && repoint(o) is UnityEngine.Object n && !ReferenceEquals(n, o) ? (T)Delegate.CreateDelegate(typeof(T), n, call.Method) : call;
-	}
-
-	public class UnityEvent : UnityEventBase
+	public class UnityEvent
 	{
 		readonly List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { if (call != null) calls.Add(call); }
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
-		internal override UnityEventBase Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint)
+
+		// In a copy, a listener bound to an object of the copied hierarchy calls that object's copy.
+		internal UnityEvent Clone(Func<UnityEngine.Object, UnityEngine.Object> repoint)
 		{
 			var e = (UnityEvent)Activator.CreateInstance(GetType(), true);
-			foreach (var c in calls) e.calls.Add(Repoint(c, repoint));
+			foreach (var c in calls)
+				e.calls.Add(c.Target is UnityEngine.Object o && repoint(o) is UnityEngine.Object n && !ReferenceEquals(n, o) ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), n, c.Method) : c);
 			return e;
 		}
 	}
