@@ -10,9 +10,10 @@ using Xunit;
 
 public class BoardTests
 {
-	static void StartLevel(int level)
+	static void StartLevel(int level, Action save = null)
 	{
 		TestWorld.Start();
+		save?.Invoke();
 		Engine.LoadScene("MainScene");
 		Engine.RunFrames(120);
 		DataManager.iSelectNowLv = level;
@@ -336,17 +337,14 @@ public class BoardTests
 	[Fact]
 	public void AChinaWinThatCompletesAStarRowOpensItsBoxWhichPaysOnce()
 	{
-		TestWorld.Start();
-		InitGame.isChina = true;
-		int[] stars = { 3, 3, 3, 1 };   // 10 stars: the first row of the star line (10) is complete
-		for (int i = 0; i < stars.Length; i++) PlayerPrefs.SetInt("DB_LevelStar_" + (i + 1), stars[i]);
-		PlayerPrefs.SetInt("DB_iNowPassLevelID", 4);
-		Engine.LoadScene("MainScene");
-		Engine.RunFrames(120);
+		StartLevel(2, () =>
+		{
+			InitGame.isChina = true;
+			int[] stars = { 3, 3, 3, 1 };   // 10 stars: the first row of the star line (10) is complete
+			for (int i = 0; i < stars.Length; i++) PlayerPrefs.SetInt("DB_LevelStar_" + (i + 1), stars[i]);
+			PlayerPrefs.SetInt("DB_iNowPassLevelID", 4);
+		});
 		int spoon = Singleton<UserManager>.Instance.getSkill_spoon(false);
-		DataManager.iSelectNowLv = 2;
-		Engine.LoadScene("GameScene");
-		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
 		for (int i = 0; i < 10 && !PassLevel.isWinFlag; i++)
 		{
 			var (r, c, dr, dc) = PaintLine(0, 1, 3, 2);
@@ -363,13 +361,7 @@ public class BoardTests
 	[Fact]
 	public void WinningLevelThreeUnlocksTheSpoonWhenItsBoxOpensAndGoesOnToTheMap()
 	{
-		TestWorld.Start();
-		PlayerPrefs.SetInt("DB_iNowPassLevelID", 2);
-		Engine.LoadScene("MainScene");
-		Engine.RunFrames(120);
-		DataManager.iSelectNowLv = 3;
-		Engine.LoadScene("GameScene");
-		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		StartLevel(3, () => PlayerPrefs.SetInt("DB_iNowPassLevelID", 2));
 		for (int i = 0; i < 30 && !PassLevel.isWinFlag; i++)
 		{
 			string key = PassLevel.action.NowTarget.First(t => t.value > 0).key;
@@ -519,14 +511,11 @@ public class BoardTests
 	[Fact]
 	public void AboveLevelFortyAPlayerBackAfterThreeDaysGetsTheEasierFile()
 	{
-		TestWorld.Start();
-		PlayerPrefs.SetInt("DB_iNowPassLevelID", 40);
-		PlayerPrefs.SetString("DB_PlayGame", DateTime.Now.AddDays(-3).ToString("yyyyMMdd"));
-		Engine.LoadScene("MainScene");
-		Engine.RunFrames(120);
-		DataManager.iSelectNowLv = 41;
-		Engine.LoadScene("GameScene");
-		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		StartLevel(41, () =>
+		{
+			PlayerPrefs.SetInt("DB_iNowPassLevelID", 40);
+			PlayerPrefs.SetString("DB_PlayGame", DateTime.Now.AddDays(-3).ToString("yyyyMMdd"));
+		});
 		Assert.Equal("lv41_1", LevelManager.Instance.LevelName);
 		Assert.Equal(41, LevelManager.Instance.iLevelIndex);
 	}

@@ -200,18 +200,6 @@ public class BoostersTests
 		Assert.False(PassLevel.isWinFlag);
 	}
 
-	// The first animal's last target candy goes; MoveWin brings in the win layer and writes the score on it.
-	static void WinByTheLastTarget()
-	{
-		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
-		// The animal takes up its dish half a second after it has walked in.
-		Until(() => cow.SpriteTmpBox.GetComponent<Box>() != null, 120);
-		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = cow.sBoxKey, value = 1 };
-		cow.SetBubbleNumber(1);
-		Candies(c => c.candy.Key == cow.sBoxKey)[0].Destroy();
-		Until(() => PassLevel.action.ScoreText.text != "", 3000);
-	}
-
 	[Fact]
 	public void ChinaWinPaysTwoThousandCnGbForEachNewStar()
 	{
@@ -219,7 +207,14 @@ public class BoostersTests
 		Singleton<DataManager>.Instance.SaveDBKey("DB_RewardGBForWin2Start_1", 1);   // the first star was paid before
 		int gb = Singleton<UserManager>.Instance.GetcnGb();
 		Singleton<LevelManager>.Instance.AddScore(Singleton<LevelManager>.Instance.levelMasteryScore3 + 1);
-		WinByTheLastTarget();
+		// the first animal's last target candy goes; MoveWin brings in the win layer and its China coins
+		Sprite_cow cow = PassLevel.action.lSprite_cow[0];
+		// The animal takes up its dish half a second after it has walked in.
+		Until(() => cow.SpriteTmpBox.GetComponent<Box>() != null, 120);
+		PassLevel.action.NowTarget[0] = new LevelManager.LevelObject { key = cow.sBoxKey, value = 1 };
+		cow.SetBubbleNumber(1);
+		Candies(c => c.candy.Key == cow.sBoxKey)[0].Destroy();
+		Until(() => PassLevel.action.ScoreText.text != "", 3000);
 		Assert.Equal("x4000", PassLevel.action.ChinaAddText.text);
 		Assert.Equal(gb + 4000, Singleton<UserManager>.Instance.GetcnGb());
 	}
