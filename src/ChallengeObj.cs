@@ -57,6 +57,7 @@ public class ChallengeObj : MonoBehaviour
         if (brewardok)
         {
             int iTemp2 = Singleton<DataManager>.Instance.GetDBKey("DB_OpenToDayUI" + stimetemp, 0);
+            int iClaimID = iNowID;
             Singleton<DataManager>.Instance.SaveDBKey("DB_ChallengeID" + index, 0);
             string key = Singleton<DataManager>.Instance.dDataChallenge[iNowID.ToString()]["titlekey"];
             Singleton<DataManager>.Instance.SetChallenge(key, 0, true, iNowID);
@@ -85,8 +86,8 @@ public class ChallengeObj : MonoBehaviour
             List<int> itemcount = new List<int>();
 
             //领取奖励
-            string stemp1 = Singleton<DataManager>.Instance.dDataChallenge[iNowID.ToString()]["reward1"];
-            string stemp2 = Singleton<DataManager>.Instance.dDataChallenge[iNowID.ToString()]["reward2"];
+            string stemp1 = Singleton<DataManager>.Instance.dDataChallenge[iClaimID.ToString()]["reward1"];
+            string stemp2 = Singleton<DataManager>.Instance.dDataChallenge[iClaimID.ToString()]["reward2"];
             for (int i = 0; i < stemp1.Split('|').Length; i++)
             {
                 int id = int.Parse(stemp1.Split('|')[i]);

@@ -180,10 +180,22 @@ public class DailySocialTests
 		Engine.RunFrames(10);
 		Engine.Call("LevelSceneUI", "OpenChallenge");
 		Engine.RunFrames(10);
+		// with today's pick not yet made the claim refills the row, and pays the claimed task's reward
+		PlayerPrefs.SetInt("DB_OpenToDayUI" + Today, 0);
+		string[] rewardIds = Singleton<DataManager>.Instance.dDataChallenge[id.ToString()]["reward1"].Split('|');
+		string[] rewardCounts = Singleton<DataManager>.Instance.dDataChallenge[id.ToString()]["reward2"].Split('|');
+		int[] skillsBefore = Enumerable.Range(0, 12).Select(i => PlayerPrefs.GetInt("DB_Skill_Count_" + i, 0)).ToArray();
 		Engine.Call(row, "Btn1");
 		Engine.RunFrames(10);
-		Assert.True(Gold > 5);
-		Assert.NotEqual(id, PlayerPrefs.GetInt("DB_ChallengeID1", 0));
+		for (int i = 0; i < rewardIds.Length; i++)
+		{
+			int rewardId = int.Parse(rewardIds[i]), count = int.Parse(rewardCounts[i]);
+			if (rewardId == 6) Assert.Equal(5 + count, Gold);
+			else if (rewardId == 8) Assert.True(PlayerPrefs.GetInt("DB_LoveInfiniteTime", 0) > 0);
+			else Assert.Equal(skillsBefore[rewardId] + count, PlayerPrefs.GetInt("DB_Skill_Count_" + rewardId, 0));
+		}
+		int next = PlayerPrefs.GetInt("DB_ChallengeID1", 0);
+		Assert.True(next > 0 && next != id);
 	}
 
 	[Fact]
