@@ -227,10 +227,13 @@ public class AdManager : MetaUnity {
 
     private void invokeMetaCallback(int type, string msg)
     {
-        // Only replies 6 and 7 are handled; bool.Parse accepts "true" or "false" in any letter
+        // Only replies 6, 7 and 13 are handled; bool.Parse accepts "true" or "false" in any letter
         // case.
         switch (type)
 		{
+		case 13:
+			hasIcon = bool.Parse(msg);
+			break;
 		case 7:
 			if (bool.Parse(msg)) {
 				VideoAward(string.Empty);
