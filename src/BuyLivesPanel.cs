@@ -249,7 +249,7 @@ public class BuyLivesPanel : BuyLivesPanelBase
     }
     public override void OnResumeBase()
     {
-        if (Singleton<UserManager>.Instance.getLoveInfinite() >= 0)
+        if (Singleton<UserManager>.Instance.getLoveInfinite() > 0)
         {
             UI.Instance.ClosePanel(false);
         }
