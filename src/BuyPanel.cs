@@ -47,8 +47,8 @@ public class BuyPanel : BuyPanelBase
                 BtnList[i].GetComponent<Image>().sprite = btnSprite[0];
             }
         }
-        PanelList[2].gameObject.SetActive(false);
-        PanelList[3].gameObject.SetActive(false);
+        PanelList[2].gameObject.SetActive(index == 2 && !bFirstBuy());
+        PanelList[3].gameObject.SetActive(index == 2 && bFirstBuy());
     }
     bool bFirstBuy()
     {
