@@ -770,19 +770,19 @@ public class CandyObj : MonoBehaviour
     }
     public IEnumerator playFSQAnim(string anim, float time)
     {
+        yield return new WaitForSeconds(time);
         if (fsqCount == 2 && anim == "level1_static")
         {
             yield break;
         }
-        if (fsqCount == 3 && anim == "level1_static")
+        if (isFSQReady && anim == "level1_static")
         {
             yield break;
         }
-        if (fsqCount == 3 && anim == "level2_static")
+        if (isFSQReady && anim == "level2_static")
         {
             yield break;
         }
-        yield return new WaitForSeconds(time);
         SkeletonAnimation skelet = candGunObj.GetComponent<SkeletonAnimation>();
         skelet.state.SetAnimation(0, anim, true);
         if (anim == "ready")
@@ -815,7 +815,7 @@ public class CandyObj : MonoBehaviour
                     
                     for (int i = 0; i < 4 && Bai.Count > 0; i++)
                     {
-                        Vector2 pos = Bai[Random.Range(0, Bai.Count - 1)];
+                        Vector2 pos = Bai[Random.Range(0, Bai.Count)];
                         FSQShoot(pos);
                         Bai.Remove(pos);
                      }
@@ -921,19 +921,19 @@ public class CandyObj : MonoBehaviour
     }
     public IEnumerator playJNFSQAnim(string anim, float time)
     {
+        yield return new WaitForSeconds(time);
         if (jnfsqCount == 2 && anim == "level1_static")
         {
             yield break;
         }
-        if (jnfsqCount == 3 && anim == "level1_static")
+        if (isJNFSQReady && anim == "level1_static")
         {
             yield break;
         }
-        if (jnfsqCount == 3 && anim == "level2_static")
+        if (isJNFSQReady && anim == "level2_static")
         {
             yield break;
         }
-        yield return new WaitForSeconds(time);
         SkeletonAnimation skelet = ejectorGunObj.GetComponent<SkeletonAnimation>();
         skelet.state.SetAnimation(0, anim, true);
         if (anim == "ready")
@@ -964,7 +964,7 @@ public class CandyObj : MonoBehaviour
                     }
                     if (candy.Key == "JNFSQ1")
                     {
-                        Vector2 pos = Bai[Random.Range(0, Bai.Count - 1)];
+                        Vector2 pos = Bai[Random.Range(0, Bai.Count)];
                         JNFSQShoot(pos);
                         Bai.Remove(pos);
                     }
@@ -972,7 +972,7 @@ public class CandyObj : MonoBehaviour
                     {
                         for (int i = 0; i < 2 && Bai.Count > 0; i++)
                         {
-                            Vector2 pos = Bai[Random.Range(0, Bai.Count - 1)];
+                            Vector2 pos = Bai[Random.Range(0, Bai.Count)];
                             JNFSQShoot(pos);
                             Bai.Remove(pos);
                         }
@@ -981,7 +981,7 @@ public class CandyObj : MonoBehaviour
                     {
                         for (int i = 0; i < 3 && Bai.Count > 0; i++)
                         {
-                            Vector2 pos = Bai[Random.Range(0, Bai.Count - 1)];
+                            Vector2 pos = Bai[Random.Range(0, Bai.Count)];
                             JNFSQShoot(pos);
                             Bai.Remove(pos);
                         }
@@ -1056,11 +1056,13 @@ public class CandyObj : MonoBehaviour
     }
     public void JNFSQShootEnd(GameObject obj, Vector2 pos)
     {
+        isJNFSQShooting = false;
         if (CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y] == null)
         {
             Destroy(obj, DELAY);
             return;
         }
+        CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y].issuoding = false;
         //get remove key
         if (CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y].candy.skillType != SkillType.NONE)
         {
@@ -1109,6 +1111,7 @@ public class CandyObj : MonoBehaviour
             Destroy(obj, DELAY);
             return;
         }
+        CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y].issuoding = false;
         //get remove key
         if (CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y].candy.skillType != SkillType.NONE)
         {
@@ -1198,7 +1201,7 @@ public class CandyObj : MonoBehaviour
     /// </summary>
     public void HideCellTips()
     {
-        if (Tips)
+        if (CellTips)
         {
             CellTips.SetActive(false);
             SpriteRenderer render = this.render.GetComponent<SpriteRenderer>();
