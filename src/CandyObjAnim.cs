@@ -465,7 +465,7 @@ public class CandyObjAnim : MonoBehaviour {
             CandyObj c = candy[i];
             if (c.candy.State != CandyState.NORMAL)
             {
-                return;
+                continue;
             }
             if (c.candy.State == CandyState.NORMAL)
             {
