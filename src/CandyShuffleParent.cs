@@ -26,6 +26,11 @@ public class CandyShuffleParent : MonoBehaviour {
 		// Both flags are reset so each new shuffle runs through the whole sequence again.
 		candy_in = false;
 		candy_out = false;
+		StopAllCoroutines ();
+		if (xipai1Obj != null)
+			Destroy (xipai1Obj);
+		if (xipai2Obj != null)
+			Destroy (xipai2Obj);
 		
 		//xipai1
 		xipai1Obj = Instantiate (xipai1)as GameObject ;
