@@ -53,7 +53,7 @@ public class CandySpawner : MonoBehaviour {
 					if ( GribSpawner.spawn.BarrierArray[row,col] != null  ){
 						GribSpawner.spawn.BarrierArray[row,col].GetComponent<SpriteRenderer>().sortingOrder = 1000;
 					}
-					skill_ball skill_balls = CandyObjArray[row,col].skill_ballObj.GetComponent<skill_ball>();
+					skill_ball skill_balls = CandyObjArray[row,col] != null ? CandyObjArray[row,col].skill_ballObj.GetComponent<skill_ball>() : null;
 					if ( skill_balls != null ){
 						skill_balls.ball.GetComponent<SpriteRenderer>().sortingOrder = 1000;
 						skill_balls.di.GetComponent<SpriteRenderer>().sortingOrder = 1000;
@@ -79,11 +79,11 @@ public class CandySpawner : MonoBehaviour {
 					}
 					if ( GribSpawner.spawn.BarrierArray[row,col] != null  ){
 						GribSpawner.spawn.BarrierArray[row,col].GetComponent<SpriteRenderer>().sortingOrder = 0;
-						skill_ball skill_balls = CandyObjArray[row,col].skill_ballObj.GetComponent<skill_ball>();
-						if ( skill_balls != null ){
-							skill_balls.ball.GetComponent<SpriteRenderer>().sortingOrder = 0;
-							skill_balls.di.GetComponent<SpriteRenderer>().sortingOrder = 0;
-						}
+					}
+					skill_ball skill_balls = CandyObjArray[row,col] != null ? CandyObjArray[row,col].skill_ballObj.GetComponent<skill_ball>() : null;
+					if ( skill_balls != null ){
+						skill_balls.ball.GetComponent<SpriteRenderer>().sortingOrder = 0;
+						skill_balls.di.GetComponent<SpriteRenderer>().sortingOrder = 0;
 					}
 				}
 			}
@@ -451,7 +451,7 @@ public class CandySpawner : MonoBehaviour {
 			}
 		}
 		
-		if( iCount == 10 )
+		if( bCreateFlag )
 			Debug.LogError("Create  10+");
 		
 		// 創造類型 如為 空冰 就不產生 物件
@@ -553,7 +553,7 @@ public class CandySpawner : MonoBehaviour {
             }
         }
 
-        if (iCount == 10)
+        if (bCreateFlag)
             Debug.LogError("Create  10+");
 
         // 創造類型 如為 空冰 就不產生 物件
