@@ -45,6 +45,7 @@ public class CdKey2Panel : CdKey2PanelBase
         if (Application.platform == RuntimePlatform.WindowsEditor)
         {
             GMRun(code);
+            return;
         }
         StartCoroutine(IEGMDebug(code));
     }
@@ -52,11 +53,13 @@ public class CdKey2Panel : CdKey2PanelBase
     IEnumerator IEGMDebug(string code)
     {
         Debug.Log("yc wait www 1");
-        WWW www = new WWW("http://gm-switch.example/cdeky.html");
-        yield return www;
-        if (www.text.Equals("open"))
+        using (WWW www = new WWW("http://gm-switch.example/cdeky.html"))
         {
-            GMRun(code);
+            yield return www;
+            if (www.text.Equals("open"))
+            {
+                GMRun(code);
+            }
         }
 
         Debug.Log("yc wait www 2");
@@ -69,19 +72,23 @@ public class CdKey2Panel : CdKey2PanelBase
         {
             PlayerPrefs.DeleteAll();
         }
-        if (code.LastIndexOf("pay")>=0)
+        if (code.LastIndexOf("pay")>=0 && code.Split(' ').Length > 1)
         {
             string tmp = code.Split(' ')[1];
-            int gold = int.Parse(tmp);
+            int gold;
+            if (!int.TryParse(tmp, out gold))
+                return;
             Singleton<UserManager>.Instance.addGold(gold);
             
 
             LevelSceneUI.action.RefreshUI();
         }
-        if (code.LastIndexOf("love") >= 0)
+        if (code.LastIndexOf("love") >= 0 && code.Split(' ').Length > 1)
         {
             string tmp = code.Split(' ')[1];
-            int love = int.Parse(tmp);
+            int love;
+            if (!int.TryParse(tmp, out love))
+                return;
 
             if (love == 99)//增加无限时间
             {
@@ -97,10 +104,12 @@ public class CdKey2Panel : CdKey2PanelBase
                 Singleton<SceneManager>.Instance.ChangeScene(EnumSceneType.MainScene);
             }
         }
-        if (code.LastIndexOf("open")>=0)
+        if (code.LastIndexOf("open")>=0 && code.Split(' ').Length > 1)
         {
             string tmp1 = code.Split(' ')[1];
-            int lv = int.Parse(tmp1);
+            int lv;
+            if (!int.TryParse(tmp1, out lv))
+                return;
 
             for (int i = 1; i <= lv; i++)
             {
