@@ -79,6 +79,7 @@ public class CdKey2UI : BaseUI
         if (Application.platform == RuntimePlatform.WindowsEditor)
 		{
             GMRun(code);
+            return;
         }
         StartCoroutine(IEGMDebug(code));
     }
@@ -87,11 +88,13 @@ public class CdKey2UI : BaseUI
     IEnumerator IEGMDebug(string code)
     {
         var url = "http://cdkey-switch.example/cdeky.html";
-        WWW www = new WWW(url);
-        yield return www;
-        if (www.text.Equals("open"))
+        using (WWW www = new WWW(url))
         {
-            GMRun(code);
+            yield return www;
+            if (www.text.Equals("open"))
+            {
+                GMRun(code);
+            }
         }
     }
     
@@ -104,13 +107,15 @@ public class CdKey2UI : BaseUI
 		}
         if (code.LastIndexOf("pay") >= 0)
         {
-            int a = int.Parse(code.Split(' ')[1]);
+            int a;
+            if (!TryGetArg(code, out a)) return;
             Singleton<UserManager>.Instance.addGold(a);
             LevelSceneUI.action.RefreshUI();
         }
         if (code.LastIndexOf("love") >= 0)
         {
-            int a = int.Parse(code.Split(' ')[1]);
+            int a;
+            if (!TryGetArg(code, out a)) return;
             if (a == 99)
             {
                 Singleton<UserManager>.Instance.AddLoveInfinite(2.0f);
@@ -124,7 +129,8 @@ public class CdKey2UI : BaseUI
         }
         if (code.LastIndexOf("open") >= 0)
         {
-            int a = int.Parse(code.Split(' ')[1]);
+            int a;
+            if (!TryGetArg(code, out a)) return;
             for (int i = 1; i <= a; i++)
             {
                 Singleton<DataManager>.Instance.SaveDBKey("DB_LevelStar_" + i, int.Parse("3"));
@@ -138,6 +144,13 @@ public class CdKey2UI : BaseUI
             }
             Singleton<SceneManager>.Instance.ChangeScene(EnumSceneType.MainScene);
         }
+    }
+
+    private static bool TryGetArg(string code, out int a)
+    {
+        a = 0;
+        string[] parts = code.Split(' ');
+        return parts.Length > 1 && int.TryParse(parts[1], out a);
     }
     
 
