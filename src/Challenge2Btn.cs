@@ -47,6 +47,8 @@ public class Challenge2Btn : MonoBehaviour
         rewardList.Clear();
         int k1 = DataManager.Instance.GetDBKey("db_Challenge2_reward_" + index, 0);
         int k2 = DataManager.Instance.GetDBKey("db_Challenge2_rewardAds_" + index, 0);
+        isReward = false;
+        isRewardAds = false;
         if (k1 == 1)
         {
             isReward = true;
