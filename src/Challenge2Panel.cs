@@ -112,7 +112,7 @@ public class Challenge2Panel : Challenge2PanelBase{
         TimeSpan timeBetween = new TimeSpan(0, 0, waitCrayon);
         int DD = timeBetween.Days;
         int mm = timeBetween.Minutes;
-        int hh = timeBetween.Hours;
+        int hh = (int)timeBetween.TotalHours;
         int ss = timeBetween.Seconds;
         string DDs = DD + "";
         string mms = mm + "";
