@@ -160,6 +160,7 @@ public class ChallengePanel : ChallengePanelBase
             if (ChallengeID1 == 0 || ChallengeID2== 0 || ChallengeID3 == 0)
             {
                 GameObject NullObj1 = Instantiate(NullObj);
+                NullObj1.transform.SetParent(ChallengeFather.transform, false);
                 NullObj1.SetActive(true);
             }
         } 
