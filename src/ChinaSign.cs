@@ -45,7 +45,7 @@ public class ChinaSign : MonoBehaviour
         if (stemp1.Split('|').Length == 2)
         {
             RewardObjF.transform.localPosition += new Vector3(50, 0, 0);
-            RewardObjF.GetComponent<GridLayoutGroup>().spacing.Set(-130f, 0f);
+            RewardObjF.GetComponent<GridLayoutGroup>().spacing = new Vector2(-130f, 0f);
         }
     }
 
