@@ -650,7 +650,7 @@ public class DataManager : Singleton<DataManager>
         }
         else
         {
-            int iTempcount = 0;
+            int iTempcount = _icount;
             for (int i = 1; i <= 3; i++)
             {
                 int _indxid = Singleton<DataManager>.Instance.GetDBKey("DB_ChallengeID" + i, 0);
@@ -660,7 +660,7 @@ public class DataManager : Singleton<DataManager>
                     if (_titlekey == stitlekey)
                     {
                         int iTempValue = Singleton<DataManager>.Instance.GetDBKey(_indxid + "Challenge" + stitlekey, 0);
-                        iTempValue = iTempValue + _icount-iTempcount;
+                        iTempValue = iTempValue + iTempcount;
                         string MaxNumber = Singleton<DataManager>.Instance.dDataChallenge[_indxid.ToString()]["number"];
                         if (iTempValue > int.Parse(MaxNumber))
                         {

@@ -225,6 +225,21 @@ public class DailySocialTests
 	}
 
 	[Fact]
+	public void ProgressBeyondAFullChallengeGoesToTheNextOfTheSameKind()
+	{
+		Fresh();
+		PlayerPrefs.SetInt("DB_iNowPassLevelID", 25);
+		PlayerPrefs.SetInt("DB_ChallengeOpen", 1);
+		PlayerPrefs.SetInt("DB_ChallengeID1", 1);    // clear 30 red, done
+		PlayerPrefs.SetInt("DB_ChallengeID2", 10);   // clear 60 red
+		PlayerPrefs.SetInt("1Challengekillhong", 30);
+		ToMap();
+		Singleton<DataManager>.Instance.SetChallenge("killhong", 1);
+		Assert.Equal(30, PlayerPrefs.GetInt("1Challengekillhong", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("10Challengekillhong", 0));
+	}
+
+	[Fact]
 	public void MusicAndSoundOffAreKeptAcrossARestart()
 	{
 		Fresh();
