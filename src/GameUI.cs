@@ -69,6 +69,7 @@ public class GameUI : MonoBehaviour {
             // own local position.
             effect.transform.localPosition = this.transform.FindChild("Panel/Text_anim").localPosition;
             effect.transform.GetComponent<ParticleSystem>().Play();
+            Destroy(effect, 3);
         }
         else if (skey == "nice")
         {
