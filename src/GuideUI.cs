@@ -130,7 +130,7 @@ public class GuideUI : MonoBehaviour {
     void Update() {
         if(Input.GetMouseButtonDown(0))
         {
-            if (bClickBtn)
+            if (bClickBtn && DataManager.bClick)
             {
                 bClickBtn = false;
                 ClickNext();

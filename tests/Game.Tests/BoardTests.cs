@@ -581,4 +581,26 @@ public class BoardTests
 		Assert.True(RunUntil(() => GuideText() != null && GuideText().StartsWith("Collect"), 600), "guide text: " + GuideText() + "\n" + Errors());
 		Assert.Equal(moves - 1, LevelManager.iNowMove);
 	}
+
+	[Fact]
+	public void ATutorialTapDuringAnotherButtonsPressIsTakenByTheNextTap()
+	{
+		StartLevel(1);
+		Assert.True(RunUntil(() => GuideText() == "Swap the two candies to line up three of a kind!", 300), "guide text: " + GuideText());
+		Swap(1, 2, -1, 0);
+		Assert.True(RunUntil(() => GuideText() != null && GuideText().StartsWith("Collect") && GuideUI.action.bClickBtn, 600), "guide text: " + GuideText());
+		// a tap while some button's press animation runs is ignored...
+		BaseUIAnimation.action.ClickButton(GuideUI.action.BtnObjF);
+		Engine.Mouse(360, 640, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(360, 640, false);
+		Engine.RunFrames(30);
+		Assert.True(Guide.action.isOpenGuide);
+		// ...and the next tap goes on and closes the tutorial
+		Engine.Mouse(360, 640, true);
+		Engine.RunFrames(1);
+		Engine.Mouse(360, 640, false);
+		Assert.True(RunUntil(() => !Guide.action.isOpenGuide, 120));
+	}
+
 }
