@@ -40,7 +40,11 @@ public class LMsg : MonoBehaviour {
 		MessageUI.action.UpdatePosition();
 		
 		FB.API(_FaceBookMessage.id, HttpMethod.DELETE, delegate (IGraphResult result) {
+			if (!string.IsNullOrEmpty(result.Error))
+				return;
 			JsonData dJsonData=JsonMapper.ToObject(result.RawResult);
+			if (!dJsonData.IsObject || !((IDictionary)dJsonData).Contains("success"))
+				return;
 			string success= dJsonData["success"].ToString();
 			if(success=="True" || success=="true")
 			{
