@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class LevelBoxPanelBase : BasePanel
 {
-    public LevelBoxPanelDetail detail;
+    public LevelBoxPanelDetail detail = new LevelBoxPanelDetail();
     /// <summary>
     /// default is auto invoke 
     /// </summary>
