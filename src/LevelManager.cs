@@ -569,7 +569,7 @@ public class LevelManager : Singleton<LevelManager> {
         DDOLSingleton<CoroutineController>.Instance.StartCoroutine(LoadAsset("lv" + iLev));
     }
     /// <summary>
-    /// Waits for the request, then for the end of a frame, and passes the response text to
+    /// Waits for the request, then for the end of a frame, and on success passes the response text to
     /// LoadLevelData with bwww true so it is parsed instead of downloaded again.
     /// </summary>
     IEnumerator LoadAsset(string name)//WWW
@@ -578,11 +578,17 @@ public class LevelManager : Singleton<LevelManager> {
         // The URL is Net_Address + "/Data/level/" + name + ".txt", where name is "lv" plus the
         // level number.
         string url = DataManager.Net_Address + "/Data/level/" + name + ".txt";
-        WWW w = new WWW(url);
-
-        yield return w;
-        yield return new WaitForEndOfFrame();
-        mapStringdata = w.text;
+        using (WWW w = new WWW(url))
+        {
+            yield return w;
+            yield return new WaitForEndOfFrame();
+            if (!string.IsNullOrEmpty(w.error) || string.IsNullOrEmpty(w.text))
+            {
+                Debug.LogWarning("Level download failed: " + url + " " + w.error);
+                yield break;
+            }
+            mapStringdata = w.text;
+        }
         Debug.Log(mapStringdata+ "dbg1111111");
         LoadLevelData(true, mapStringdata);
     }
