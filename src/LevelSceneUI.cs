@@ -522,7 +522,7 @@ public class LevelSceneUI : MonoBehaviour
 		int num = nowTime - dBKey;
 		int num2 = 24 * 60 * 60;
 		num = num2 - num;
-		while (num >= 0)
+		while (num > 0)
 		{
 			num--;
 			TimeSpan timeSpan = new TimeSpan(0, 0, num);
@@ -1162,7 +1162,7 @@ public class LevelSceneUI : MonoBehaviour
 			}
 			UI.Instance.OpenPanel(UIPanelType.BuyChina);
 		}
-		if (Singleton<DataManager>.Instance.b_isGoolge)
+		else if (Singleton<DataManager>.Instance.b_isGoolge)
 		{
 			UI.Instance.OpenPanel(UIPanelType.BuyGold);
 		}
