@@ -976,6 +976,7 @@ public class LevelMapUI : MonoBehaviour
 		{
 			FB.API("/me/apprequests", HttpMethod.GET, delegate(IGraphResult result)
 			{
+				if (!string.IsNullOrEmpty(result.Error)) return;
 				JsonData _Json = JsonMapper.ToObject(result.RawResult);
 				
 				for (int i = 0; i < _Json["data"].Count; i++)

@@ -47,6 +47,7 @@ public class LivesPanel : LivesPanelBase
 		FaceBookAskList = new List<FaceBookMessage>();
 		FB.API ("/me/apprequests",HttpMethod.GET,delegate (IGraphResult result)
 			{
+                if (!string.IsNullOrEmpty(result.Error)) return;
                 JsonData dJsonData = JsonMapper.ToObject(result.RawResult);
                 Debug.Log("InitFaceBookSent> dJsonData 3" + dJsonData);
                 for (int i = 0; i < dJsonData["data"].Count; i++)
@@ -157,6 +158,7 @@ public class LivesPanel : LivesPanelBase
             "Send Loves Title",
             result =>
             {
+                    if (result.Cancelled || !string.IsNullOrEmpty(result.Error)) return;
                     JsonData dJsonData = JsonMapper.ToObject(result.RawResult.ToString());
                     string reID = string.Empty;
                     if (dJsonData["to"].ToString().Length == 15)
@@ -184,6 +186,7 @@ public class LivesPanel : LivesPanelBase
                         else
                         {    
                             FaceBookApi.Action.DeleteMsg(reID);
+                            Singleton<DataManager>.Instance.SaveDBKey("SEND_" + reID, NowTime);
                         }
                         Singleton<DataManager>.Instance.SaveDBKey("DB_iDaySendLives" + Util.GetNowTime_Day(), 1);
                         UI.Instance.ClosePanel(true);

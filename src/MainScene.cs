@@ -513,6 +513,7 @@ public class MainScene : MonoBehaviour {
         FB.API("/me/apprequests", HttpMethod.GET
                 , delegate (IGraphResult result) {
                     Debug.Log("apprequests: " + result.RawResult);
+                    if (!string.IsNullOrEmpty(result.Error)) return;
                     JsonData dJsonData = LitJson.JsonMapper.ToObject(result.RawResult);
                     Debug.Log("dJsonData[data] : " + dJsonData["data"].ToString());
                     for (int i = 0; i < dJsonData["data"].Count; i++)

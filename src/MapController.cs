@@ -811,6 +811,7 @@ public class MapController : MonoBehaviour {
         {
             FB.API("/me/apprequests", HttpMethod.GET, (IGraphResult result) =>
             {
+                if (!string.IsNullOrEmpty(result.Error)) return;
                 JsonData _data = JsonMapper.ToObject(result.RawResult);
                 for (int index = 0; index < _data["data"].Count; index++)
                 {

@@ -63,6 +63,7 @@ public class MessagePanel : MessagePanelBase
         List<string> LMessageID = new List<string>();
         Facebook.Unity.FB.API("/me/apprequests", Facebook.Unity.HttpMethod.GET, delegate (Facebook.Unity.IGraphResult result)
         {
+            if (!string.IsNullOrEmpty(result.Error)) return;
             LitJson.JsonData robj = LitJson.JsonMapper.ToObject(result.RawResult);
             for (int i = 0; i < robj["data"].Count; i++)
             {

@@ -136,7 +136,7 @@ public class MessageUI : BaseUI {
 		// listed, and later ones are deleted.
 		List<string>  LMessageID = new List<string> ();
 		FB.API("/me/apprequests",HttpMethod.GET,delegate(IGraphResult result) {
-
+			if (!string.IsNullOrEmpty(result.Error)) return;
 			JsonData temp = JsonMapper.ToObject(result.RawResult);
 
 
