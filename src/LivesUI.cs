@@ -115,6 +115,8 @@ public class LivesUI : BaseUI {
 		FB.API("/me/apprequests", HttpMethod.GET, delegate (IGraphResult result) {
 
 
+			if(result==null || !string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+				return;
 			JsonData dJsonData=JsonMapper.ToObject(result.RawResult);
 			Debug.Log("InitFaceBookSent> dJsonData 3"+dJsonData);				
 			for(int i=0;i<dJsonData["data"].Count;i++)
@@ -185,7 +187,7 @@ public class LivesUI : BaseUI {
 
 
 	/// <summary>
-	/// Deletes the friend's request, shrinks the content by one row height while more than four
+	/// Deletes the friend's request, shrinks the content by one row height while at least four
 	/// rows remain, and drops the first matching entry from LiveListObj.
 	/// </summary>
 	public void UpdatePosition(string FriendID)
@@ -195,7 +197,7 @@ public class LivesUI : BaseUI {
 
 		int iLiveHight=140;
 		iNowCount--;
-		if(iNowCount>4)
+		if(iNowCount>=4)
 		{	
 			RectTransform rect = LiveParent.transform.GetComponent<RectTransform>();			
 			rect.sizeDelta = new Vector2(rect.sizeDelta.x,rect.sizeDelta.y-iLiveHight);
@@ -313,6 +315,8 @@ public class LivesUI : BaseUI {
 
 
 
+			if(result==null || result.Cancelled || !string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+				return;
 			JsonData dJsonData=JsonMapper.ToObject(result.RawResult.ToString());
 			string tToSend =string.Empty;
 			//複數個送出				
@@ -351,6 +355,7 @@ public class LivesUI : BaseUI {
 				{
 				//	刪除好友申請
 					FaceBookApi.Action.DeleteMsg(tToSend);
+					Singleton<DataManager>.Instance.SaveDBKey("SEND_"+tToSend,NowTime);
 				}
 				// Sets a per-day flag using the day from Util.GetNowTime_Day, separate from the
 				// per-friend SEND_ stamps.
