@@ -97,11 +97,17 @@ public class LoadingSceneUI : BaseUI
 		}
 		else if (Singleton<DataManager>.Instance.ChangeSceneType == EnumSceneType.LevelScene)
 		{
-			MusicController.Music.BG_menu();
+			if (MusicController.Music)
+			{
+				MusicController.Music.BG_menu();
+			}
 		}
 		else if (Singleton<DataManager>.Instance.ChangeSceneType == EnumSceneType.MainScene)
 		{
-			MusicController.Music.BGLogin();
+			if (MusicController.Music)
+			{
+				MusicController.Music.BGLogin();
+			}
 		}
 		if (MusicController.Music)
 		{
