@@ -110,10 +110,11 @@ public class LoseBuyStepPanel : LoseBuyStepPanelBase
             && Application.platform == RuntimePlatform.Android
             && Singleton<DataManager>.Instance.b_isGoolge)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("hasVideo");
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                jo.Call("hasVideo");
+            }
         }
         ChangeLoseType();
     }

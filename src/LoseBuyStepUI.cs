@@ -132,10 +132,11 @@ public class LoseBuyStepUI : BaseUI
         {
             if (Singleton<DataManager>.Instance.LoseBuyStepCount % 5 == 0 && Application.platform == RuntimePlatform.Android && Singleton<DataManager>.Instance.b_isGoolge)
             {
-                AndroidJavaClass jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject jobj = jcls.GetStatic<AndroidJavaObject>("currentActivity");
-                jobj.Call("hasVideo");
+                using (AndroidJavaClass jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject jobj = jcls.GetStatic<AndroidJavaObject>("currentActivity"))
+                {
+                    jobj.Call("hasVideo");
+                }
             }
         }
 
