@@ -112,10 +112,11 @@ public class LosePanel : LosePanelBase
             {
                 return;
             }
-            AndroidJavaClass ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = ajc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("showInterstitial", new object[] { "fail" });
+            using (AndroidJavaClass ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject jo = ajc.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                jo.Call("showInterstitial", new object[] { "fail" });
+            }
         }
     }
 
