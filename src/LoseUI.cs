@@ -95,10 +95,11 @@ public class LoseUI : BaseUI
                     return;
                 }
             }
-            AndroidJavaClass jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jobj = jcls.GetStatic<AndroidJavaObject>("currentActivity");
-            jobj.Call("showInterstitial", "fail");
+            using (AndroidJavaClass jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject jobj = jcls.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                jobj.Call("showInterstitial", "fail");
+            }
         }
     }
 
