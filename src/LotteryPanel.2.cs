@@ -193,6 +193,7 @@ public class LotteryPanel : LotteryPanelBase
     {
         if (stop)
         {
+            zhizhentop.transform.DOKill();
             return;
         }
         zhizhentop.transform.localRotation = Quaternion.Euler(0, 0, -15);
@@ -392,7 +393,7 @@ public class LotteryPanel : LotteryPanelBase
         for (int j = 0; j < WinRes.Count; j++)
         {
             AllCount += WinRes[j] + 1;
-            if (Index <= AllCount)
+            if (Index < AllCount)
             {
 
                 if (IndexList.Count == 7)
