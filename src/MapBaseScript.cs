@@ -39,6 +39,7 @@ public class MapBaseScript : MonoBehaviour
 	/// <param name="bUpdate">If set to <c>true</c> b update.</param>
 	public void InitBtn (int iIndex, bool bUpdate = false)
 	{
+		iMapIndex = iIndex;
 		if (iIndex == DataManager.iMapSize) {
 			MapEndText.SetActive (true);
 		} else {
@@ -204,6 +205,8 @@ public class MapBaseScript : MonoBehaviour
                 }
                 
             }
+            w.Dispose ();
+            isLoad = false;
             yield break;
 		}
 		if (!File.Exists (savepath + "/" + objName)) {
