@@ -37,8 +37,8 @@ public class MapBtn : UnityEngine.MonoBehaviour {
 	}
 	/// <summary>
 	/// Images 0 to 2 are earned stars and 3 to 5 are always shown for a nonzero level, so level 2
-	/// enables 0, 1 and 3 to 5. Levels above 3 cap at three, and this branch never disables an
-	/// image.
+	/// enables 0, 1 and 3 to 5. Levels above 3 cap at three, and this branch disables any of
+	/// images 0 to 2 that are not earned.
 	/// </summary>
 	public void SetStarLv(int level) {
 		if (level == 0) {
@@ -49,8 +49,8 @@ public class MapBtn : UnityEngine.MonoBehaviour {
 			starLv[3].enabled = true;
 			starLv[4].enabled = true;
 			starLv[5].enabled = true;
-			for (int i = 0; i < level && i < 3; i++) {
-				starLv[i].enabled = true;
+			for (int i = 0; i < 3; i++) {
+				starLv[i].enabled = i < level;
 			}
 		}
 	}
