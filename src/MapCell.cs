@@ -36,6 +36,8 @@ public class MapCell : ScrollCell {
     public GameObject MapBtnPar;
 
     public GameObject LastCloud;
+
+    private GameObject levelSelectEffect;
     void Start() {
     }
 
@@ -69,6 +71,7 @@ public class MapCell : ScrollCell {
             if (_mapid == 0) _mapid = 16;
             StartCoroutine(GetAssetBundleObj("map" + _mapid, url,true));
             LastCloud.SetActive(true);
+            if (MapBtnPar != null) MapBtnPar.SetActive(false);
         }
         else {
             int _mapid = (DataIndex + 1) % 16;
@@ -77,6 +80,7 @@ public class MapCell : ScrollCell {
             LastCloud.SetActive(false);
 
             InitBtn();
+            MapBtnPar.SetActive(true);
             UpBtns();
         }
     }
@@ -184,6 +188,11 @@ public class MapCell : ScrollCell {
             MapController.controller.PeopleObjIcon.transform.localPosition = new Vector3(pos.x + 360, pos.y + DataIndex * 1280 + 125);
         }
 
+        if (levelSelectEffect != null && levelSelectEffect.transform.parent == btn.transform) {
+            Destroy(levelSelectEffect);
+            levelSelectEffect = null;
+        }
+
         if (Singleton<UserManager>.Instance.OpenNewLevel)
         {
             if (Singleton<UserManager>.Instance.iNowPassLevelID == level)
@@ -201,6 +210,7 @@ public class MapCell : ScrollCell {
                 GameObject parUI_levelSelectObj = Instantiate(MapController.controller.parUI_levelSelectObj);
                 parUI_levelSelectObj.transform.position = new Vector3(0,15,0);
                 parUI_levelSelectObj.transform.SetParent(btn.transform, false);
+                levelSelectEffect = parUI_levelSelectObj;
             }
         }
     }
