@@ -302,7 +302,7 @@ public class MapController : MonoBehaviour {
                         Singleton<DataManager>.Instance.SaveDBKey("DB_LIBAO_INDEX", 1);
                     }
                 }
-                else if (libaoIndex == 1)
+                else
                 {
                     AddOpen();
                     SetLogiclast(3);
@@ -321,7 +321,7 @@ public class MapController : MonoBehaviour {
                     panels.Add(UIPanelType.SaleChina);
                     Singleton<DataManager>.Instance.SaveDBKey("DB_LIBAO_INDEX", 1);
                 }
-                else if (libaoIndex == 1)
+                else
                 {
                     AddOpen();
                     SetLogiclast(3);
@@ -364,7 +364,7 @@ public class MapController : MonoBehaviour {
                     Singleton<DataManager>.Instance.SaveDBKey("DB_LIBAO_INDEX", 0);
                 }
             }
-            else if (buyLb9 == 1 && buyLb3 == 1 && libaoIndex == 0)
+            else if (buyLb9 == 1 && buyLb3 == 1)
             {
                 if (Singleton<DataManager>.Instance.bvipcn)
                 {
