@@ -10,7 +10,7 @@ public class MapRewardBtnScript : MonoBehaviour
 	public void DesMe ()
 	{
 		this.transform.gameObject.SetActive (false);
-		Destroy (this);
+		Destroy (gameObject);
 	}
 
 
