@@ -204,14 +204,15 @@ public class MessageUI : BaseUI {
 	{
 		
 		int iAddHeight = 140;
-		// The panel shrinks only while more than five rows remain. Going from 7 to 6 shrinks it by
-		// 140, but going from 6 to 5 leaves it unchanged. Its position is never moved back.
+		// The panel shrinks only while at least five rows remain. Going from 7 to 6 or from 6 to 5
+		// shrinks it by 140 and moves it back up by 70.
 		this.iNowCount--;
 		UpdateMesCount(iNowCount);
 		
-		if (iNowCount>5)
+		if (iNowCount>=5)
 		{
 			RectTransform RectTransformMessagePanel = MsgParent.transform.GetComponent<RectTransform>();
+			RectTransformMessagePanel.localPosition = new Vector3(RectTransformMessagePanel.localPosition.x,RectTransformMessagePanel.localPosition.y+(iAddHeight/2),RectTransformMessagePanel.localPosition.z);
 			RectTransformMessagePanel.sizeDelta = new Vector2(RectTransformMessagePanel.sizeDelta.x, RectTransformMessagePanel.sizeDelta.y - iAddHeight );
 		}
 		
