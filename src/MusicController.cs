@@ -32,9 +32,10 @@ public class MusicController : MonoBehaviour
         }
         else if (Music != this)
         {
-            // Destroy only takes effect at the end of the frame, so the duplicate still runs
-            // Init_Music and BGLogin below.
+            // Destroy only takes effect at the end of the frame, so the duplicate returns here
+            // instead of running Init_Music and BGLogin below.
             Destroy(gameObject);
+            return;
         }
 
         Init_Music();
@@ -124,7 +125,7 @@ public class MusicController : MonoBehaviour
             return;
         Debug.Log("MusicController BG_play");
         // The intro plays once, and _IEBG_play replaces it with a looping level track 2.8 seconds
-        // later.
+        // later, unless another clip has been set by then.
         audiosource.clip = MusicClips[6];
         audiosource.Play();
         audiosource.loop = false;
@@ -138,6 +139,8 @@ public class MusicController : MonoBehaviour
         {
             // Random.Range with int arguments returns 0 to 99, so irad <= 50 picks clip 0 in 51 of
             // 100 cases and clip 5 in the other 49.
+            if (audiosource.clip != MusicClips[6])
+                yield break;
             int irad = Random.Range(0, 100);
 
             if (Singleton<LevelManager>.Instance.levelTpye == LevelsType.WOLF)
