@@ -175,7 +175,7 @@ public class PausePanel : PausePanelBase
         {
             if (Singleton<DataManager>.Instance.MusicSwitch)
             {
-                this.SoundScrollbar.value = 0f;
+                this.MusicScrollbar.value = 0f;
                 SoundController.Sound.playNow("button");
                 MusicController.Music.MusicOFF();
                 Image componentInChildren = this.MusicScrollbar.handleRect.GetComponentInChildren<Image>();
