@@ -141,7 +141,7 @@ public class PlayUI : BaseUI
                     numlist.Add(1);
                     SoundController.Sound.playNow("reward");
                     BaseUIAnimation.action.ShowProp(plist, numlist,PlayUI.action.gameObject);
-                    adAwardShow(false);
+                    AdRewardBtn.SetActive(false);
 	 }
 
 	 /// <summary>
