@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class PrimaryPackagePanelBase : BasePanel
 {
-    public PrimaryPackagePanelDetail detail;
+    public PrimaryPackagePanelDetail detail = new PrimaryPackagePanelDetail();
     /// <summary>
     /// default is auto invoke 
     /// </summary>
