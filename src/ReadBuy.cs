@@ -85,6 +85,7 @@ public class ReadBuy : BaseUI {
             string Content2 = Singleton<DataManager>.Instance.dDataLanguage["Gold_Less"]
             [DataManager.Language];
             GameController.Instance.ShowToast(Content2);
+            return;
         }
         benter = false;
 

@@ -120,14 +120,18 @@ public class ShopTests
 		Engine.RunFrames(5);
 		Object.FindObjectOfType<ReadBuy>().Buy();
 		Assert.Contains("Not enough coins", ToastText());
+		Object.FindObjectOfType<ReadBuy>().CloseUI();
 
-		User.addGold(price + 7);
+		// A second tap before the window closes pays nothing more.
+		User.addGold(2 * price + 7);
 		int reward = Data.BuySkillIndex, before = Count(reward);
 		row.Buy();
 		Engine.RunFrames(5);
-		Object.FindObjectOfType<ReadBuy>().Buy();
+		ReadBuy window = Object.FindObjectOfType<ReadBuy>();
+		window.Buy();
+		window.Buy();
 		Engine.RunFrames(5);
-		Assert.Equal(7, User.getGold());
+		Assert.Equal(price + 7, User.getGold());
 		Assert.Equal(before + 5, Count(reward));
 	}
 
