@@ -123,7 +123,7 @@ public class RemoveControlle : MonoBehaviour
     /// Looks for a move to hint. It tries searches from most to least valued and keeps the first
     /// non-empty result; each result maps cells to swipe directions, with NONE for cells that stay
     /// put. With bshuffle true it only decides whether the board is dead and requests a reshuffle,
-    /// and it never shows tips. It returns silently after a win, when hints are switched off, while
+    /// and it never shows tips. It returns silently after a win, when hints are off outside a shuffle test, while
     /// SkillLevel.action.bskill_spoon, DataManager.isPanda or PassLevel.action.isRestChange is set,
     /// or before the candy grid exists.
     /// </summary>
@@ -157,7 +157,7 @@ public class RemoveControlle : MonoBehaviour
         {
             return;
         }
-        if (Singleton<DataManager>.Instance.bRemindSwitch == false)
+        if (Singleton<DataManager>.Instance.bRemindSwitch == false && bshuffle == false)
         {
             return;
         }
@@ -1085,9 +1085,8 @@ public class RemoveControlle : MonoBehaviour
                 {
                     if (mList[i].candy.State == CandyState.NONE)
                     {
-                        // Types 46 and 41 form their own if-chain. The chain beginning with type
-                        // 43 below is separate, so a type 46 or 41 piece also reaches its final
-                        // else and is destroyed after qingPing(0) or AddCandyFM.
+                        // Types 46 and 41 head the same if-chain as type 43 below, so a type 46
+                        // or 41 piece only gets qingPing(0) or AddCandyFM.
                         if (Singleton<DataManager>.Instance.dDataGameObj[mList[i].candy.Key]["type"] == "46")
                         {
                             mList[i].qingPing(0);
@@ -1097,7 +1096,7 @@ public class RemoveControlle : MonoBehaviour
                             // The key of the piece that splashed is handed to AddCandyFM.
                             mList[i].AddCandyFM(obj.GetComponent<CandyObj>().candy.Key);
                         }
-                        if (Singleton<DataManager>.Instance.dDataGameObj[mList[i].candy.Key]["type"] == "43")
+                        else if (Singleton<DataManager>.Instance.dDataGameObj[mList[i].candy.Key]["type"] == "43")
                         {
                             mList[i].AddCandyFSQ();
                         }

@@ -603,4 +603,28 @@ public class BoardTests
 		Assert.True(RunUntil(() => !Guide.action.isOpenGuide, 120));
 	}
 
+	[Fact]
+	public void AfterLeavingTheTutorialADeadBoardIsStillReshuffled()
+	{
+		// a first start goes straight into level 1 and its tutorial, which the player leaves by Retry
+		TestWorld.Start();
+		Engine.LoadScene("MainScene");
+		Engine.RunFrames(120);
+		Engine.Call("MainScene", "PlayGame");
+		Assert.True(RunUntil(() => GuideText() == "Swap the two candies to line up three of a kind!", 900), "guide text: " + GuideText());
+		Engine.Call("Canvas/GamePanelUI(Clone)", "Pause");
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/PausePanel(Clone)/Reset"));
+		Engine.RunFrames(30);
+		Assert.True(Engine.Click("Canvas/ExitPanel(Clone)/bg/Sure_Button"));
+		Engine.RunFrames(200);
+		Assert.Equal("LevelScene", Engine.CurrentScene);
+		// in the next level a board left without any move is reshuffled
+		DataManager.iSelectNowLv = 2;
+		Engine.LoadScene("GameScene");
+		Assert.True(RunUntil(() => Ready(), 1200), "level never became playable\n" + Errors());
+		Paint(new Dictionary<(int, int), int>());
+		Assert.Null(FindSwap(3));
+		Assert.True(RunUntil(() => FindSwap(3) != null, 900), "the dead board stayed\n" + Errors());
+	}
 }
