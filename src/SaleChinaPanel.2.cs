@@ -157,7 +157,6 @@ public class SaleChinaPanel : SaleChinaPanelBase
         }
         LevelSceneUI.action.RefreshUI();
         LevelSceneUI.action.ResBtnChina();
-        ScloseUI();
     }
     //-------
     void Reward5()

@@ -121,7 +121,6 @@ public class SaleChinaUI : BaseUI
 
         LevelSceneUI.action.RefreshUI();
         LevelSceneUI.action.ResBtnChina();
-        ScloseUI();
     }
 
     public void ScloseUI()
