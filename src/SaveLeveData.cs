@@ -111,8 +111,8 @@ public class SaveLeveData: Singleton<SaveLeveData>
 			jsonObj["board"] = new JsonData();
 			
 			jsonObj["board"]["visibleSize"] = new JsonData();
-			jsonObj["board"]["visibleSize"]["width"] = 9;
-			jsonObj["board"]["visibleSize"]["height"] = 9;
+			jsonObj["board"]["visibleSize"]["width"] = visibleSize_width;
+			jsonObj["board"]["visibleSize"]["height"] = visibleSize_height;
 			
 			jsonObj["board"]["ice"] = new JsonData();
 			// Each row is serialized on its own, so the layer holds strings such as
