@@ -51,6 +51,11 @@ public class ScrollLoopController : UIBehaviour {
 
 
     public void initWithData (IList cellDataList) {
+        if (cellsInUse != null) {
+            for (int i = 0; i < cellsInUse.Length; i++) {
+                FreeCell (i);
+            }
+        }
         cellsInUse = new ScrollCell[cellDataList.Count];
         if (!initFinish) {
             initCellSize = CellSize;
