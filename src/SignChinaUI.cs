@@ -244,7 +244,8 @@ public class SignChinaUI:BaseUI
         if (iOverResultiRewardID == 7)
         {
             Singleton<UserManager>.Instance.addPower(iOverResultiRewardCount, true);
-			LevelSceneUI.action.RefreshUI();
+			if(LevelSceneUI.action)
+				LevelSceneUI.action.RefreshUI();
         }
         if (iOverResultiRewardID == 8)
         {
