@@ -56,7 +56,7 @@ public class SignPanel : SignPanelBase
     void InitDay()
     {
         //---7day 特別處理---
-        if ((iNowQiandaoCount + 1 == 7) && (iNowQiandao != 0))
+        if ((iNowQiandaoCount + 1 == 7) && (iNowQiandao != 0) && (Singleton<DataManager>.Instance.GetDBKey("DB_GGQianDaoCount", 0) == 0))
         {
             SignObl.transform.FindChild("N_btn7/ok").gameObject.SetActive(true);
         }
