@@ -454,7 +454,7 @@ public class Sprite_cow : MonoBehaviour
 			{
 				this.iSpriteNumber = 0;
 			}
-			if (this.iSpriteNumber >= 0)
+			if (this.iSpriteNumber > 0)
 			{
 				this.iSpriteNumber--;
 				base.StartCoroutine(this.IESetBubbleNumber(this.iSpriteNumber, this.iSpriteNumberSum));
