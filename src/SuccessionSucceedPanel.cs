@@ -13,6 +13,7 @@ public class SuccessionSucceedPanel : SuccessionSucceedPanelBase
     private float m_progressCurrent;
     private float m_progressTarget;
     private float m_leaveTime;
+    private List<GameObject> m_awardItems = new List<GameObject>();
 
     private GameObject jiesuan_star1;
     private GameObject jiesuan_star2;
@@ -109,34 +110,44 @@ public class SuccessionSucceedPanel : SuccessionSucceedPanelBase
     private string GetCountDownTime()
     {
         string str = null;
+        DateTime now = DateTime.Now;
+        int remain = 24 * 60 - now.Hour * 60 - now.Minute;
+        int hours = remain / 60;
+        int minutes = remain % 60;
 
-        if (24 - DateTime.Now.Hour - 1 > 9)
+        if (hours > 9)
         {
-            str += 24 - DateTime.Now.Hour - 1;
+            str += hours;
         }
         else
         {
-            str += "0" + (24 - DateTime.Now.Hour - 1);
+            str += "0" + hours;
         }
 
         str += ":";
 
-        if (60 - DateTime.Now.Minute > 9)
+        if (minutes > 9)
         {
-            str += 60 - DateTime.Now.Minute;
+            str += minutes;
         }
         else
         {
-            str += "0" + (60 - DateTime.Now.Minute);
+            str += "0" + minutes;
         }
         return str;
     }
 
     private void EventSuccessionSucceedUpdateHandle()
     {
+        foreach (GameObject item in m_awardItems)
+        {
+            GameObject.Destroy(item);
+        }
+        m_awardItems.Clear();
         for (int i = 1; i <= Singleton<PlayerDataManager>.Instance.SuccessionSucceedMax; i++)
         {
             GameObject AwardGameObject = GameObject.Instantiate(detail.AwardItem_Image.gameObject, detail.AwardItem_Image.transform.parent);
+            m_awardItems.Add(AwardGameObject);
             AwardGameObject.SetActive(true);
             List<int> types = Singleton<PlayerDataManager>.Instance.GetSuccessionSucceedAwardTypes(i);
             List<int> counts = Singleton<PlayerDataManager>.Instance.GetSuccessionSucceedAwardCounts(i);
