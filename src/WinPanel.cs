@@ -177,15 +177,17 @@ public class WinPanel : WinPanelBase
 	/// <summary>
 	/// If the summed star total equals the stored total, no new stars were earned (bChongfu).
 	/// BoxCount is progress past the current chest row's starting count, and f2 is the fill after
-	/// this win. Subtracting this win's stars gives the fill before it, unless bChongfu. Example:
+	/// this win. Subtracting this win's new stars gives the fill before it, unless bChongfu. Example:
 	/// istart 10, istartcount 20, total 27, 3 new stars: after 7 (f2 0.7), before 4 (f1 0.4), text
 	/// "4/10". Both fractions are clamped to 1.
 	/// </summary>
 	public void CheckLine(){
 		int nowStart =GetNowStart();
-		if (nowStart == DataManager.Instance.GetDBKey ("DB_LevelStar_AllCount",0)) {
+		int prevStart = DataManager.Instance.GetDBKey ("DB_LevelStar_AllCount",0);
+		if (nowStart == prevStart) {
 			bChongfu = true;
 		}
+		iNewStar = nowStart - prevStart;
 		DataManager.Instance.SaveDBKey ("DB_LevelStar_AllCount", nowStart);
 	
 		iGetBoxCount = GetBoxCount ();
@@ -199,9 +201,9 @@ public class WinPanel : WinPanelBase
 		if (BoxCount >= LStartXXX) {
 			bpassBox = true;
 		}
-		BoxCount = BoxCount - LevelManager.Instance.iStarResult;
+		BoxCount = BoxCount - iNewStar;
 		if (bChongfu) {
-			BoxCount =BoxCount+ LevelManager.Instance.iStarResult;
+			BoxCount =BoxCount+ iNewStar;
 		}
 		float f1 = ( BoxCount * 100.0f ) / ( LStartXXX * 100.0f );
 		if (f1 >= 1) {
@@ -218,7 +220,7 @@ public class WinPanel : WinPanelBase
 	}
 	/// <summary>
 	/// Raises the fill by 0.005 every 0.1 s until it reaches f2, so 0.4 to 0.7 takes 60 steps,
-	/// about 6 s. Then it shows the count with this win's stars added unless bChongfu. If the chest
+	/// about 6 s. Then it shows the count with this win's new stars added unless bChongfu. If the chest
 	/// target was met, the box squashes, grows and moves, then boxShow runs.
 	/// </summary>
 	IEnumerator AutoLine(float f1, float f2, bool bpassBox){
@@ -233,7 +235,7 @@ public class WinPanel : WinPanelBase
 			} else {
 				bwhile = false;
 				if (!bChongfu) {
-					iCount1_ = iCount1_+ LevelManager.Instance.iStarResult;
+					iCount1_ = iCount1_+ iNewStar;
 				}
 				ChinaStarText.text =iCount1_+ "/" +iCount2_;
 			}
@@ -252,8 +254,8 @@ public class WinPanel : WinPanelBase
 	/// <summary>
 	/// Swaps the box for the Spine chest under Panel/bg/Down at scale 100 and plays "add" once. Its
 	/// "use" event pays out through RewardChinaBox. The text then shows progress against the next
-	/// row's istart, using iCount2_ - iCount1_ + 3 made non-negative. For example, 10 and 11 give
-	/// 2. The bar then shrinks toward that fraction.
+	/// row's istart, using the overflow iCount1_ - iCount2_ made non-negative. For example, 10 and
+	/// 11 give 1. The bar then shrinks toward that fraction.
 	/// </summary>
 	private void boxShow(GameObject Box){
 		Box.SetActive (false);
@@ -271,7 +273,7 @@ public class WinPanel : WinPanelBase
 			}
 		}; 
 		int LStartXXX = int.Parse (DataManager.Instance.dDataWinStartReward [(iGetBoxCount+1).ToString ()] ["istart"]);
-		int Cout = iCount2_ - iCount1_+3;
+		int Cout = iCount1_ - iCount2_;
 		if (Cout < 0) {
 			Cout = Cout*-1;
 		}
@@ -307,6 +309,7 @@ public class WinPanel : WinPanelBase
 	private int iGetBoxCount;
 	private int iCount1_ =0; 
 	private int iCount2_ =0;
+	private int iNewStar = 0;
 	GameObject OpenBoxObj;
 	private bool bquit = false;
 	private bool bRewardChinaBox = false;
