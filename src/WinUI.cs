@@ -78,6 +78,7 @@ public class WinUI : BaseUI
     /// same box.
     /// </summary>
     bool bRewardChinaBox = false;
+    int iNewStar = 0;
     /// <summary>
     /// Becomes true only once the opened box has been spawned; before that, taps in Update do
     /// nothing.
@@ -242,17 +243,19 @@ public class WinUI : BaseUI
     /// <summary>
     /// Builds the milestone bar: total stars, minus the stars counted before this box
     /// (istartcount), over the stars the box needs (istart). With 40 stars, istartcount 30 and
-    /// istart 15, the target is 10/15. With a 3-star result the bar starts at 7/15 and AutoLine
+    /// istart 15, the target is 10/15. With 3 new stars the bar starts at 7/15 and AutoLine
     /// animates it up to 10/15. When bChongfu is set the subtraction is undone, so the bar starts
     /// at its target.
     /// </summary>
     public void CheckLine()
     {
         int NowStart = GetNowStart();
-        if (NowStart == Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount", 0))
+        int prevStart = Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount", 0);
+        if (NowStart == prevStart)
         {
             bChongfu = true;
         }
+        iNewStar = NowStart - prevStart;
         // Saved only after the comparison, so the next win compares against this total.
         Singleton<DataManager>.Instance.SaveDBKey("DB_LevelStar_AllCount", NowStart);
 
@@ -272,10 +275,10 @@ public class WinUI : BaseUI
         {
             bpassBox = true;
         }
-        NowStart1 -= Singleton<LevelManager>.Instance.iStarResult;
+        NowStart1 -= iNewStar;
         if (bChongfu)
         {
-            NowStart1 += Singleton<LevelManager>.Instance.iStarResult;
+            NowStart1 += iNewStar;
         }
         float NowLine = NowStart1 * 100f / (CountStart * 100f);
         if (NowLine >= 1)
@@ -316,9 +319,9 @@ public class WinUI : BaseUI
                 b = false;
                 if (!bChongfu)
                 {
-                    // Adds back the result that CheckLine subtracted for the starting label. This
+                    // Adds back the new stars that CheckLine subtracted for the starting label. This
                     // is skipped under bChongfu, where the net subtraction was zero.
-                    iCount1_ += Singleton<LevelManager>.Instance.iStarResult;
+                    iCount1_ += iNewStar;
                 }
                 ChinaStarText.text = iCount1_ + "/" + iCount2_;
             }
@@ -358,7 +361,7 @@ public class WinUI : BaseUI
 
         // Reads row iGetBoxCount + 1, so the table must already hold the next milestone.
         int CountStart = int.Parse(Singleton<DataManager>.Instance.dDataWinStartReward[(iGetBoxCount + 1) + ""]["istart"]);
-        int CC1 = iCount2_ - iCount1_ + 3;
+        int CC1 = iCount1_ - iCount2_;
         if (CC1 < 0)
         {
             CC1 *= -1;
@@ -518,7 +521,7 @@ public class WinUI : BaseUI
                 if (i == 0)
                 {
                     iCount += 2000;
-                    Singleton<UserManager>.Instance.AddcnGb(iCount);
+                    Singleton<UserManager>.Instance.AddcnGb(2000);
                     Singleton<DataManager>.Instance.SaveDBKey("DB_RewardGBForWin" + Singleton<LevelManager>.Instance.iLevelIndex
                         + "Start_" + j, 1);
                 }
