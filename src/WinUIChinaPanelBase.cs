@@ -50,7 +50,7 @@ public class WinUIChinaPanelDetail
 
 public class WinUIChinaPanelBase : BasePanel
 {
-    public WinUIChinaPanelDetail detail;
+    public WinUIChinaPanelDetail detail = new WinUIChinaPanelDetail();
 
     private void Start()
     {
