@@ -73,7 +73,7 @@ public class beibaoScript : MonoBehaviour {
             sTimeText.gameObject.SetActive(true);
             Count.gameObject.SetActive(false);
             ShowTextTime(iCount);
-            StartCoroutine(UpdateSkillTime(iCount - 60));
+            StartCoroutine(UpdateSkillTime(iCount));
             Icon.sprite = Util.GetResourcesSprite("Img/ShowIcon/boosters_icon_" + iCon, 284, 200);
         }else
         {
