@@ -120,47 +120,17 @@ public class PausePanel : PausePanelBase
     /// </summary>
     public void InitLanguageFont()
     {
-        Color[] languageColor = Singleton<DataManager>.Instance.LanguageColor;
-        Color color = languageColor[0];
-        Color[] languageColor2 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Pause, color, languageColor2[2], 0f, "Game_Interface_Pause", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Pause, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Game_Interface_Pause", "Public");
         this.Game_Interface_Pause1.text = "Level " + Singleton<LevelManager>.Instance.iLevelIndex;
-        Color[] languageColor3 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color2 = languageColor3[0];
-        Color[] languageColor4 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Fail_InterFace_Restart, color2, languageColor4[2], 0f, "Fail_InterFace_Restart", "Public");
-        Color[] languageColor5 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color3 = languageColor5[3];
-        Color[] languageColor6 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Music, color3, languageColor6[3], 0f, "Setting_Music", "Public");
-        Color[] languageColor7 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color4 = languageColor7[3];
-        Color[] languageColor8 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Sound, color4, languageColor8[3], 0f, "Setting_Sound", "Public");
-        Color[] languageColor9 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color5 = languageColor9[5];
-        Color[] languageColor10 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_On1, color5, languageColor10[2], 0f, "Setting_On", "Public");
-        Color[] languageColor11 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color6 = languageColor11[4];
-        Color[] languageColor12 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Off1, color6, languageColor12[2], 0f, "Setting_Off", "Public");
-        Color[] languageColor13 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color7 = languageColor13[5];
-        Color[] languageColor14 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_On2, color7, languageColor14[2], 0f, "Setting_On", "Public");
-        Color[] languageColor15 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color8 = languageColor15[4];
-        Color[] languageColor16 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Off2, color8, languageColor16[2], 0f, "Setting_Off", "Public");
-        Color[] languageColor17 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color9 = languageColor17[0];
-        Color[] languageColor18 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Reset, color9, languageColor18[2], 0.2f, "Game_Interface_Reset", "Public");
-        Color[] languageColor19 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color10 = languageColor19[0];
-        Color[] languageColor20 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Quit, color10, languageColor20[6], 0.2f, "Game_Interface_Quit", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Fail_InterFace_Restart, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Fail_InterFace_Restart", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Music, Singleton<DataManager>.Instance.LanguageColor[3], Singleton<DataManager>.Instance.LanguageColor[3], 0f, "Setting_Music", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Sound, Singleton<DataManager>.Instance.LanguageColor[3], Singleton<DataManager>.Instance.LanguageColor[3], 0f, "Setting_Sound", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_On1, Singleton<DataManager>.Instance.LanguageColor[5], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Setting_On", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Off1, Singleton<DataManager>.Instance.LanguageColor[4], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Setting_Off", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_On2, Singleton<DataManager>.Instance.LanguageColor[5], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Setting_On", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Setting_Off2, Singleton<DataManager>.Instance.LanguageColor[4], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Setting_Off", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Reset, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[2], 0.2f, "Game_Interface_Reset", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Game_Interface_Quit, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[6], 0.2f, "Game_Interface_Quit", "Public");
     }
 
     /// <summary>

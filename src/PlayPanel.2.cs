@@ -217,19 +217,10 @@ public class PlayPanel : PlayPanelBase
     /// </summary>
     public void InitLanguageFont()
     {
-        Color[] languageColor = Singleton<DataManager>.Instance.LanguageColor;
-        Color color = languageColor[0];
-        Color[] languageColor2 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Common_Start, color, languageColor2[2], 0f, "Common_Start", "Public");
-        Color[] languageColor3 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color2 = languageColor3[0];
-        Color[] languageColor4 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.Level_Interface_LevelS, color2, languageColor4[2], 0.2f, "Level_Interface_Level", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Common_Start, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[2], 0f, "Common_Start", "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.Level_Interface_LevelS, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[2], 0.2f, "Level_Interface_Level", "Public");
         int index = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + Singleton<LevelManager>.Instance.iLevelIndex]["type"].ToString());
-        Color[] languageColor5 = Singleton<DataManager>.Instance.LanguageColor;
-        Color color3 = languageColor5[3];
-        Color[] languageColor6 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.TextRemark, color3, languageColor6[3], 0f, "Level_Type_" + index, "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.TextRemark, Singleton<DataManager>.Instance.LanguageColor[3], Singleton<DataManager>.Instance.LanguageColor[3], 0f, "Level_Type_" + index, "Public");
         string text = Singleton<DataManager>.Instance.dDataLanguage["Level_Type_" + index][DataManager.Language];
         if (index <= 4 || index == 7 || index == 9)
         {

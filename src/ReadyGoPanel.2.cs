@@ -119,10 +119,7 @@ public class ReadyGoPanel : ReadyGoPanelBase
     public void InitLanguageFont()
     {
         int index = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + Singleton<LevelManager>.Instance.iLevelIndex]["type"].ToString());
-        Color[] languageColor = Singleton<DataManager>.Instance.LanguageColor;
-        Color color = languageColor[3];
-        Color[] languageColor2 = Singleton<DataManager>.Instance.LanguageColor;
-        Singleton<DataManager>.Instance.SetLanguageFont(this.TextRemark, color, languageColor2[3], 0f, "Level_Type_" + index, "Public");
+        Singleton<DataManager>.Instance.SetLanguageFont(this.TextRemark, Singleton<DataManager>.Instance.LanguageColor[3], Singleton<DataManager>.Instance.LanguageColor[3], 0f, "Level_Type_" + index, "Public");
         string text = Singleton<DataManager>.Instance.dDataLanguage["Level_Type_" + index][DataManager.Language];
         if (index <= 4 || index == 7 || index == 9)
         {
