@@ -418,9 +418,7 @@ public class CandySpawner : MonoBehaviour {
 		//  ---
 		// index , (row,col)
 		bool bCreateFlag = false;
-		int iCount = 0;
 		for( int i = 0 ; i < 10 ; i++){
-			iCount = i;
 			bCreateFlag = false;
 			_index = Random.Range(0,SpawnChance.Count);
 			key = SpawnChance[_index].key;
@@ -505,10 +503,8 @@ public class CandySpawner : MonoBehaviour {
         string key = SpawnChance[_index].key;
 
         bool bCreateFlag = false;
-        int iCount = 0;
         for (int i = 0; i < 10; i++)
         {
-            iCount = i;
             bCreateFlag = false;
             _index = Random.Range(0, SpawnChance.Count);
             key = SpawnChance[_index].key;
