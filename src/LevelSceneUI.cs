@@ -518,35 +518,35 @@ public class LevelSceneUI : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1f);
 		int nowTime = Util.GetNowTime();
-		int dBKey = Singleton<DataManager>.Instance.GetDBKey("DB_FirstLoginGetNowTime", 0);
-		int num = nowTime - dBKey;
-		int num2 = 24 * 60 * 60;
-		num = num2 - num;
-		while (num > 0)
+		int firstLoginTime = Singleton<DataManager>.Instance.GetDBKey("DB_FirstLoginGetNowTime", 0);
+		int countdown = nowTime - firstLoginTime;
+		int dayLength = 24 * 60 * 60;
+		countdown = dayLength - countdown;
+		while (countdown > 0)
 		{
-			num--;
-			TimeSpan timeSpan = new TimeSpan(0, 0, num);
+			countdown--;
+			TimeSpan timeSpan = new TimeSpan(0, 0, countdown);
 			int minutes = timeSpan.Minutes;
 			int hours = timeSpan.Hours;
 			int seconds = timeSpan.Seconds;
-			string text = minutes + string.Empty;
-			string text2 = hours + string.Empty;
-			string text3 = seconds + string.Empty;
+			string minutesText = minutes + string.Empty;
+			string hoursText = hours + string.Empty;
+			string secondsText = seconds + string.Empty;
 			if (minutes < 10)
 			{
-				text = "0" + text;
+				minutesText = "0" + minutesText;
 			}
 			if (hours < 10)
 			{
-				text2 = "0" + text2;
+				hoursText = "0" + hoursText;
 			}
 			if (seconds < 10)
 			{
-				text3 = "0" + text3;
+				secondsText = "0" + secondsText;
 			}
 			if ((bool)H24Text)
 			{
-				H24Text.text = text2 + ":" + text + ":" + text3;
+				H24Text.text = hoursText + ":" + minutesText + ":" + secondsText;
 			}
 			yield return new WaitForSeconds(1f);
 		}
