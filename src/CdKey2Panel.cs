@@ -72,22 +72,20 @@ public class CdKey2Panel : CdKey2PanelBase
         {
             PlayerPrefs.DeleteAll();
         }
-        if (code.LastIndexOf("pay")>=0 && code.Split(' ').Length > 1)
+        if (code.LastIndexOf("pay")>=0)
         {
-            string tmp = code.Split(' ')[1];
             int gold;
-            if (!int.TryParse(tmp, out gold))
+            if (!CdKey2UI.TryGetArg(code, out gold))
                 return;
             Singleton<UserManager>.Instance.addGold(gold);
             
 
             LevelSceneUI.action.RefreshUI();
         }
-        if (code.LastIndexOf("love") >= 0 && code.Split(' ').Length > 1)
+        if (code.LastIndexOf("love") >= 0)
         {
-            string tmp = code.Split(' ')[1];
             int love;
-            if (!int.TryParse(tmp, out love))
+            if (!CdKey2UI.TryGetArg(code, out love))
                 return;
 
             if (love == 99)//增加无限时间
@@ -104,11 +102,10 @@ public class CdKey2Panel : CdKey2PanelBase
                 Singleton<SceneManager>.Instance.ChangeScene(EnumSceneType.MainScene);
             }
         }
-        if (code.LastIndexOf("open")>=0 && code.Split(' ').Length > 1)
+        if (code.LastIndexOf("open")>=0)
         {
-            string tmp1 = code.Split(' ')[1];
             int lv;
-            if (!int.TryParse(tmp1, out lv))
+            if (!CdKey2UI.TryGetArg(code, out lv))
                 return;
 
             for (int i = 1; i <= lv; i++)

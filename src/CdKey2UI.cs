@@ -146,7 +146,7 @@ public class CdKey2UI : BaseUI
         }
     }
 
-    private static bool TryGetArg(string code, out int a)
+    public static bool TryGetArg(string code, out int a)
     {
         a = 0;
         string[] parts = code.Split(' ');
