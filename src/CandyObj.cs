@@ -1101,7 +1101,6 @@ public class CandyObj : MonoBehaviour
                 CandySpawner.spawn.CandyObjArray[(int)pos.x, (int)pos.y].ChangeToSkill(SkillType.T_SKILL, false);
             }
         }
-        isJNFSQShooting = false;
     }
     public void FSQShootEnd(GameObject obj, Vector2 pos)
     {
