@@ -167,11 +167,6 @@ public class BeiBaoPanel : BeiBaoPanelBase
 		this.RemarkRemark.text = str2;
 		this.icon_ = icon;
 		this.Icon.sprite = Util.GetResourcesSprite("Img/ShowIcon/boosters_icon_" + icon, 284, 200);
-		if (this.bRShow)
-		{
-			Debug.Log("bRShow return");
-			return;
-		}
 		if (this.icon_ == 12 || this.icon_ == 13)
 		{
 			this.useBtn.SetActive(true);
@@ -179,6 +174,11 @@ public class BeiBaoPanel : BeiBaoPanelBase
 		else
 		{
 			this.useBtn.SetActive(false);
+		}
+		if (this.bRShow)
+		{
+			Debug.Log("bRShow return");
+			return;
 		}
 		this.RemarkObk.SetActive(true);
 		this.bRShow = true;

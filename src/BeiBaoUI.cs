@@ -47,11 +47,6 @@ public class BeiBaoUI : BaseUI
 
         Icon.sprite = Util.GetResourcesSprite("Img/ShowIcon/boosters_icon_" + icon, 284, 200);
 
-        if (bRShow)
-        {
-            Debug.Log("bRShow return");
-            return;
-        }
         if (icon_ == 12 || icon_ == 13)
         {
             useBtn.SetActive(true);
@@ -60,6 +55,11 @@ public class BeiBaoUI : BaseUI
         {
 
             useBtn.SetActive(false);
+        }
+        if (bRShow)
+        {
+            Debug.Log("bRShow return");
+            return;
         }
 
         RemarkObk.SetActive(true);

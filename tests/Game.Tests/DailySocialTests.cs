@@ -84,6 +84,8 @@ public class DailySocialTests
 		Engine.RunFrames(40);
 		life.ClickRemark();
 		Assert.Equal("体力+1", BeiBaoPanel.panel.RemarkName.text);
+		// tapped while the spoon's remark still shows, the life item still gets its use button
+		Assert.True(BeiBaoPanel.panel.useBtn.activeSelf);
 		int lives = PlayerPrefs.GetInt("DB_LoveCount", 0);
 		BeiBaoPanel.panel.UseLove();
 		Assert.Equal(0, PlayerPrefs.GetInt("DB_Love1Count", 0));
