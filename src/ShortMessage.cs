@@ -10,11 +10,6 @@ public class ShortMessage : MonoBehaviour
 
     void Start()
     {
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
         Sequence mySequence = DOTween.Sequence();
         mySequence.Append(SM.DOLocalMoveY(-450f, 1f).SetEase(Ease.OutSine));
         mySequence.Append(SM.transform.GetComponent<CanvasGroup>().DOFade(0f, 1f).SetEase(Ease.OutSine).SetDelay(1f));

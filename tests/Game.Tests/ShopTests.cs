@@ -121,6 +121,9 @@ public class ShopTests
 		Object.FindObjectOfType<ReadBuy>().Buy();
 		Assert.Contains("Not enough coins", ToastText());
 		Object.FindObjectOfType<ReadBuy>().CloseUI();
+		// the toast slides down once, in one second, and stays there while it fades
+		Engine.RunFrames(90);
+		Assert.Equal(-450f, Object.FindObjectOfType<ShortMessage>().SM.localPosition.y);
 
 		// A second tap before the window closes pays nothing more.
 		User.addGold(2 * price + 7);
