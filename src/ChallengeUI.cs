@@ -203,7 +203,7 @@ public class ChallengeUI : BaseUI {
             if (itemp2 == 0)
             {
                 ChallengeID2 = 21;
-                Singleton<DataManager>.Instance.GetDBKey("itmepChallengeID", 1);
+                Singleton<DataManager>.Instance.SaveDBKey("itmepChallengeID", 1);
             }
             
         }
