@@ -357,11 +357,11 @@ public class EffectSpawner : MonoBehaviour
                 ParticleSystemRenderer render = fx.GetComponent<ParticleSystemRenderer>();
             }
         }
-        fx.transform.SetParent(ParticleParent.transform, false);
-        fx.transform.localPosition = Ulti.GetPositionByRowCol(row, col);
 
         if (fx)
         {
+            fx.transform.SetParent(ParticleParent.transform, false);
+            fx.transform.localPosition = Ulti.GetPositionByRowCol(row, col);
             Destroy(fx, 1.0f);
         }
     }
