@@ -920,10 +920,10 @@ public class PassLevel : MonoBehaviour
                 string targetKey = this.NowTarget[i].key;
                 for (int l = 0; l < value; l++)
                 {
-                    pos = list[UnityEngine.Random.Range(0, list.Count - l - 1)];
+                    pos = list[UnityEngine.Random.Range(0, list.Count)];
                     while (this.bCheckLangSkill(int.Parse(pos.x.ToString()), int.Parse(pos.y.ToString())))
                     {
-                        pos = list[UnityEngine.Random.Range(0, list.Count - l - 1)];
+                        pos = list[UnityEngine.Random.Range(0, list.Count)];
                     }
                     list.Remove(pos);
                     Sprite newSprite = this.getNewSprite(targetKey);
