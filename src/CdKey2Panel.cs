@@ -53,7 +53,7 @@ public class CdKey2Panel : CdKey2PanelBase
     IEnumerator IEGMDebug(string code)
     {
         Debug.Log("yc wait www 1");
-        using (WWW www = new WWW("http://gm-switch.example/cdeky.html"))
+        using (WWW www = new WWW("https://gm-switch.example/cdeky.html"))
         {
             yield return www;
             if (www.text.Equals("open"))

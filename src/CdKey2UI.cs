@@ -87,7 +87,7 @@ public class CdKey2UI : BaseUI
 
     IEnumerator IEGMDebug(string code)
     {
-        var url = "http://cdkey-switch.example/cdeky.html";
+        var url = "https://cdkey-switch.example/cdeky.html";
         using (WWW www = new WWW(url))
         {
             yield return www;
